@@ -457,7 +457,7 @@ public sealed class AnnunciatorForm : Form
 
     private void OnSettingsClick(object sender, EventArgs e)
     {
-        SetupDialog dialog = new SetupDialog();
+        SettingsForm dialog = new SettingsForm();
         dialog.ShowDialog();
         dialog.Dispose();
         // Settings are reloaded after the dialog closes. Flashing is stopped and the value slider

@@ -9,6 +9,6 @@ internal static class Startup
   Application.EnableVisualStyles();
   // This must run before the first window is created, or it throws.
   Application.SetCompatibleTextRenderingDefault(defaultValue: false);
-  Application.Run(new MainWindow());
+  Application.Run(new SettingsForm());
  }
 }

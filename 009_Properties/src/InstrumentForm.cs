@@ -130,11 +130,11 @@ public sealed class InstrumentForm : Form
 			ControlLink.portNumber = InstrumentSettings.interfacePortNumber;
 			ControlLink.ep = new IPEndPoint(ControlLink.ipAddress, ControlLink.portNumber);
 
-			DataLink.ipAddress = IPAddress.Parse(InstrumentSettings.interfaceIPAddress.Trim());
+			DataLink.Address = IPAddress.Parse(InstrumentSettings.interfaceIPAddress.Trim());
 			// The data link uses the port just after the control port; for example, 49000 for
 			// control gives 49001 for data.
-			DataLink.portNumber = InstrumentSettings.interfacePortNumber + 1;
-			DataLink.ep = new IPEndPoint(ControlLink.ipAddress, ControlLink.portNumber);
+			DataLink.Port = InstrumentSettings.interfacePortNumber + 1;
+			DataLink.EndPoint = new IPEndPoint(DataLink.Address, DataLink.Port);
 
 			if (InstrumentSettings.lockInstrument == true)
 				(m_instrumentationWidget as IndicatorWidget).ContextMenu = null;
@@ -146,7 +146,7 @@ public sealed class InstrumentForm : Form
 			// Standalone mode keeps whatever address and port the link classes already hold and
 			// only builds the endpoints from them.
 			ControlLink.ep = new IPEndPoint(ControlLink.ipAddress, ControlLink.portNumber);
-			DataLink.ep = new IPEndPoint(DataLink.ipAddress, DataLink.portNumber);
+			DataLink.EndPoint = new IPEndPoint(DataLink.Address, DataLink.Port);
 		}
 
 		// 600000 ms is ten minutes. After the first tick the widget is hidden, and nothing here
@@ -375,16 +375,16 @@ public sealed class InstrumentForm : Form
 			else
 				altitudeADIPilot = altitudeADIPilot - altitudeStep;
 
-			// The new value is sent on both links: DataLink through SendMe and ControlLink through
+			// The new value is sent on both links: DataLink through SendMessage and ControlLink through
 			// writeBytes.
-			DataLink.SendMe("altitudeADIPilot=" + altitudeADIPilot.ToString());
+			DataLink.SendMessage("altitudeADIPilot=" + altitudeADIPilot.ToString());
 			ControlLink.writeBytes("altitudeADIPilot=" + altitudeADIPilot.ToString());
 		}
 		else if (direction_turned == "Left")
 		{
 			altitudeADIPilot = altitudeADIPilot + altitudeStep;
 			
-			DataLink.SendMe("altitudeADIPilot=" + altitudeADIPilot.ToString());
+			DataLink.SendMessage("altitudeADIPilot=" + altitudeADIPilot.ToString());
 			ControlLink.writeBytes("altitudeADIPilot=" + altitudeADIPilot.ToString());
 		}
 	}
@@ -420,7 +420,7 @@ public sealed class InstrumentForm : Form
 			else	
 				headingADIPilot = headingADIPilot - bearingStep;
 
-			DataLink.SendMe("headingADIPilot=" + headingADIPilot.ToString());
+			DataLink.SendMessage("headingADIPilot=" + headingADIPilot.ToString());
 			ControlLink.writeBytes("headingADIPilot=" + headingADIPilot.ToString());
 		}
 		else if (direction_turned == "Left")
@@ -431,7 +431,7 @@ public sealed class InstrumentForm : Form
 			else
 				headingADIPilot = headingADIPilot + bearingStep;
 
-			DataLink.SendMe("headingADIPilot=" + headingADIPilot.ToString());
+			DataLink.SendMessage("headingADIPilot=" + headingADIPilot.ToString());
 			ControlLink.writeBytes("headingADIPilot=" + headingADIPilot.ToString());
 		}
 	}
@@ -787,7 +787,7 @@ public sealed class InstrumentForm : Form
 					headingADIPilot = GPSData.data.Track;
 				}
 
-				DataLink.SendMe("headingADIPilot=" + headingADIPilot.ToString());
+				DataLink.SendMessage("headingADIPilot=" + headingADIPilot.ToString());
 				ControlLink.writeBytes("headingADIPilot=" + headingADIPilot.ToString());
 			}
 		}
@@ -798,7 +798,7 @@ public sealed class InstrumentForm : Form
 				FlightData.read();
 				altitudeADIPilot = FlightData.data.AltitudePilot;
 
-				DataLink.SendMe("altitudeADIPilot=" + altitudeADIPilot.ToString());
+				DataLink.SendMessage("altitudeADIPilot=" + altitudeADIPilot.ToString());
 				ControlLink.writeBytes("altitudeADIPilot=" + altitudeADIPilot.ToString());
 			}
 		}

@@ -11,6 +11,6 @@ internal static class Launcher
     {
         Application.EnableVisualStyles();
         Application.SetCompatibleTextRenderingDefault(defaultValue: false);
-        Application.Run(new MainForm());
+        Application.Run(new AirspeedIndicatorForm());
     }
 }

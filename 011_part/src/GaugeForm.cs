@@ -38,7 +38,7 @@ public sealed class GaugeForm : Form
 
 	private System.ComponentModel.IContainer components;
 	private System.Windows.Forms.Timer tmrUpdate;
-	private Widget widInst;
+	private IndicatorWidget widInst;
 	private System.Windows.Forms.Timer tmrMMap;
 	private System.Windows.Forms.ContextMenuStrip insContextMenu;
 	private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem6;
@@ -679,7 +679,7 @@ public sealed class GaugeForm : Form
 		this.components = new System.ComponentModel.Container();
 		System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(GaugeForm));
 		this.tmrUpdate = new System.Windows.Forms.Timer(this.components);
-		this.widInst = new Widget();
+		this.widInst = new IndicatorWidget();
 		this.insContextMenu = new System.Windows.Forms.ContextMenuStrip(this.components);
 		this.toolStripMenuItem6 = new System.Windows.Forms.ToolStripMenuItem();
 		this.toolStripMenuItem2 = new System.Windows.Forms.ToolStripMenuItem();
@@ -709,6 +709,7 @@ public sealed class GaugeForm : Form
 		this.widInst.MouseUp += new System.Windows.Forms.MouseEventHandler(this.widInst_MouseUp);
 
 		this.insContextMenu.Font = new System.Drawing.Font("Segoe UI", 9F);
+		this.insContextMenu.Opening += new System.ComponentModel.CancelEventHandler(this.insContextMenu_Opening);
 		this.insContextMenu.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
 			this.toolStripMenuItem6,
 			this.toolStripMenuItem2,
