@@ -1,0 +1,134 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using MemoryMap;
+using PerpetuumSoft.Instrumentation.Model;
+using PerpetuumSoft.Instrumentation.Windows.Forms;
+using Utility;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>
+/// Drives the real forms: a fresh data folder and settings per test, the simulator's side of the
+/// shared memory, and the forms' own private handlers and fields.
+/// </summary>
+internal static class Gauge
+{
+    /// <summary>
+    /// A new empty data folder, the instrument ini inside it, and the settings a gauge started on
+    /// its own has.
+    /// </summary>
+    public static string Fresh()
+    {
+        string folder = Path.Combine(Path.GetTempPath(), "gauges-" + Guid.NewGuid().ToString("N")) + Path.DirectorySeparatorChar;
+        ApplicationSettings.dataFilePath = folder;
+        ApplicationSettings.iniPathInstrument = folder + "Instrument.ini";
+        InstrumentSettings.lockInstrument = false;
+        InstrumentSettings.showBezel = true;
+        InstrumentSettings.instrumentLighting = "";
+        InstrumentSettings.enableNightMode = true;
+        InstrumentSettings.defaultStepping = 10;
+        return folder;
+    }
+
+    /// <summary>
+    /// Sets values in shared memory the way the simulator does.
+    /// </summary>
+    public static void Feed<T>(Action<T> set) where T : new()
+    {
+        SharedMap<T>.openOrCreate();
+        SharedMap<T>.initialize();
+        SharedMap<T>.read();
+        set(SharedMap<T>.data);
+        SharedMap<T>.write();
+    }
+
+    public static T Shown<T>(T form) where T : Form
+    {
+        form.Show();
+        return form;
+    }
+
+    public static object Call(object target, string method, params object[] args)
+    {
+        MethodInfo found = target.GetType().GetMethods(BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public)
+            .First(m => m.Name == method && m.GetParameters().Length == args.Length
+                && m.GetParameters().Select((p, i) => p.ParameterType.IsInstanceOfType(args[i])).All(fits => fits));
+        try
+        {
+            return found.Invoke(target, args);
+        }
+        catch (TargetInvocationException e)
+        {
+            throw e.InnerException;
+        }
+    }
+
+    /// <summary>
+    /// Calls a handler that takes (sender, EventArgs).
+    /// </summary>
+    public static void Click(object target, string handler)
+    {
+        Call(target, handler, target, EventArgs.Empty);
+    }
+
+    public static void Key(object target, string handler, Keys key)
+    {
+        Call(target, handler, target, new KeyEventArgs(key));
+    }
+
+    public static void Wheel(object target, string handler, int delta)
+    {
+        Call(target, handler, target, new MouseEventArgs(MouseButtons.None, 0, 0, 0, delta));
+    }
+
+    public static T Get<T>(object target, string field)
+    {
+        return (T)target.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(target);
+    }
+
+    public static void Set(object target, string field, object value)
+    {
+        target.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).SetValue(target, value);
+    }
+
+    public static T Part<T>(object form, string widget, string name) where T : Element
+    {
+        return (T)Get<IndicatorWidget>(form, widget).Instrument.GetObject(name);
+    }
+
+    /// <summary>
+    /// Runs open, which shows a dialog modally, and answers the dialog of type T with answer once
+    /// it is open.
+    /// </summary>
+    public static void Answer<T>(Action open, Action<T> answer) where T : Form
+    {
+        Timer poll = new Timer { Interval = 50 };
+        poll.Tick += (sender, e) =>
+        {
+            T dialog = Application.OpenForms.OfType<T>().FirstOrDefault(form => form.Visible);
+            if (dialog != null)
+            {
+                poll.Stop();
+                answer(dialog);
+            }
+        };
+        poll.Start();
+        open();
+        poll.Dispose();
+    }
+
+    /// <summary>
+    /// Presses the left button at a point of the widget, moves it by dy and lets go, as a user
+    /// turning a knob does.
+    /// </summary>
+    public static void Drag(IndicatorWidget widget, int x, int y, int dy)
+    {
+        Call(widget, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, x, y, 0));
+        Call(widget, "OnMouseMove", new MouseEventArgs(MouseButtons.Left, 0, x, y + dy, 0));
+        Call(widget, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, x, y + dy, 0));
+    }
+}
