@@ -174,7 +174,11 @@ namespace PerpetuumSoft.Instrumentation.Windows.Forms
                 {
                     RectangleF box = Zoom(element.Bounds);
                     graphics.DrawRectangle(Pens.Yellow, box.X, box.Y, box.Width, box.Height);
-                    graphics.DrawString(text, font, Brushes.Yellow, box);
+                    // A slider's value sits at the foot of its box, clear of what lies over it.
+                    using (StringFormat format = new StringFormat { LineAlignment = element is Slider ? StringAlignment.Far : StringAlignment.Near })
+                    {
+                        graphics.DrawString(text, font, Brushes.Yellow, box, format);
+                    }
                 }
                 PaintElements(graphics, font, element, ref y);
             }
