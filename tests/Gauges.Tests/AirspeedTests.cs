@@ -154,16 +154,7 @@ public class AirspeedTests
             Assert.Equal("1.0075", IniFiles.ReadInstrumentIni("Display", "zoomScale"));
             Assert.Equal(new Size(262, 262), form.Size);
 
-            ToolStripMenuItem bezelItem = Gauge.Get<ToolStripMenuItem>(form, "tsmShowBezel");
-            Group bezel = Gauge.Part<Group>(form, Widget, "Bezel");
-            bezelItem.Checked = true;
-            Gauge.Click(form, "ShowBezel_Click");
-            Assert.False(bezel.Visible);
-            Assert.Equal("False", IniFiles.ReadInstrumentIni("Instrument", "ShowBezel"));
-            bezelItem.Checked = false;
-            Gauge.Click(form, "ShowBezel_Click");
-            Assert.True(bezel.Visible);
-            Assert.Null(IniFiles.ReadInstrumentIni("Instrument", "ShowBezel"));
+            Gauge.BezelOverride(form, "tsmShowBezel", "ShowBezel_Click", Gauge.Part<Group>(form, Widget, "Bezel"), "Instrument", "ShowBezel");
 
             Gauge.Feed<EnviroData.Fields>(d => d.IsDark = 1);
             Gauge.Click(form, "Timer1_Tick");
@@ -180,15 +171,10 @@ public class AirspeedTests
             Gauge.Click(form, "ClockTick");
             Assert.False(Gauge.Get<IndicatorWidget>(form, Widget).Visible);
         }
-        IniFiles.WriteInstrumentIni("Window", "screen", "6");
-        IniFiles.WriteInstrumentIni("Window", "x", "40");
-        IniFiles.WriteInstrumentIni("Window", "y", "30");
-        IniFiles.WriteInstrumentIni("Display", "zoomScale", "1.5");
+        Gauge.SavePosition("Window", "screen", "x", "y", "Display", "zoomScale");
         using (AirspeedIndicatorForm form = Open())
         {
-            Rectangle screen = Screen.AllScreens[0].Bounds;
-            Assert.Equal(new Point(screen.X + 40, screen.Y + 30), form.Location);
-            Assert.Equal(new Size(390, 390), form.Size);
+            Gauge.AssertRestored(form, new Size(390, 390));
             Assert.True(Gauge.Get<ToolStripMenuItem>(form, "tsmMovePosition").Checked);
             Gauge.Click(form, "ResetAirspeedBugToDefault_Click");
             Assert.Equal(new Size(260, 260), form.Size);

@@ -111,17 +111,7 @@ public class AnnunciatorTests
             Gauge.Wheel(form, "OnWidgetMouseWheel", -120);
             Assert.Equal("1", IniFiles.ReadInstrumentIni("-529990917", "-529991162"));
 
-            Group bezel = Gauge.Part<Group>(form, "indicatorWidget", "-529991094");
-            ToolStripMenuItem bezelItem = Gauge.Get<ToolStripMenuItem>(form, "bezelMenuItem");
-            Assert.True(bezel.Visible);
-            bezelItem.Checked = true;
-            Gauge.Click(form, "OnBezelMenuItemClick");
-            Assert.False(bezel.Visible);
-            Assert.Equal("False", IniFiles.ReadInstrumentIni("-529990773", "-529990753"));
-            bezelItem.Checked = false;
-            Gauge.Click(form, "OnBezelMenuItemClick");
-            Assert.True(bezel.Visible);
-            Assert.Null(IniFiles.ReadInstrumentIni("-529990773", "-529990753"));
+            Gauge.BezelOverride(form, "bezelMenuItem", "OnBezelMenuItemClick", Gauge.Part<Group>(form, "indicatorWidget", "-529991094"), "-529990773", "-529990753");
 
             Gauge.Feed<EnviroData.Fields>(d => d.IsDark = 1);
             Gauge.Click(form, "OnReadTimerTick");
@@ -138,15 +128,10 @@ public class AnnunciatorTests
             Gauge.Click(form, "OnTrialTimerTick");
             Assert.False(Gauge.Get<IndicatorWidget>(form, "indicatorWidget").Visible);
         }
-        IniFiles.WriteInstrumentIni("-529990977", "-529990962", "5");
-        IniFiles.WriteInstrumentIni("-529990977", "-529990948", "40");
-        IniFiles.WriteInstrumentIni("-529990977", "-529990940", "30");
-        IniFiles.WriteInstrumentIni("-529990917", "-529991162", "1.5");
+        Gauge.SavePosition("-529990977", "-529990962", "-529990948", "-529990940", "-529990917", "-529991162");
         using (AnnunciatorForm form = Gauge.Shown(new AnnunciatorForm()))
         {
-            Rectangle screen = Screen.AllScreens[0].Bounds;
-            Assert.Equal(new Point(screen.X + 40, screen.Y + 30), form.Location);
-            Assert.Equal(new Size(72, 72), form.Size);
+            Gauge.AssertRestored(form, new Size(72, 72));
             Assert.True(Gauge.Get<ToolStripMenuItem>(form, "lockMenuItem").Checked);
             Gauge.Click(form, "OnResetSizeClick");
             Assert.Equal(new Size(48, 48), form.Size);

@@ -193,16 +193,7 @@ public sealed class AutopilotTests : IDisposable
         Gauge.Click(form, "m_menuItemClearZoom_Click");
         Assert.Equal(new Size(520, 180), form.Size);
 
-        ToolStripMenuItem panelItem = Gauge.Get<ToolStripMenuItem>(form, "panelMenuItem");
-        Group panel = Gauge.Part<Group>(form, Widget, "aviation");
-        panelItem.Checked = true;
-        Gauge.Click(form, "handlePanelMenu_Click");
-        Assert.False(panel.Visible);
-        Assert.Equal("False", IniFiles.ReadInstrumentIni("AppSettings", "panelVisible"));
-        panelItem.Checked = false;
-        Gauge.Click(form, "handlePanelMenu_Click");
-        Assert.True(panel.Visible);
-        Assert.Null(IniFiles.ReadInstrumentIni("AppSettings", "panelVisible"));
+        Gauge.BezelOverride(form, "panelMenuItem", "handlePanelMenu_Click", Gauge.Part<Group>(form, Widget, "aviation"), "AppSettings", "panelVisible");
 
         InstrumentSettings.instrumentLighting = "Trichrome";
         Gauge.Feed<EnviroData.Fields>(d => d.IsDark = 1);
@@ -223,15 +214,10 @@ public sealed class AutopilotTests : IDisposable
         Gauge.Click(form, "m_exitControl_Click");
         Assert.True(form.IsDisposed);
 
-        IniFiles.WriteInstrumentIni("PersonalAppSettings", "screenNumber", "4");
-        IniFiles.WriteInstrumentIni("PersonalAppSettings", "Left", "40");
-        IniFiles.WriteInstrumentIni("PersonalAppSettings", "Top", "30");
-        IniFiles.WriteInstrumentIni("PersonalUISettings", "instrumentZoom", "1.5");
+        Gauge.SavePosition("PersonalAppSettings", "screenNumber", "Left", "Top", "PersonalUISettings", "instrumentZoom");
         using (InstrumentForm restored = Gauge.Shown(new InstrumentForm()))
         {
-            Rectangle screen = Screen.AllScreens[0].Bounds;
-            Assert.Equal(new Point(screen.X + 40, screen.Y + 30), restored.Location);
-            Assert.Equal(new Size(780, 270), restored.Size);
+            Gauge.AssertRestored(restored, new Size(780, 270));
             Assert.True(Gauge.Get<bool>(restored, "instrumentLocked"));
         }
     }

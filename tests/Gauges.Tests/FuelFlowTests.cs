@@ -113,16 +113,7 @@ public class FuelFlowTests
             Assert.Equal("1.0075", IniFiles.ReadInstrumentIni("Zoom", "Zoom"));
             Assert.Equal(new Size(202, 202), form.Size);
 
-            ToolStripMenuItem bezelItem = Gauge.Get<ToolStripMenuItem>(form, "toggleBezelToolStripMenuItem");
-            Group bezel = Gauge.Part<Group>(form, Widget, "Dyn_2");
-            bezelItem.Checked = true;
-            Gauge.Click(form, "toggleBezelToolStripMenuItem_Click");
-            Assert.False(bezel.Visible);
-            Assert.Equal("False", IniFiles.ReadInstrumentIni("BezelState", "State"));
-            bezelItem.Checked = false;
-            Gauge.Click(form, "toggleBezelToolStripMenuItem_Click");
-            Assert.True(bezel.Visible);
-            Assert.Null(IniFiles.ReadInstrumentIni("BezelState", "State"));
+            Gauge.BezelOverride(form, "toggleBezelToolStripMenuItem", "toggleBezelToolStripMenuItem_Click", Gauge.Part<Group>(form, Widget, "Dyn_2"), "BezelState", "State");
 
             Gauge.Feed<EnviroData.Fields>(d => d.IsDark = 1);
             Gauge.Click(form, "readTimerCallback");
@@ -139,15 +130,10 @@ public class FuelFlowTests
             Gauge.Click(form, "licenseCheckTimer_Tick");
             Assert.False(Gauge.Get<IndicatorWidget>(form, Widget).Visible);
         }
-        IniFiles.WriteInstrumentIni("MainPosition", "MonitorNo", "2");
-        IniFiles.WriteInstrumentIni("MainPosition", "OffsetX", "40");
-        IniFiles.WriteInstrumentIni("MainPosition", "OffsetY", "30");
-        IniFiles.WriteInstrumentIni("Zoom", "Zoom", "1.5");
+        Gauge.SavePosition("MainPosition", "MonitorNo", "OffsetX", "OffsetY", "Zoom", "Zoom");
         using (MainForm form = Gauge.Shown(new MainForm()))
         {
-            Rectangle screen = Screen.AllScreens[0].Bounds;
-            Assert.Equal(new Point(screen.X + 40, screen.Y + 30), form.Location);
-            Assert.Equal(new Size(300, 300), form.Size);
+            Gauge.AssertRestored(form, new Size(300, 300));
             Assert.True(Gauge.Get<bool>(form, "_locked"));
             Gauge.Click(form, "resetZoomToolStripMenuItem_Click");
             Assert.Equal(new Size(200, 200), form.Size);

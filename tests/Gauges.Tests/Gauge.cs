@@ -1,4 +1,5 @@
 using System;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -130,5 +131,44 @@ internal static class Gauge
         Call(widget, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, x, y, 0));
         Call(widget, "OnMouseMove", new MouseEventArgs(MouseButtons.Left, 0, x, y + dy, 0));
         Call(widget, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, x, y + dy, 0));
+    }
+
+    /// <summary>
+    /// Checks the bezel (or panel) menu item: checking it stores the override that hides the
+    /// group, unchecking it clears the section and the default shows the group again.
+    /// </summary>
+    public static void BezelOverride(Form form, string item, string handler, Group bezel, string section, string key)
+    {
+        ToolStripMenuItem menu = Get<ToolStripMenuItem>(form, item);
+        Assert.True(bezel.Visible);
+        menu.Checked = true;
+        Click(form, handler);
+        Assert.False(bezel.Visible);
+        Assert.Equal("False", IniFiles.ReadInstrumentIni(section, key));
+        menu.Checked = false;
+        Click(form, handler);
+        Assert.True(bezel.Visible);
+        Assert.Null(IniFiles.ReadInstrumentIni(section, key));
+    }
+
+    /// <summary>
+    /// Saves a position 40, 30 on a monitor that is not there, and zoom 1.5.
+    /// </summary>
+    public static void SavePosition(string section, string monitor, string x, string y, string zoomSection, string zoom)
+    {
+        IniFiles.WriteInstrumentIni(section, monitor, "9");
+        IniFiles.WriteInstrumentIni(section, x, "40");
+        IniFiles.WriteInstrumentIni(section, y, "30");
+        IniFiles.WriteInstrumentIni(zoomSection, zoom, "1.5");
+    }
+
+    /// <summary>
+    /// The saved position lands on the first screen, and the window has the saved zoom's size.
+    /// </summary>
+    public static void AssertRestored(Form form, Size size)
+    {
+        Rectangle screen = Screen.AllScreens[0].Bounds;
+        Assert.Equal(new Point(screen.X + 40, screen.Y + 30), form.Location);
+        Assert.Equal(size, form.Size);
     }
 }

@@ -105,16 +105,7 @@ public class GaugeTests
             Assert.Equal("1.0075", IniFiles.ReadInstrumentIni("SCALE", "Value"));
             Assert.Equal(new Size(262, 262), form.Size);
 
-            ToolStripMenuItem bezelItem = Gauge.Get<ToolStripMenuItem>(form, "miscToolStripMenuItem");
-            Group bezel = Gauge.Part<Group>(form, Widget, "BezelGrp");
-            bezelItem.Checked = true;
-            Gauge.Click(form, "miscToolStripMenuItem_Click");
-            Assert.False(bezel.Visible);
-            Assert.Equal("False", IniFiles.ReadInstrumentIni("CONTEXTMENU", "SHOWBEZEL"));
-            bezelItem.Checked = false;
-            Gauge.Click(form, "miscToolStripMenuItem_Click");
-            Assert.True(bezel.Visible);
-            Assert.Null(IniFiles.ReadInstrumentIni("CONTEXTMENU", "SHOWBEZEL"));
+            Gauge.BezelOverride(form, "miscToolStripMenuItem", "miscToolStripMenuItem_Click", Gauge.Part<Group>(form, Widget, "BezelGrp"), "CONTEXTMENU", "SHOWBEZEL");
 
             Gauge.Feed<EnviroData.Fields>(d => d.IsDark = 1);
             Gauge.Click(form, "tmrMMap_Tick");
@@ -133,15 +124,10 @@ public class GaugeTests
             Gauge.Click(form, "timLicense_Tick");
             Assert.False(Gauge.Get<IndicatorWidget>(form, Widget).Visible);
         }
-        IniFiles.WriteInstrumentIni("POSITION_SIZE", "Screen", "9");
-        IniFiles.WriteInstrumentIni("POSITION_SIZE", "X", "40");
-        IniFiles.WriteInstrumentIni("POSITION_SIZE", "Y", "30");
-        IniFiles.WriteInstrumentIni("SCALE", "Value", "1.5");
+        Gauge.SavePosition("POSITION_SIZE", "Screen", "X", "Y", "SCALE", "Value");
         using (GaugeForm form = Gauge.Shown(new GaugeForm()))
         {
-            Rectangle screen = Screen.AllScreens[0].Bounds;
-            Assert.Equal(new Point(screen.X + 40, screen.Y + 30), form.Location);
-            Assert.Equal(new Size(390, 390), form.Size);
+            Gauge.AssertRestored(form, new Size(390, 390));
             Assert.True(Gauge.Get<bool>(form, "isLocked"));
             Gauge.Click(form, "toolStripMenuItem1_Click");
             Assert.Equal(new Size(260, 260), form.Size);

@@ -61,16 +61,7 @@ public class OutsideAirTests
             Assert.Equal("1.0075", IniFiles.ReadInstrumentIni("ZOOM", "ZoomScale"));
             Assert.Equal(new Size(222, 62), form.Size);
 
-            ToolStripMenuItem bezelItem = Gauge.Get<ToolStripMenuItem>(form, "showDeferMenuItem");
-            Group bezel = Gauge.Part<Group>(form, Widget, "grp_BackboardLighting");
-            bezelItem.Checked = true;
-            Gauge.Click(form, "showDeferMenuItem_Click");
-            Assert.False(bezel.Visible);
-            Assert.Equal("False", IniFiles.ReadInstrumentIni("BEZEL_LIGHT", "BezelVisible"));
-            bezelItem.Checked = false;
-            Gauge.Click(form, "showDeferMenuItem_Click");
-            Assert.True(bezel.Visible);
-            Assert.Null(IniFiles.ReadInstrumentIni("BEZEL_LIGHT", "BezelVisible"));
+            Gauge.BezelOverride(form, "showDeferMenuItem", "showDeferMenuItem_Click", Gauge.Part<Group>(form, Widget, "grp_BackboardLighting"), "BEZEL_LIGHT", "BezelVisible");
 
             Gauge.Feed<EnviroData.Fields>(d => d.IsDark = 1);
             Gauge.Click(form, "GeneralUpdateTimer_Tick");
@@ -87,15 +78,10 @@ public class OutsideAirTests
             Gauge.Click(form, "licensingTimerCheck");
             Assert.False(Gauge.Get<IndicatorWidget>(form, Widget).Visible);
         }
-        IniFiles.WriteInstrumentIni("SCREEN", "Monitor", "3");
-        IniFiles.WriteInstrumentIni("SCREEN", "X", "40");
-        IniFiles.WriteInstrumentIni("SCREEN", "Y", "30");
-        IniFiles.WriteInstrumentIni("ZOOM", "ZoomScale", "1.5");
+        Gauge.SavePosition("SCREEN", "Monitor", "X", "Y", "ZOOM", "ZoomScale");
         using (InstrumentPanelForm form = Gauge.Shown(new InstrumentPanelForm()))
         {
-            Rectangle screen = Screen.AllScreens[0].Bounds;
-            Assert.Equal(new Point(screen.X + 40, screen.Y + 30), form.Location);
-            Assert.Equal(new Size(330, 93), form.Size);
+            Gauge.AssertRestored(form, new Size(330, 93));
             Assert.True(Gauge.Get<bool>(form, "locked"));
             Gauge.Click(form, "StandardSizeMenuItem_Click");
             Assert.Equal(new Size(220, 62), form.Size);
