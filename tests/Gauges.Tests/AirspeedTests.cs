@@ -156,11 +156,7 @@ public class AirspeedTests
 
             Gauge.BezelOverride(form, "tsmShowBezel", "ShowBezel_Click", Gauge.Part<Group>(form, Widget, "Bezel"), "Instrument", "ShowBezel");
 
-            Gauge.Feed<EnviroData.Fields>(d => d.IsDark = 1);
-            Gauge.Click(form, "Timer1_Tick");
-            Assert.True(Gauge.Part<Group>(form, Widget, "Light_Mode").Visible);
-            Assert.False(Gauge.Part<Group>(form, Widget, "Night_Mode").Visible);
-            Gauge.Feed<EnviroData.Fields>(d => d.IsDark = 0);
+            Gauge.NightLighting(form, "Timer1_Tick", Gauge.Part<Group>(form, Widget, "Light_Mode"), Gauge.Part<Group>(form, Widget, "Night_Mode"));
 
             Gauge.Get<ToolStripMenuItem>(form, "tsmMovePosition").Checked = true;
             Gauge.Click(form, "MovePosition_Click");

@@ -113,11 +113,7 @@ public class AnnunciatorTests
 
             Gauge.BezelOverride(form, "bezelMenuItem", "OnBezelMenuItemClick", Gauge.Part<Group>(form, "indicatorWidget", "-529991094"), "-529990773", "-529990753");
 
-            Gauge.Feed<EnviroData.Fields>(d => d.IsDark = 1);
-            Gauge.Click(form, "OnReadTimerTick");
-            Assert.True(Gauge.Part<Group>(form, "indicatorWidget", "-529991077").Visible);
-            Assert.False(Gauge.Part<Group>(form, "indicatorWidget", "-529991053").Visible);
-            Gauge.Feed<EnviroData.Fields>(d => d.IsDark = 0);
+            Gauge.NightLighting(form, "OnReadTimerTick", Gauge.Part<Group>(form, "indicatorWidget", "-529991077"), Gauge.Part<Group>(form, "indicatorWidget", "-529991053"));
 
             Gauge.Get<ToolStripMenuItem>(form, "lockMenuItem").Checked = true;
             Gauge.Click(form, "OnLockMenuItemClick");

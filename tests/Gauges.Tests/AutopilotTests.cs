@@ -196,11 +196,7 @@ public sealed class AutopilotTests : IDisposable
         Gauge.BezelOverride(form, "panelMenuItem", "handlePanelMenu_Click", Gauge.Part<Group>(form, Widget, "aviation"), "AppSettings", "panelVisible");
 
         InstrumentSettings.instrumentLighting = "Trichrome";
-        Gauge.Feed<EnviroData.Fields>(d => d.IsDark = 1);
-        Gauge.Click(form, "m_dataTimer_Tick");
-        Assert.True(Gauge.Part<Group>(form, Widget, "night_mode").Visible);
-        Assert.False(Gauge.Part<Group>(form, Widget, "night_front_panel_mode").Visible);
-        Gauge.Feed<EnviroData.Fields>(d => d.IsDark = 0);
+        Gauge.NightLighting(form, "m_dataTimer_Tick", Gauge.Part<Group>(form, Widget, "night_mode"), Gauge.Part<Group>(form, Widget, "night_front_panel_mode"));
 
         Gauge.Get<ToolStripMenuItem>(form, "m_itemLockControl").Checked = true;
         Gauge.Click(form, "m_lockControl_Click");

@@ -115,11 +115,7 @@ public class FuelFlowTests
 
             Gauge.BezelOverride(form, "toggleBezelToolStripMenuItem", "toggleBezelToolStripMenuItem_Click", Gauge.Part<Group>(form, Widget, "Dyn_2"), "BezelState", "State");
 
-            Gauge.Feed<EnviroData.Fields>(d => d.IsDark = 1);
-            Gauge.Click(form, "readTimerCallback");
-            Assert.True(Gauge.Part<Group>(form, Widget, "Bezel_LED").Visible);
-            Assert.False(Gauge.Part<Group>(form, Widget, "Bezel_night").Visible);
-            Gauge.Feed<EnviroData.Fields>(d => d.IsDark = 0);
+            Gauge.NightLighting(form, "readTimerCallback", Gauge.Part<Group>(form, Widget, "Bezel_LED"), Gauge.Part<Group>(form, Widget, "Bezel_night"));
 
             Gauge.Get<ToolStripMenuItem>(form, "lockToolStripMenuItem").Checked = true;
             Gauge.Click(form, "lockToolStripMenuItem_Click");

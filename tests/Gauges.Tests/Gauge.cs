@@ -171,4 +171,17 @@ internal static class Gauge
         Assert.Equal(new Point(screen.X + 40, screen.Y + 30), form.Location);
         Assert.Equal(size, form.Size);
     }
+
+    /// <summary>
+    /// While the simulator reports darkness, a tick shows the night group of the chosen lighting
+    /// style and leaves the other hidden.
+    /// </summary>
+    public static void NightLighting(Form form, string tick, Group shown, Group other)
+    {
+        Feed<EnviroData.Fields>(d => d.IsDark = 1);
+        Click(form, tick);
+        Assert.True(shown.Visible);
+        Assert.False(other.Visible);
+        Feed<EnviroData.Fields>(d => d.IsDark = 0);
+    }
 }

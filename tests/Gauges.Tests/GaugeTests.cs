@@ -107,11 +107,7 @@ public class GaugeTests
 
             Gauge.BezelOverride(form, "miscToolStripMenuItem", "miscToolStripMenuItem_Click", Gauge.Part<Group>(form, Widget, "BezelGrp"), "CONTEXTMENU", "SHOWBEZEL");
 
-            Gauge.Feed<EnviroData.Fields>(d => d.IsDark = 1);
-            Gauge.Click(form, "tmrMMap_Tick");
-            Assert.True(Gauge.Part<Group>(form, Widget, "LightEx").Visible);
-            Assert.False(Gauge.Part<Group>(form, Widget, "LightIn").Visible);
-            Gauge.Feed<EnviroData.Fields>(d => d.IsDark = 0);
+            Gauge.NightLighting(form, "tmrMMap_Tick", Gauge.Part<Group>(form, Widget, "LightEx"), Gauge.Part<Group>(form, Widget, "LightIn"));
 
             Gauge.Get<ToolStripMenuItem>(form, "toolStripMenuItem2").Checked = true;
             Gauge.Click(form, "toolStripMenuItem2_Click");

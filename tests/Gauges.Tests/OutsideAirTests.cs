@@ -63,11 +63,7 @@ public class OutsideAirTests
 
             Gauge.BezelOverride(form, "showDeferMenuItem", "showDeferMenuItem_Click", Gauge.Part<Group>(form, Widget, "grp_BackboardLighting"), "BEZEL_LIGHT", "BezelVisible");
 
-            Gauge.Feed<EnviroData.Fields>(d => d.IsDark = 1);
-            Gauge.Click(form, "GeneralUpdateTimer_Tick");
-            Assert.True(Gauge.Part<Group>(form, Widget, "grp_MidiumStandardLighting").Visible);
-            Assert.False(Gauge.Part<Group>(form, Widget, "grp_PeagLightsLighting").Visible);
-            Gauge.Feed<EnviroData.Fields>(d => d.IsDark = 0);
+            Gauge.NightLighting(form, "GeneralUpdateTimer_Tick", Gauge.Part<Group>(form, Widget, "grp_MidiumStandardLighting"), Gauge.Part<Group>(form, Widget, "grp_PeagLightsLighting"));
 
             Gauge.Get<ToolStripMenuItem>(form, "lockMenuItem").Checked = true;
             Gauge.Click(form, "IndicatorOutsideTemp_Locked_Click");
