@@ -543,6 +543,7 @@ public sealed class AnnunciatorForm : Form
         try
         {
             AcfSystemsData.read();
+            EnviroData.read();
             double value = this.ReadCustomValue();
             // The light can show only while either battery reports power. Otherwise flashing stops
             // and the light goes dark.

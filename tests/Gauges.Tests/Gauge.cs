@@ -36,7 +36,8 @@ internal static class Gauge
     }
 
     /// <summary>
-    /// Sets values in shared memory the way the simulator does.
+    /// Sets values in shared memory the way the simulator does. The map's data is left a fresh
+    /// object, so the values reach a form only through its own read of the shared map.
     /// </summary>
     public static void Feed<T>(Action<T> set) where T : new()
     {
@@ -45,6 +46,7 @@ internal static class Gauge
         SharedMap<T>.read();
         set(SharedMap<T>.data);
         SharedMap<T>.write();
+        SharedMap<T>.data = new T();
     }
 
     public static T Shown<T>(T form) where T : Form
