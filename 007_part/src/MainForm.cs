@@ -56,6 +56,7 @@ public sealed class MainForm : Form
         if (commandLineArgs.Length >= 12)
         {
             StartUp.parseCommandLine(commandLineArgs);
+            stepCount = InstrumentSettings.defaultStepping;
             ApplicationSettings.iniPathInstrument = ApplicationSettings.dataFilePath + @"\" + InstrumentSettings.panelName + InstrumentSettings.instrumentNumber + ".ini"; //Loads the instruments settings into the ini files
 
             // A panel-launched gauge hides its own Close item so it lives as long as the panel.

@@ -71,6 +71,7 @@ public sealed class AirspeedIndicatorForm : Form
         if (commandLineArgs.Length >= 12) //Parse if comand line has values
         {
             StartUp.parseCommandLine(commandLineArgs);
+            _Stepping = InstrumentSettings.defaultStepping;
             ApplicationSettings.iniPathInstrument = ApplicationSettings.dataFilePath + @"Panels\" +
                                                    InstrumentSettings.panelName + @"\Instruments\" +
                                                    InstrumentSettings.instrumentNumber + @"\settings.ini";

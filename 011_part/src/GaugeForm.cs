@@ -59,6 +59,7 @@ public sealed class GaugeForm : Form
 		if (commandLineArgs.Length >= 12)
 		{
 			StartUp.parseCommandLine(commandLineArgs);
+			indexerStep = InstrumentSettings.defaultStepping;
 
             ApplicationSettings.iniPathInstrument = ApplicationSettings.dataFilePath + "\\" + InstrumentSettings.panelName + "_P" + InstrumentSettings.instrumentNumber + ".ini";
 			toolStripMenuItem5.Visible = false;
