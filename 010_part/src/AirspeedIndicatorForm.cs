@@ -645,11 +645,11 @@ public sealed class AirspeedIndicatorForm : Form
         // move the other way.
         if ((mouse == this._mousexy) && (this._mousexy_old == 0))
         {
-            action = "up";
+            action = "down";
         }
         else if ((mouse == 0) && (this._mousexy_old == this._mousexy))
         {
-            action = "down";
+            action = "up";
         }
         else
         {

@@ -62,6 +62,12 @@ public class AirspeedTests
             Gauge.Drag(Gauge.Get<IndicatorWidget>(form, Widget), 215, 220, 20);
             Assert.Equal(4900, altitude.Value);
             Assert.Equal(table[49], trueAirspeed.Value);
+            // From 5, eight steps up cross the knob's top (12 to 0) and eight down cross its
+            // bottom (0 to 12): each wrap steps the bug on in the drag's direction.
+            Gauge.Drag(Gauge.Get<IndicatorWidget>(form, Widget), 215, 220, -80);
+            Assert.Equal(5700, altitude.Value);
+            Gauge.Drag(Gauge.Get<IndicatorWidget>(form, Widget), 215, 220, 80);
+            Assert.Equal(4900, altitude.Value);
 
             Gauge.Feed<ButtonData.Fields>(d => d.ButtonPressed = "Airspeed_Right_Large");
             Gauge.Click(form, "Timer1_Tick");
