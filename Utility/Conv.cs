@@ -12,6 +12,8 @@ namespace Utility
         private const double JetA1KgPerLitre = 0.804;
         private const double PoundsPerKg = 2.20462262;
 
+        public static double GPHtoLPH(double gallonsPerHour) { return gallonsPerHour * LitresPerGallon; }
+
         public static double KGHRtoGPHAvGas(double kgPerHour) { return kgPerHour / AvGasKgPerLitre / LitresPerGallon; }
 
         public static double GPHtoKGHRAvGas(double gallonsPerHour) { return gallonsPerHour * LitresPerGallon * AvGasKgPerLitre; }

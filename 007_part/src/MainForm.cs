@@ -462,7 +462,7 @@ public sealed class MainForm : Form
                 }
                 else if (selectedUnit == "Liters/HR" && MiscData.data.Simulator != "NotControlling" && PowerUtils.IsSwitchedOn(false, JetAuto))
                 {
-                    destVal = Conv.GPHtoKGHRAvGas(FuelData.data.FuelFlow1);
+                    destVal = Conv.GPHtoLPH(FuelData.data.FuelFlow1);
                 }
                 else if (selectedUnit == "Pounds/HR" && MiscData.data.Simulator == "NotControlling" && PowerUtils.IsSwitchedOn(false, JetAuto))
                 {
@@ -486,7 +486,7 @@ public sealed class MainForm : Form
                 }
                 else if (selectedUnit == "Liters/HR" && MiscData.data.Simulator != "NotControlling" && PowerUtils.IsSwitchedOn(false, JetAuto))
                 {
-                    destVal2 = Conv.GPHtoKGHRAvGas(FuelData.data.FuelFlow2);
+                    destVal2 = Conv.GPHtoLPH(FuelData.data.FuelFlow2);
                 }
                 else if (selectedUnit == "Pounds/HR" && MiscData.data.Simulator == "NotControlling" && PowerUtils.IsSwitchedOn(false, JetAuto))
                 {
@@ -513,7 +513,7 @@ public sealed class MainForm : Form
                 }
                 else if (selectedUnit == "Liters/HR" && MiscData.data.Simulator != "NotControlling" && PowerUtils.IsSwitchedOn(false, JetAuto))
                 {
-                    destVal = Conv.GPHtoKGHRJetA1(FuelData.data.FuelFlow1);
+                    destVal = Conv.GPHtoLPH(FuelData.data.FuelFlow1);
                 }
                 else if (selectedUnit == "Pounds/HR" && MiscData.data.Simulator == "NotControlling" && PowerUtils.IsSwitchedOn(false, JetAuto))
                 {
@@ -537,7 +537,7 @@ public sealed class MainForm : Form
                 }
                 else if (selectedUnit == "Liters/HR" && MiscData.data.Simulator != "NotControlling" && PowerUtils.IsSwitchedOn(false, JetAuto))
                 {
-                    destVal2 = Conv.GPHtoKGHRJetA1(FuelData.data.FuelFlow2);
+                    destVal2 = Conv.GPHtoLPH(FuelData.data.FuelFlow2);
                 }
                 else if (selectedUnit == "Pounds/HR" && MiscData.data.Simulator == "NotControlling" && PowerUtils.IsSwitchedOn(false, JetAuto))
                 {

@@ -29,13 +29,13 @@ public class FuelFlowTests
     [InlineData("Liters/HR", "Volume", "NotControlling", 0.01, 0.02, 36, 72)]
     [InlineData("Pounds/HR", "Volume", "NotControlling", 0.01, 0.02, 36 * 2.20462262, 72 * 2.20462262)]
     [InlineData("Gallons/HR", "Volume", "Simulator", 10, 20, 10, 20)]
-    [InlineData("Liters/HR", "Volume", "Simulator", 10, 20, 10 * 3.785411784 * 0.72, 20 * 3.785411784 * 0.72)]
+    [InlineData("Liters/HR", "Volume", "Simulator", 10, 20, 10 * 3.785411784, 20 * 3.785411784)]
     [InlineData("Pounds/HR", "Volume", "Simulator", 10, 20, 10 * 3.785411784 * 0.72 * 2.20462262, 20 * 3.785411784 * 0.72 * 2.20462262)]
     [InlineData("Gallons/HR", "Mass", "NotControlling", 0.01, 0.02, 36 / 0.804 / 3.785411784, 72 / 0.804 / 3.785411784)]
     [InlineData("Liters/HR", "Mass", "NotControlling", 0.01, 0.02, 36, 72)]
     [InlineData("Pounds/HR", "Mass", "NotControlling", 0.01, 0.02, 36 * 2.20462262, 72 * 2.20462262)]
     [InlineData("Gallons/HR", "Mass", "Simulator", 10, 20, 10, 20)]
-    [InlineData("Liters/HR", "Mass", "Simulator", 10, 20, 10 * 3.785411784 * 0.804, 20 * 3.785411784 * 0.804)]
+    [InlineData("Liters/HR", "Mass", "Simulator", 10, 20, 10 * 3.785411784, 20 * 3.785411784)]
     [InlineData("Pounds/HR", "Mass", "Simulator", 10, 20, 10 * 3.785411784 * 0.804 * 2.20462262, 20 * 3.785411784 * 0.804 * 2.20462262)]
     public void NeedlesEaseToTheConvertedFlow(string unit, string calculation, string simulator, double flow1, double flow2, double needle1, double needle2)
     {
