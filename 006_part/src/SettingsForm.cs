@@ -63,7 +63,7 @@ public sealed class SettingsForm : Form
  private CheckBox testModeCheck;
 
  /// <summary>
- /// Values are loaded on activation, not here, so the controls keep their designer defaults until
+ /// Values are loaded on Load, not here, so the controls keep their designer defaults until
  /// the form is shown.
  /// </summary>
  public SettingsForm()
@@ -201,10 +201,10 @@ public sealed class SettingsForm : Form
  }
 
  /// <summary>
- /// Activated fires each time the form regains focus, so every activation reloads from the file and
- /// replaces any unsaved edits.
+ /// Values are loaded once, when the form is first shown, so edits survive a switch to another
+ /// window and back.
  /// </summary>
- private void SettingsForm_Activated(object sender, EventArgs e)
+ private void SettingsForm_Load(object sender, EventArgs e)
  {
   LoadSettings();
  }
@@ -476,7 +476,7 @@ public sealed class SettingsForm : Form
   StartPosition = FormStartPosition.CenterParent;
   Text = "Form Parametreleri";
   TopMost = true;
-  Activated += SettingsForm_Activated;
+  Load += SettingsForm_Load;
   typeOTGroup.ResumeLayout(performLayout: false);
   typeOTGroup.PerformLayout();
   plcGroup.ResumeLayout(performLayout: false);

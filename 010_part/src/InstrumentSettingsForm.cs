@@ -166,10 +166,10 @@ public sealed class InstrumentSettingsForm : Form
         Close();
     }
     /// <summary>
-    /// Activated fires every time the dialog regains focus, not just once. Each time, every field
-    /// is reloaded from the file, replacing any edits made since the last activation.
+    /// Every field is loaded from the file once, when the dialog is first shown, so edits survive
+    /// a switch to another window and back.
     /// </summary>
-    private void InstrumentSettingsForm_Activated(object sender, EventArgs e)
+    private void InstrumentSettingsForm_Load(object sender, EventArgs e)
     {
         LoadSettings();
     }
@@ -493,7 +493,7 @@ public sealed class InstrumentSettingsForm : Form
         StartPosition = FormStartPosition.CenterParent;
         Text = StringTable.am(-1865441764);
         TopMost = true;
-        Activated += InstrumentSettingsForm_Activated;
+        Load += InstrumentSettingsForm_Load;
         valueGroupBox.ResumeLayout(performLayout: false);
         valueGroupBox.PerformLayout();
         rangesGroupBox.ResumeLayout(performLayout: false);

@@ -126,7 +126,6 @@ public class AirspeedTests
         string[] boxes = { "valueTextBox", "firstFromTextBox", "firstToTextBox", "secondFromTextBox", "thirdFromTextBox", "fourthFromTextBox" };
         using (InstrumentSettingsForm dialog = Gauge.Shown(new InstrumentSettingsForm()))
         {
-            Gauge.Click(dialog, "InstrumentSettingsForm_Activated");
             for (int i = 0; i < boxes.Length; i++)
             {
                 Gauge.Get<TextBox>(dialog, boxes[i]).Text = (100 + 10 * i).ToString();
@@ -135,11 +134,12 @@ public class AirspeedTests
             Assert.Equal("150", Gauge.Get<TextBox>(dialog, "thirdToTextBox").Text);
             Gauge.Get<ComboBox>(dialog, "displayComboBox").SelectedIndex = 2;
             Gauge.Get<ComboBox>(dialog, "modeComboBox").SelectedIndex = 1;
+            // Coming back from another window keeps the edits.
+            Gauge.Call(dialog, "OnActivated", System.EventArgs.Empty);
             Gauge.Click(dialog, "OkButton_Click");
         }
         using (InstrumentSettingsForm dialog = Gauge.Shown(new InstrumentSettingsForm()))
         {
-            Gauge.Click(dialog, "InstrumentSettingsForm_Activated");
             Assert.Equal(new[] { "100", "110", "120", "130", "140", "150" }, System.Array.ConvertAll(boxes, box => Gauge.Get<TextBox>(dialog, box).Text));
             Assert.Equal("140", Gauge.Get<TextBox>(dialog, "secondToTextBox").Text);
             Assert.Equal("150", Gauge.Get<TextBox>(dialog, "thirdToTextBox").Text);

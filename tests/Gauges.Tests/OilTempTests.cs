@@ -10,7 +10,8 @@ public class OilTempTests
     private static SettingsForm Open()
     {
         SettingsForm form = Gauge.Shown(new SettingsForm());
-        Gauge.Click(form, "SettingsForm_Activated");
+        // A window manager activates a form as it is shown.
+        Gauge.Call(form, "OnActivated", System.EventArgs.Empty);
         return form;
     }
 
@@ -36,6 +37,8 @@ public class OilTempTests
             }
             Assert.Equal("2005", Gauge.Get<TextBox>(form, "ambTempHighText").Text);
             Gauge.Get<CheckBox>(form, "testModeCheck").Checked = false;
+            // Coming back from another window keeps the edits.
+            Gauge.Call(form, "OnActivated", System.EventArgs.Empty);
             Gauge.Click(form, "btnSave_Click");
         }
         using (SettingsForm form = Open())
