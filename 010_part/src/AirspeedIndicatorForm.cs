@@ -591,7 +591,7 @@ public sealed class AirspeedIndicatorForm : Form
         }
         else
         {
-            instrumentWidget1.ContextMenuStrip = contextMenuStrip;
+            instrumentWidget1.ContextMenuStrip = InstrumentSettings.lockInstrument ? null : contextMenuStrip;
 
             if (e.Button == MouseButtons.Left)
             {
@@ -622,7 +622,7 @@ public sealed class AirspeedIndicatorForm : Form
         else
         {
             Cursor = Cursors.Default;
-            instrumentWidget1.ContextMenuStrip = contextMenuStrip;
+            instrumentWidget1.ContextMenuStrip = InstrumentSettings.lockInstrument ? null : contextMenuStrip;
         }
     }
 

@@ -181,5 +181,15 @@ public class AirspeedTests
             Gauge.Click(form, "ResetAirspeedBugToDefault_Click");
             Assert.Equal(new Size(260, 260), form.Size);
         }
+        InstrumentSettings.lockInstrument = true;
+        using (AirspeedIndicatorForm form = Open())
+        {
+            // The panel's lock removes the menu; moving over or pressing the gauge leaves it off.
+            IndicatorWidget widget = Gauge.Get<IndicatorWidget>(form, Widget);
+            Assert.Null(widget.ContextMenuStrip);
+            Gauge.Call(widget, "OnMouseMove", new MouseEventArgs(MouseButtons.None, 0, 10, 10, 0));
+            Gauge.Call(widget, "OnMouseDown", new MouseEventArgs(MouseButtons.Right, 1, 10, 10, 0));
+            Assert.Null(widget.ContextMenuStrip);
+        }
     }
 }
