@@ -111,8 +111,12 @@ public sealed class AnnunciatorForm : Form
     private void OnZoomKeyDown(object sender, KeyEventArgs e)
     {
         // Any key other than numeric-pad plus or minus leaves the step at zero. It still reapplies
-        // the zoom and rewrites the settings file on every key press. This handler does not check
-        // the lock flag, unlike the mouse wheel.
+        // the zoom and rewrites the settings file on every key press. Like the mouse wheel, it
+        // does nothing while the instrument is locked.
+        if (this.isLocked)
+        {
+            return;
+        }
         double step = 0.0;
         if (e.KeyCode == Keys.Add)
         {

@@ -126,6 +126,11 @@ public sealed partial class InstrumentPanelForm : Form
     //      scaling operations for a keyboard keypress event. 
     private void OutsideTempKeyDown(object sender, KeyEventArgs e)
     {
+        // Like the mouse wheel, the keys do not scale a locked instrument.
+        if (locked == true)
+        {
+            return;
+        }
         // Any other key leaves the step at 0, but the size is still reapplied and the settings are
         // still written.
         double zoomscaleflag = 0;

@@ -109,10 +109,12 @@ public sealed class MainForm : Form
     }
 
     /// <summary>
-    /// Any other key leaves delta at 0 but still rewrites the settings.
+    /// Any other key leaves delta at 0 but still rewrites the settings. Like the mouse wheel, the
+    /// keys do nothing while the gauge is locked.
     /// </summary>
     void KeyIsDown(object sender, KeyEventArgs e)
     {
+        if (_locked) { return; }
         double delta = 0;
         if (e.KeyCode == Keys.Add)
         {

@@ -202,6 +202,10 @@ public sealed class InstrumentForm : Form
 	// keyboard
 	void Instrument_KeyDown(object sender, KeyEventArgs e)
 	{
+		// Like the mouse wheel, the keys do not zoom a locked instrument.
+		if (instrumentLocked == true)
+			return;
+
 		// Any key other than keypad + or - leaves k at 0. Zoom is unchanged, but position and zoom
 		// are still written to the ini file.
 		double k = 0.0;

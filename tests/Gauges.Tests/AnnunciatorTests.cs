@@ -118,6 +118,7 @@ public class AnnunciatorTests
             Gauge.Get<ToolStripMenuItem>(form, "lockMenuItem").Checked = true;
             Gauge.Click(form, "OnLockMenuItemClick");
             Gauge.Wheel(form, "OnWidgetMouseWheel", 120);
+            Gauge.Key(form, "OnZoomKeyDown", Keys.Add);
             Assert.Equal(1.0, Gauge.Get<double>(form, "zoomScale"));
             Assert.False(Gauge.Get<ToolStripMenuItem>(form, "resetSizeMenuItem").Enabled);
 

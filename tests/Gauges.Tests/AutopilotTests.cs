@@ -202,6 +202,7 @@ public sealed class AutopilotTests : IDisposable
         Gauge.Click(form, "m_lockControl_Click");
         Assert.Equal("True", IniFiles.ReadInstrumentIni("PersonalAppSettings", "instrumentLocked"));
         Gauge.Wheel(form, "Instrument_MouseWheel", 120);
+        Gauge.Key(form, "Instrument_KeyDown", Keys.Add);
         Assert.Equal(1.0, Gauge.Get<double>(form, "instrumentZoom"));
         Assert.False(Gauge.Get<ToolStripMenuItem>(form, "m_menuItemMaximizeZoom").Enabled);
 

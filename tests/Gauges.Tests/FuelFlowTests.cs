@@ -120,6 +120,7 @@ public class FuelFlowTests
             Gauge.Get<ToolStripMenuItem>(form, "lockToolStripMenuItem").Checked = true;
             Gauge.Click(form, "lockToolStripMenuItem_Click");
             Gauge.Wheel(form, "m_mouseWheel", 120);
+            Gauge.Key(form, "KeyIsDown", Keys.Add);
             Assert.Equal("1.0075", IniFiles.ReadInstrumentIni("Zoom", "Zoom"));
             Assert.False(Gauge.Get<ToolStripMenuItem>(form, "propertiesToolStripMenuItem").Enabled);
 

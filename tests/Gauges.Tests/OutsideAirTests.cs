@@ -68,6 +68,7 @@ public class OutsideAirTests
             Gauge.Get<ToolStripMenuItem>(form, "lockMenuItem").Checked = true;
             Gauge.Click(form, "IndicatorOutsideTemp_Locked_Click");
             Gauge.Wheel(form, "OutsideTempMouseWheel", 120);
+            Gauge.Key(form, "OutsideTempKeyDown", Keys.Add);
             Assert.Equal("1.0075", IniFiles.ReadInstrumentIni("ZOOM", "ZoomScale"));
             Assert.False(Gauge.Get<ToolStripMenuItem>(form, "StandardSizeMenuItem").Enabled);
 
