@@ -314,13 +314,16 @@ public sealed class AnnunciatorForm : Form
         }
         this.readTimer.Interval = InstrumentSettings.valueReadInterval;
         this.readTimer.Enabled = true;
-        // This is a System.Timers.Timer, so Elapsed fires on a thread-pool thread, not the UI
-        // thread. Each tick toggles the widget value between 0 and 1, which gives about a 1.5 Hz
-        // blink at a 333 ms half-period.
+        // This is a System.Timers.Timer; its SynchronizingObject hands Elapsed to the UI thread, so
+        // the blink does not race the read tick, and it is disposed with the form's components.
+        // Each tick toggles the widget value between 0 and 1, which gives about a 1.5 Hz blink at a
+        // 333 ms half-period.
         this.flashTimer = new System.Timers.Timer();
         this.flashTimer.Interval = 333.0;
         this.flashTimer.AutoReset = true;
+        this.flashTimer.SynchronizingObject = this;
         this.flashTimer.Elapsed += new System.Timers.ElapsedEventHandler(this.OnFlashTimerElapsed);
+        this.components.Add(this.flashTimer);
     }
 
     private void OnFlashTimerElapsed(object sender, System.Timers.ElapsedEventArgs e)

@@ -1,5 +1,9 @@
 extern alias annunciator;
+using System.Collections.Generic;
+using System.Diagnostics;
 using System.Drawing;
+using System.Linq;
+using System.Threading;
 using System.Windows.Forms;
 using MemoryMap;
 using PerpetuumSoft.Instrumentation.Model;
@@ -47,6 +51,16 @@ public class AnnunciatorTests
             Gauge.Get<IndicatorWidget>(form, "indicatorWidget").Value = 0;
             Tick(form);
             Assert.True(Gauge.Get<System.Timers.Timer>(form, "flashTimer").Enabled);
+            // The blink runs on the form's own thread, not beside the read tick.
+            List<int> threads = new List<int>();
+            Gauge.Get<IndicatorWidget>(form, "indicatorWidget").ValueChanged += (sender, e) => threads.Add(Thread.CurrentThread.ManagedThreadId);
+            Stopwatch wait = Stopwatch.StartNew();
+            while (threads.Count < 2 && wait.ElapsedMilliseconds < 3000)
+            {
+                Application.DoEvents();
+                Thread.Sleep(10);
+            }
+            Assert.Equal(new[] { Thread.CurrentThread.ManagedThreadId, Thread.CurrentThread.ManagedThreadId }, threads.Take(2));
             Gauge.Feed<AcfSystemsData.Fields>(d => d.Battery2PowerOn = 0);
             Tick(form);
             Assert.False(Gauge.Get<System.Timers.Timer>(form, "flashTimer").Enabled);
