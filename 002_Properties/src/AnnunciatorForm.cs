@@ -177,8 +177,8 @@ public sealed class AnnunciatorForm : Form
             if (IniFiles.ReadInstrumentIni(StringDecoder.ak(-529990977), StringDecoder.ak(-529990932)) != null)
             {
                 // The command-line lock forces the locked state even when the saved value says
-                // unlocked. When no saved lock value exists, this path ignores the command-line
-                // lock.
+                // unlocked. When no saved lock value exists, OnFormLoad applies the command-line
+                // lock after this.
                 this.isLocked = bool.Parse(IniFiles.ReadInstrumentIni(StringDecoder.ak(-529990977), StringDecoder.ak(-529990932))) || InstrumentSettings.lockInstrument;
             }
             else
@@ -311,6 +311,7 @@ public sealed class AnnunciatorForm : Form
         if (InstrumentSettings.lockInstrument)
         {
             this.indicatorWidget.ContextMenuStrip = null;
+            this.isLocked = true;
         }
         this.readTimer.Interval = InstrumentSettings.valueReadInterval;
         this.readTimer.Enabled = true;

@@ -253,8 +253,10 @@ public sealed partial class InstrumentPanelForm : Form
 
         if (Utility.InstrumentSettings.lockInstrument == true)
         {
-            // A command-line lock also removes the lock, bezel and size menu from the widget.
+            // A command-line lock also removes the lock, bezel and size menu from the widget, and
+            // locks the instrument even when no lock was saved.
             IndicatorOutsideTemp.ContextMenuStrip = null;
+            locked = true;
         }
 
         GeneralUpdateTimer.Interval = Utility.InstrumentSettings.valueReadInterval;

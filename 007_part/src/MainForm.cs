@@ -297,8 +297,9 @@ public sealed class MainForm : Form
         loadSettings();
         initMemoryMaps();
 
-        // Removes the right-click menu so a panel-forced lock cannot be switched off by the user.
-        if (InstrumentSettings.lockInstrument == true) { indicatorWidget.ContextMenuStrip = null; }
+        // Removes the right-click menu so a panel-forced lock cannot be switched off by the user,
+        // and locks the gauge even when no lock was saved.
+        if (InstrumentSettings.lockInstrument == true) { indicatorWidget.ContextMenuStrip = null; _locked = true; }
 
         MoveSlidersTimer.Enabled = true;
 

@@ -339,9 +339,12 @@ public sealed class InstrumentForm : Form
 		SetData();
 
 		// With the global lock, the context menu is taken away so settings and close cannot be
-		// reached from the panel.
+		// reached from the panel, and the instrument is locked even when no lock was saved.
 		if(InstrumentSettings.lockInstrument == true)
+		{
 			(m_instrumentationWidget as PerpetuumSoft.Instrumentation.Windows.Forms.IndicatorWidget).ContextMenuStrip = null;
+			instrumentLocked = true;
+		}
 
 		m_dataTimer.Interval = InstrumentSettings.valueReadInterval;
 		m_dataTimer.Enabled = true;

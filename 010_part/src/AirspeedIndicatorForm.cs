@@ -112,8 +112,8 @@ public sealed class AirspeedIndicatorForm : Form
 
     void instrumentWidget_MouseWheel(object sender, MouseEventArgs e)
     {
-        // Resizing is allowed while the position is unlocked, or whenever lockInstrument is set.
-        if (_MovingIndicator == false || InstrumentSettings.lockInstrument)
+        // Resizing is allowed only while neither the position nor the panel (lockInstrument) is locked.
+        if (_MovingIndicator == false && InstrumentSettings.lockInstrument == false)
         {
             // One wheel notch (Delta 120) gives 120 / 1000 / 16 = 0.0075, the same step as the
             // keypad +/- keys.
@@ -125,7 +125,7 @@ public sealed class AirspeedIndicatorForm : Form
 
     private void instrumentWidget_KeyDown(object sender, KeyEventArgs e)
     {
-        if (_MovingIndicator == false || InstrumentSettings.lockInstrument)
+        if (_MovingIndicator == false && InstrumentSettings.lockInstrument == false)
         {
             double ScaleChange = 0;
 
@@ -217,8 +217,8 @@ public sealed class AirspeedIndicatorForm : Form
         // Shared memory is opened and initialised before timer1 starts reading it.
         ResetSharedMemoryFiltersToDefault();
 
-        //Hide the context menu if the instrument is locked
-        if (InstrumentSettings.lockInstrument) { instrumentWidget1.ContextMenuStrip = null; }
+        //Hide the context menu and lock the position if the instrument is locked
+        if (InstrumentSettings.lockInstrument) { instrumentWidget1.ContextMenuStrip = null; _MovingIndicator = true; }
 
         // The table must be filled before any bug movement, since MakeNewPointerBug indexes it.
         BuildTASTable();

@@ -102,7 +102,7 @@ public sealed class GaugeForm : Form
 
 	private void FormScale(Object sender, MouseEventArgs e)
 	{
-		if (!isLocked || InstrumentSettings.lockInstrument)
+		if (!isLocked && !InstrumentSettings.lockInstrument)
 		{
 			// One wheel notch (Delta 120) gives 120 / 1000 / 16 = 0.0075, the same step as the +
 			// and - keys.
@@ -115,7 +115,7 @@ public sealed class GaugeForm : Form
 
 	private void FormScale(object sender, KeyEventArgs e)
 	{
-		if (!isLocked || InstrumentSettings.lockInstrument)
+		if (!isLocked && !InstrumentSettings.lockInstrument)
 		{
 			double mouseDirection = 0;
 
@@ -220,8 +220,9 @@ public sealed class GaugeForm : Form
 		if (InstrumentSettings.lockInstrument)
 		{
 			// With the settings lock there is no context menu, so lock, zoom reset and close are
-			// unavailable.
+			// unavailable, and the gauge is locked even when no lock was saved.
 			widInst.ContextMenuStrip = null;
+			isLocked = true;
 		}
 
 		tmrUpdate.Enabled = true;
