@@ -112,8 +112,8 @@ public sealed class AirspeedIndicatorForm : Form
 
     void instrumentWidget_MouseWheel(object sender, MouseEventArgs e)
     {
-        // Resizing is allowed only while neither the position nor the panel (lockInstrument) is locked.
-        if (_MovingIndicator == false && InstrumentSettings.lockInstrument == false)
+        // Resizing is allowed only while the position is unlocked; IAS_Load locks it under lockInstrument.
+        if (_MovingIndicator == false)
         {
             // One wheel notch (Delta 120) gives 120 / 1000 / 16 = 0.0075, the same step as the
             // keypad +/- keys.
@@ -125,7 +125,7 @@ public sealed class AirspeedIndicatorForm : Form
 
     private void instrumentWidget_KeyDown(object sender, KeyEventArgs e)
     {
-        if (_MovingIndicator == false && InstrumentSettings.lockInstrument == false)
+        if (_MovingIndicator == false)
         {
             double ScaleChange = 0;
 

@@ -102,7 +102,7 @@ public sealed class GaugeForm : Form
 
 	private void FormScale(Object sender, MouseEventArgs e)
 	{
-		if (!isLocked && !InstrumentSettings.lockInstrument)
+		if (!isLocked)
 		{
 			// One wheel notch (Delta 120) gives 120 / 1000 / 16 = 0.0075, the same step as the +
 			// and - keys.
@@ -115,7 +115,7 @@ public sealed class GaugeForm : Form
 
 	private void FormScale(object sender, KeyEventArgs e)
 	{
-		if (!isLocked && !InstrumentSettings.lockInstrument)
+		if (!isLocked)
 		{
 			double mouseDirection = 0;
 
