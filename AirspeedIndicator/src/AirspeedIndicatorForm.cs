@@ -117,7 +117,7 @@ public sealed class AirspeedIndicatorForm : Form
         {
             // One wheel notch (Delta 120) gives 120 / 1000 / 16 = 0.0075, the same step as the
             // keypad +/- keys.
-            _InstrumentInstanceScale = _InstrumentInstanceScale + (double)e.Delta / 1000.0 / 16.0;
+            _InstrumentInstanceScale = _InstrumentInstanceScale + e.Delta / 1000.0 / 16.0;
             WindowResize(_InstrumentInstanceScale);
             SaveFormPosition();
         }
@@ -379,8 +379,8 @@ public sealed class AirspeedIndicatorForm : Form
         // This arc is a fixed 2° mark, not a band.
         vs1n.SweepAngle = 2;
 
-        scaleTicks.Step = (SmartValue)majorMarkStep;
-        scaleLabels.Step = (SmartValue)majorMarkStep;
+        scaleTicks.Step = majorMarkStep;
+        scaleLabels.Step = majorMarkStep;
 
         instrumentWidget1.Instrument.Recalculate();
     }

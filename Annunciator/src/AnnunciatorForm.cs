@@ -250,7 +250,7 @@ public sealed class AnnunciatorForm : Form
         if (IniFiles.ReadInstrumentIni(StringDecoder.ak(-529993073), StringDecoder.ak(-529993029)) != null)
         {
             string colorValue = IniFiles.ReadInstrumentIni(StringDecoder.ak(-529993073), StringDecoder.ak(-529993029));
-            (this.captionLabel as Element).Fill = new SolidFill(Color.FromArgb(int.Parse(colorValue)));
+            this.captionLabel.Fill = new SolidFill(Color.FromArgb(int.Parse(colorValue)));
         }
         if (IniFiles.ReadInstrumentIni(StringDecoder.ak(-529993073), StringDecoder.ak(-529993156)) != null)
         {
@@ -286,7 +286,7 @@ public sealed class AnnunciatorForm : Form
         {
             this.flashEnabled = false;
         }
-        (this.indicatorWidget.Instrument as Element).Recalculate();
+        this.indicatorWidget.Instrument.Recalculate();
     }
 
     private void OnFormLoad(object sender, EventArgs e)
@@ -294,14 +294,14 @@ public sealed class AnnunciatorForm : Form
         // The named parts are looked up only after the widget has loaded its instrument stream.
         // Every later step dereferences these fields, so a name that does not match leaves them
         // null.
-        this.valueSlider = (this.indicatorWidget.Instrument as Element).GetObject(StringDecoder.ak(-529991146)) as Slider;
-        this.styleSlider = (this.indicatorWidget.Instrument as Element).GetObject(StringDecoder.ak(-529991128)) as Slider;
-        this.captionLabel = (this.indicatorWidget.Instrument as Element).GetObject(StringDecoder.ak(-529991110)) as PerpetuumSoft.Instrumentation.Model.Label;
-        this.bezelGroup = (this.indicatorWidget.Instrument as Element).GetObject(StringDecoder.ak(-529991094)) as Group;
-        this.primaryLightingGroup = (this.indicatorWidget.Instrument as Element).GetObject(StringDecoder.ak(-529991077)) as Group;
-        this.secondaryLightingGroup = (this.indicatorWidget.Instrument as Element).GetObject(StringDecoder.ak(-529991053)) as Group;
-        (this.primaryLightingGroup as Element).Visible = false;
-        (this.secondaryLightingGroup as Element).Visible = false;
+        this.valueSlider = this.indicatorWidget.Instrument.GetObject(StringDecoder.ak(-529991146)) as Slider;
+        this.styleSlider = this.indicatorWidget.Instrument.GetObject(StringDecoder.ak(-529991128)) as Slider;
+        this.captionLabel = this.indicatorWidget.Instrument.GetObject(StringDecoder.ak(-529991110)) as PerpetuumSoft.Instrumentation.Model.Label;
+        this.bezelGroup = this.indicatorWidget.Instrument.GetObject(StringDecoder.ak(-529991094)) as Group;
+        this.primaryLightingGroup = this.indicatorWidget.Instrument.GetObject(StringDecoder.ak(-529991077)) as Group;
+        this.secondaryLightingGroup = this.indicatorWidget.Instrument.GetObject(StringDecoder.ak(-529991053)) as Group;
+        this.primaryLightingGroup.Visible = false;
+        this.secondaryLightingGroup.Visible = false;
         // The bezel and settings must be applied before the position, because LoadPosition sizes
         // the widget last. The memory maps must be open before the read timer starts.
         this.UpdateBezel();
@@ -346,8 +346,8 @@ public sealed class AnnunciatorForm : Form
         // take.
         if (IniFiles.ReadInstrumentIni(StringDecoder.ak(-529990773), StringDecoder.ak(-529990753)) != null)
         {
-            (this.bezelGroup as Element).Visible = Convert.ToBoolean(IniFiles.ReadInstrumentIni(StringDecoder.ak(-529990773), StringDecoder.ak(-529990753)));
-            if (!(this.bezelGroup as Element).Visible)
+            this.bezelGroup.Visible = Convert.ToBoolean(IniFiles.ReadInstrumentIni(StringDecoder.ak(-529990773), StringDecoder.ak(-529990753)));
+            if (!this.bezelGroup.Visible)
             {
                 this.bezelMenuItem.Text = StringDecoder.ak(-529990739);
             }
@@ -359,8 +359,8 @@ public sealed class AnnunciatorForm : Form
         }
         else
         {
-            (this.bezelGroup as Element).Visible = InstrumentSettings.showBezel;
-            if ((this.bezelGroup as Element).Visible)
+            this.bezelGroup.Visible = InstrumentSettings.showBezel;
+            if (this.bezelGroup.Visible)
             {
                 this.bezelMenuItem.Text = StringDecoder.ak(-529990739);
             }
@@ -370,7 +370,7 @@ public sealed class AnnunciatorForm : Form
             }
             this.bezelMenuItem.Checked = false;
         }
-        (this.indicatorWidget.Instrument as Element).Recalculate();
+        this.indicatorWidget.Instrument.Recalculate();
     }
 
     private void OpenMemoryMaps()
@@ -604,11 +604,11 @@ public sealed class AnnunciatorForm : Form
             // lighting appears only when the simulator reports darkness and night mode is enabled.
             if (InstrumentSettings.instrumentLighting == StringDecoder.ak(-529993133))
             {
-                (this.primaryLightingGroup as Element).Visible = EnviroData.data.IsDark > 0 && InstrumentSettings.enableNightMode;
+                this.primaryLightingGroup.Visible = EnviroData.data.IsDark > 0 && InstrumentSettings.enableNightMode;
             }
             else if (InstrumentSettings.instrumentLighting == StringDecoder.ak(-529990683))
             {
-                (this.secondaryLightingGroup as Element).Visible = EnviroData.data.IsDark > 0 && InstrumentSettings.enableNightMode;
+                this.secondaryLightingGroup.Visible = EnviroData.data.IsDark > 0 && InstrumentSettings.enableNightMode;
             }
         }
         catch

@@ -137,7 +137,7 @@ public sealed class InstrumentForm : Form
 			DataLink.EndPoint = new IPEndPoint(DataLink.Address, DataLink.Port);
 
 			if (InstrumentSettings.lockInstrument == true)
-				(m_instrumentationWidget as IndicatorWidget).ContextMenu = null;
+				m_instrumentationWidget.ContextMenu = null;
 
 		}
 		else // standalone
@@ -160,14 +160,14 @@ public sealed class InstrumentForm : Form
 		}
 
 		// Zoom instrument via mouse wheel
-		(m_instrumentationWidget as PerpetuumSoft.Instrumentation.Windows.Forms.IndicatorWidget).MouseWheel += new MouseEventHandler(Instrument_MouseWheel);
+		m_instrumentationWidget.MouseWheel += new MouseEventHandler(Instrument_MouseWheel);
 	}
 
 	/////////////////////////////////////////////////////////////
 	// hide instrument when not licensed
 	private void m_licenceTimer_Tick(object sender, EventArgs e)
 	{
-		(m_instrumentationWidget as PerpetuumSoft.Instrumentation.Windows.Forms.IndicatorWidget).Visible = false;
+		m_instrumentationWidget.Visible = false;
 	}
 
 	/////////////////////////////////////////////////////////////
@@ -177,8 +177,8 @@ public sealed class InstrumentForm : Form
 		// Window and widget are resized together from the 520 x 180 design size; zoom 1.5 gives
 		// 780 x 270. Math.Round avoids losing a pixel to truncation.
 		Size = new Size((int)Math.Round((520 * z), 0), (int)Math.Round((180 * z), 0));
-		(m_instrumentationWidget as PerpetuumSoft.Instrumentation.Windows.Forms.IndicatorWidget).Size = Size;
-		(m_instrumentationWidget as PerpetuumSoft.Instrumentation.Windows.Forms.IndicatorWidget).ZoomScale = z;
+		m_instrumentationWidget.Size = Size;
+		m_instrumentationWidget.ZoomScale = z;
 	}
 
 	/////////////////////////////////////////////////////////////
@@ -311,19 +311,19 @@ public sealed class InstrumentForm : Form
 	{
 		// These names must exist in the instrument design stream; a missing one leaves the field
 		// null and fails on first use.
-		joint_alt_dsp = (((m_instrumentationWidget as PerpetuumSoft.Instrumentation.Windows.Forms.IndicatorWidget).Instrument) as Element).GetObject("joint_alt_dsp") as Joint;
-		slider_altitude_init = (((m_instrumentationWidget as PerpetuumSoft.Instrumentation.Windows.Forms.IndicatorWidget).Instrument) as Element).GetObject("slider_altitude_init") as Slider;
-		joint_alt_rate_dsp = (((m_instrumentationWidget as PerpetuumSoft.Instrumentation.Windows.Forms.IndicatorWidget).Instrument) as Element).GetObject("joint_alt_rate_dsp") as Joint;
-		slider_vert_speed = (((m_instrumentationWidget as PerpetuumSoft.Instrumentation.Windows.Forms.IndicatorWidget).Instrument) as Element).GetObject("slider_vert_speed") as Slider;
-		slider_airspeed = (((m_instrumentationWidget as PerpetuumSoft.Instrumentation.Windows.Forms.IndicatorWidget).Instrument) as Element).GetObject("slider_airspeed") as Slider;
+		joint_alt_dsp = m_instrumentationWidget.Instrument.GetObject("joint_alt_dsp") as Joint;
+		slider_altitude_init = m_instrumentationWidget.Instrument.GetObject("slider_altitude_init") as Slider;
+		joint_alt_rate_dsp = m_instrumentationWidget.Instrument.GetObject("joint_alt_rate_dsp") as Joint;
+		slider_vert_speed = m_instrumentationWidget.Instrument.GetObject("slider_vert_speed") as Slider;
+		slider_airspeed = m_instrumentationWidget.Instrument.GetObject("slider_airspeed") as Slider;
 
 		slider_altitude_init.ValueChanged += handleValueChangedSelect;
 		slider_vert_speed.ValueChanged += handleValueChangedHeading;
 		slider_airspeed.ValueChanged += handleValueChangedAirSpeed;
 
-		groupPanel = (((m_instrumentationWidget as PerpetuumSoft.Instrumentation.Windows.Forms.IndicatorWidget).Instrument) as Element).GetObject("aviation") as PerpetuumSoft.Instrumentation.Model.Group;
-		night_front_mode = (((m_instrumentationWidget as PerpetuumSoft.Instrumentation.Windows.Forms.IndicatorWidget).Instrument) as Element).GetObject("night_front_panel_mode") as PerpetuumSoft.Instrumentation.Model.Group;
-		night_mode = (((m_instrumentationWidget as PerpetuumSoft.Instrumentation.Windows.Forms.IndicatorWidget).Instrument) as Element).GetObject("night_mode") as PerpetuumSoft.Instrumentation.Model.Group;
+		groupPanel = m_instrumentationWidget.Instrument.GetObject("aviation") as PerpetuumSoft.Instrumentation.Model.Group;
+		night_front_mode = m_instrumentationWidget.Instrument.GetObject("night_front_panel_mode") as PerpetuumSoft.Instrumentation.Model.Group;
+		night_mode = m_instrumentationWidget.Instrument.GetObject("night_mode") as PerpetuumSoft.Instrumentation.Model.Group;
 
 		// Both night overlays start hidden. The data timer then shows one of them depending on the
 		// lighting style and the darkness value.
@@ -342,7 +342,7 @@ public sealed class InstrumentForm : Form
 		// reached from the panel, and the instrument is locked even when no lock was saved.
 		if(InstrumentSettings.lockInstrument == true)
 		{
-			(m_instrumentationWidget as PerpetuumSoft.Instrumentation.Windows.Forms.IndicatorWidget).ContextMenuStrip = null;
+			m_instrumentationWidget.ContextMenuStrip = null;
 			instrumentLocked = true;
 		}
 
@@ -468,7 +468,7 @@ public sealed class InstrumentForm : Form
 			panelMenuItem.Checked = false;
 		}
 
-		(((m_instrumentationWidget as PerpetuumSoft.Instrumentation.Windows.Forms.IndicatorWidget).Instrument) as Element).Recalculate();
+		m_instrumentationWidget.Instrument.Recalculate();
 	}
 
 	/////////////////////////////////////////////////////////////
@@ -501,9 +501,9 @@ public sealed class InstrumentForm : Form
 	{
 		// Element names are compared below. The same list must be kept in step with the hover
 		// check in the mouse move handler.
-		Element el = (m_instrumentationWidget as PerpetuumSoft.Instrumentation.Windows.Forms.IndicatorWidget).GetElementAt(e.X, e.Y);
+		Element el = m_instrumentationWidget.GetElementAt(e.X, e.Y);
 
-		(m_instrumentationWidget as PerpetuumSoft.Instrumentation.Windows.Forms.IndicatorWidget).ContextMenuStrip = null;
+		m_instrumentationWidget.ContextMenuStrip = null;
 
 		// anything but a button or knob drags the instrument
 		if(string.Compare(el.Name,"Group$Bank$Roll_formated")!=0
@@ -649,7 +649,7 @@ public sealed class InstrumentForm : Form
 	// hand cursor over buttons and knobs
 	private void p_InstrumentationWidget_MouseDownMove(object sender, MouseEventArgs e)
 	{
-		Element widgetElementLeft = (m_instrumentationWidget as PerpetuumSoft.Instrumentation.Windows.Forms.IndicatorWidget).GetElementAt(e.X, e.Y);
+		Element widgetElementLeft = m_instrumentationWidget.GetElementAt(e.X, e.Y);
 
 		if (string.Compare(widgetElementLeft.Name, "Group$Bank$Roll_formated") == 0
 			|| string.Compare(widgetElementLeft.Name, "Sector$228_30zeros$Blank") == 0

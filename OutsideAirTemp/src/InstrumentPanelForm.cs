@@ -271,12 +271,12 @@ public sealed partial class InstrumentPanelForm : Form
     //      in the application as well.
     private void AssociateRelevantValues()
     {
-        digits_OutsideTempC = ((PerpetuumSoft.Instrumentation.Model.Instrument)this.IndicatorOutsideTemp.Instrument).GetObject("Outside_Temp_C") as Digits;
-        digits_OutsideTempF = ((PerpetuumSoft.Instrumentation.Model.Instrument)this.IndicatorOutsideTemp.Instrument).GetObject("Outside_Temp_F") as Digits;
-        grp_BackboardLighting         = ((PerpetuumSoft.Instrumentation.Model.Instrument)this.IndicatorOutsideTemp.Instrument).GetObject("grp_BackboardLighting") as Group;
-        grp_NoPowerbackground         = ((PerpetuumSoft.Instrumentation.Model.Instrument)this.IndicatorOutsideTemp.Instrument).GetObject("grp_NoPowerbackground") as Group;
-        grp_PeagLightsLighting        = ((PerpetuumSoft.Instrumentation.Model.Instrument)this.IndicatorOutsideTemp.Instrument).GetObject("grp_PeagLightsLighting") as Group;
-        grp_MidiumStandardLighting    = ((PerpetuumSoft.Instrumentation.Model.Instrument)this.IndicatorOutsideTemp.Instrument).GetObject("grp_MidiumStandardLighting") as Group;
+        digits_OutsideTempC = this.IndicatorOutsideTemp.Instrument.GetObject("Outside_Temp_C") as Digits;
+        digits_OutsideTempF = this.IndicatorOutsideTemp.Instrument.GetObject("Outside_Temp_F") as Digits;
+        grp_BackboardLighting         = this.IndicatorOutsideTemp.Instrument.GetObject("grp_BackboardLighting") as Group;
+        grp_NoPowerbackground         = this.IndicatorOutsideTemp.Instrument.GetObject("grp_NoPowerbackground") as Group;
+        grp_PeagLightsLighting        = this.IndicatorOutsideTemp.Instrument.GetObject("grp_PeagLightsLighting") as Group;
+        grp_MidiumStandardLighting    = this.IndicatorOutsideTemp.Instrument.GetObject("grp_MidiumStandardLighting") as Group;
         // Both night groups start hidden; each tick toggles only the one that matches the lighting
         // setting, so the other stays hidden.
         grp_PeagLightsLighting.Visible      = false;
@@ -322,7 +322,7 @@ public sealed partial class InstrumentPanelForm : Form
             showDeferMenuItem.Checked = false;
         }
 
-        ((PerpetuumSoft.Instrumentation.Model.Instrument)this.IndicatorOutsideTemp.Instrument).Recalculate();
+        this.IndicatorOutsideTemp.Instrument.Recalculate();
     }
 
 
