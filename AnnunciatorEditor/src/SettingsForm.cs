@@ -6,11 +6,11 @@ public sealed class SettingsForm : Form
 {
 	private IContainer components;
 
-	private Button button1;
+	private Button okButton;
 
-	private Button cancel;
+	private Button cancelButton;
 
-	private GroupBox BinEditorFileGroupBox;
+	private GroupBox DataPointGroupBox;
 
 	private GroupBox AnnunciatorEditorGroupBox;
 
@@ -18,15 +18,15 @@ public sealed class SettingsForm : Form
 
 	private Label AnnunciatorLabelEditorLabel;
 
-	private Label Label3;
+	private Label ColorHintLabel;
 
 	private LinkLabel AnnunciatorColorLinkLabel;
 
-	private ColorDialog ColorDialog1;
+	private ColorDialog AnnunciatorColorDialog;
 
-	private ComboBox FileNameComboBox;
+	private ComboBox DataPointComboBox;
 
-	private Label FileNameLabel;
+	private Label DataPointLabel;
 
 	private CheckBox ShowTooltipCheckBox;
 
@@ -48,7 +48,7 @@ public sealed class SettingsForm : Form
 
 	private CheckBox CustomFontSizeCheckBox;
 
-	private Label Label20;
+	private Label FontFaceHintLabel;
 
 	private TextBox SpacingYTextBox;
 
@@ -62,11 +62,11 @@ public sealed class SettingsForm : Form
 
 	private Label ClickTextLabel;
 
-	private Label Label5;
+	private Label ColorTargetLabel;
 
-	private RadioButton RadioButton1;
+	private RadioButton FontColorRadioButton;
 
-	private RadioButton RadioButton2;
+	private RadioButton BackColorRadioButton;
 
 	private GroupBox FontFaceGroupBox;
 
@@ -81,14 +81,14 @@ public sealed class SettingsForm : Form
 	/// </summary>
 	private void LoadSwitchList()
 	{
-		FileNameComboBox.Items.Clear();
-		FileNameComboBox.DataSource = Utility.Switches.getAllSwitchDataPoints();
+		DataPointComboBox.Items.Clear();
+		DataPointComboBox.DataSource = Utility.Switches.getAllSwitchDataPoints();
 	}
 
 	private void SaveSettings()
 	{
 		string section = k.cx(1492903486);
-		Utility.IniFiles.WriteInstrumentIni(section, k.cx(1492903467), FileNameComboBox.Text);
+		Utility.IniFiles.WriteInstrumentIni(section, k.cx(1492903467), DataPointComboBox.Text);
 		Utility.IniFiles.WriteInstrumentIni(section, k.cx(1492903451), SpacingXTextBox.Text);
 		Utility.IniFiles.WriteInstrumentIni(section, k.cx(1492903433), SpacingYTextBox.Text);
 		Utility.IniFiles.WriteInstrumentIni(section, k.cx(1492903542), AnnunciatorLabelTextBox.Text);
@@ -117,11 +117,11 @@ public sealed class SettingsForm : Form
 		}
 
 		string colorTargetKey = k.cx(1492903581);
-		if (RadioButton1.Checked)
+		if (FontColorRadioButton.Checked)
 		{
 			Utility.IniFiles.WriteInstrumentIni(section, colorTargetKey, k.cx(1492903563));
 		}
-		else if (RadioButton2.Checked)
+		else if (BackColorRadioButton.Checked)
 		{
 			Utility.IniFiles.WriteInstrumentIni(section, colorTargetKey, k.cx(1492903671));
 		}
@@ -143,7 +143,7 @@ public sealed class SettingsForm : Form
 		{
 			// IndexOf returns -1 for a saved name no longer in the list, and an index of -1 clears
 			// the selection instead of failing.
-			FileNameComboBox.SelectedIndex = FileNameComboBox.Items.IndexOf(value);
+			DataPointComboBox.SelectedIndex = DataPointComboBox.Items.IndexOf(value);
 		}
 
 		value = Utility.IniFiles.ReadInstrumentIni(section, k.cx(1492903451));
@@ -171,11 +171,11 @@ public sealed class SettingsForm : Form
 		{
 			if (value == k.cx(1492903563))
 			{
-				RadioButton1.Checked = true;
+				FontColorRadioButton.Checked = true;
 			}
 			else if (value == k.cx(1492903671))
 			{
-				RadioButton2.Checked = true;
+				BackColorRadioButton.Checked = true;
 			}
 		}
 
@@ -224,18 +224,18 @@ public sealed class SettingsForm : Form
 	/// <summary>
 	/// Settings are written only here; Cancel and Escape close the form without saving.
 	/// </summary>
-	private void OnClick(object sender, EventArgs e)
+	private void OnOkClick(object sender, EventArgs e)
 	{
 		SaveSettings();
 		Close();
 	}
 
-	private void cancel_Click(object sender, EventArgs e)
+	private void OnCancelClick(object sender, EventArgs e)
 	{
 		Close();
 	}
 
-	private void OnLoad(object sender, EventArgs e)
+	private void OnFormLoad(object sender, EventArgs e)
 	{
 		LoadSwitchList();
 		LoadSettings();
@@ -263,14 +263,14 @@ public sealed class SettingsForm : Form
 		LinkLabel linkLabel = (LinkLabel)sender;
 		// ActiveLinkColor seeds the dialog, since ApplyLinkColor always keeps it equal to the
 		// saved LinkColor.
-		ColorDialog1.Color = linkLabel.ActiveLinkColor;
-		ColorDialog1.FullOpen = true;
-		ColorDialog1.AllowFullOpen = true;
-		ColorDialog1.AnyColor = true;
-		ColorDialog1.SolidColorOnly = false;
-		if (ColorDialog1.ShowDialog() == DialogResult.OK)
+		AnnunciatorColorDialog.Color = linkLabel.ActiveLinkColor;
+		AnnunciatorColorDialog.FullOpen = true;
+		AnnunciatorColorDialog.AllowFullOpen = true;
+		AnnunciatorColorDialog.AnyColor = true;
+		AnnunciatorColorDialog.SolidColorOnly = false;
+		if (AnnunciatorColorDialog.ShowDialog() == DialogResult.OK)
 		{
-			ApplyLinkColor(linkLabel, ColorDialog1.Color);
+			ApplyLinkColor(linkLabel, AnnunciatorColorDialog.Color);
 		}
 	}
 
@@ -280,15 +280,15 @@ public sealed class SettingsForm : Form
 	/// </summary>
 	private void OnColorTargetChanged(object sender, EventArgs e)
 	{
-		if (RadioButton1.Checked)
+		if (FontColorRadioButton.Checked)
 		{
-			Label3.Text = k.cx(1492903739);
-			Label20.Text = k.cx(1492903725);
+			ColorHintLabel.Text = k.cx(1492903739);
+			FontFaceHintLabel.Text = k.cx(1492903725);
 		}
-		else if (RadioButton2.Checked)
+		else if (BackColorRadioButton.Checked)
 		{
-			Label3.Text = k.cx(1492903685);
-			Label20.Text = k.cx(1492903802);
+			ColorHintLabel.Text = k.cx(1492903685);
+			FontFaceHintLabel.Text = k.cx(1492903802);
 		}
 	}
 
@@ -303,17 +303,17 @@ public sealed class SettingsForm : Form
 
 	private void InitializeComponent()
 	{
-		button1 = new Button();
-		cancel = new Button();
-		BinEditorFileGroupBox = new GroupBox();
-		FileNameLabel = new Label();
-		FileNameComboBox = new ComboBox();
+		okButton = new Button();
+		cancelButton = new Button();
+		DataPointGroupBox = new GroupBox();
+		DataPointLabel = new Label();
+		DataPointComboBox = new ComboBox();
 		AnnunciatorEditorGroupBox = new GroupBox();
 		AnnunciatorColorLinkLabel = new LinkLabel();
 		AnnunciatorLabelTextBox = new TextBox();
-		Label3 = new Label();
+		ColorHintLabel = new Label();
 		AnnunciatorLabelEditorLabel = new Label();
-		ColorDialog1 = new ColorDialog();
+		AnnunciatorColorDialog = new ColorDialog();
 		ShowTooltipCheckBox = new CheckBox();
 		FontGroupBox = new GroupBox();
 		arialRadioButton = new RadioButton();
@@ -327,59 +327,59 @@ public sealed class SettingsForm : Form
 		SpacingXTextBox = new TextBox();
 		SpacingYTextBox = new TextBox();
 		SpacingYLabel = new Label();
-		Label20 = new Label();
+		FontFaceHintLabel = new Label();
 		CustomFontSizeCheckBox = new CheckBox();
 		BackcolorGroupBox = new GroupBox();
-		Label5 = new Label();
-		RadioButton1 = new RadioButton();
-		RadioButton2 = new RadioButton();
+		ColorTargetLabel = new Label();
+		FontColorRadioButton = new RadioButton();
+		BackColorRadioButton = new RadioButton();
 		ClickTextLabel = new Label();
 		FontFaceGroupBox = new GroupBox();
-		BinEditorFileGroupBox.SuspendLayout();
+		DataPointGroupBox.SuspendLayout();
 		AnnunciatorEditorGroupBox.SuspendLayout();
 		FontGroupBox.SuspendLayout();
 		SpacingGroupbox.SuspendLayout();
 		BackcolorGroupBox.SuspendLayout();
 		FontFaceGroupBox.SuspendLayout();
 		SuspendLayout();
-		button1.Anchor = AnchorStyles.Bottom | AnchorStyles.Left;
-		button1.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
-		button1.Location = new System.Drawing.Point(12, 481);
-		button1.Name = k.cx(1492903763);
-		button1.Size = new System.Drawing.Size(79, 27);
-		button1.TabIndex = 0;
-		button1.Text = k.cx(1492903773);
-		button1.UseVisualStyleBackColor = true;
-		button1.Click += OnClick;
-		cancel.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
-		cancel.DialogResult = DialogResult.Cancel;
-		cancel.Location = new System.Drawing.Point(306, 480);
-		cancel.Name = k.cx(1492903750);
-		cancel.Size = new System.Drawing.Size(81, 29);
-		cancel.TabIndex = 1;
-		cancel.Text = k.cx(1492903860);
-		cancel.UseVisualStyleBackColor = true;
-		cancel.Click += cancel_Click;
-		BinEditorFileGroupBox.Controls.Add(FileNameLabel);
-		BinEditorFileGroupBox.Controls.Add(FileNameComboBox);
-		BinEditorFileGroupBox.Location = new System.Drawing.Point(12, 12);
-		BinEditorFileGroupBox.Name = k.cx(1492903843);
-		BinEditorFileGroupBox.Size = new System.Drawing.Size(377, 50);
-		BinEditorFileGroupBox.TabIndex = 4;
-		BinEditorFileGroupBox.TabStop = false;
-		FileNameLabel.AutoSize = true;
-		FileNameLabel.ForeColor = System.Drawing.SystemColors.MenuText;
-		FileNameLabel.Location = new System.Drawing.Point(16, 21);
-		FileNameLabel.Name = k.cx(1492903827);
-		FileNameLabel.Size = new System.Drawing.Size(57, 13);
-		FileNameLabel.TabIndex = 6;
-		FileNameLabel.Text = k.cx(1492903838);
-		FileNameComboBox.DropDownStyle = ComboBoxStyle.DropDownList;
-		FileNameComboBox.FormattingEnabled = true;
-		FileNameComboBox.Location = new System.Drawing.Point(88, 18);
-		FileNameComboBox.Name = k.cx(1492903921);
-		FileNameComboBox.Size = new System.Drawing.Size(277, 21);
-		FileNameComboBox.TabIndex = 0;
+		okButton.Anchor = AnchorStyles.Bottom | AnchorStyles.Left;
+		okButton.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
+		okButton.Location = new System.Drawing.Point(12, 481);
+		okButton.Name = k.cx(1492903763);
+		okButton.Size = new System.Drawing.Size(79, 27);
+		okButton.TabIndex = 0;
+		okButton.Text = k.cx(1492903773);
+		okButton.UseVisualStyleBackColor = true;
+		okButton.Click += OnOkClick;
+		cancelButton.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
+		cancelButton.DialogResult = DialogResult.Cancel;
+		cancelButton.Location = new System.Drawing.Point(306, 480);
+		cancelButton.Name = k.cx(1492903750);
+		cancelButton.Size = new System.Drawing.Size(81, 29);
+		cancelButton.TabIndex = 1;
+		cancelButton.Text = k.cx(1492903860);
+		cancelButton.UseVisualStyleBackColor = true;
+		cancelButton.Click += OnCancelClick;
+		DataPointGroupBox.Controls.Add(DataPointLabel);
+		DataPointGroupBox.Controls.Add(DataPointComboBox);
+		DataPointGroupBox.Location = new System.Drawing.Point(12, 12);
+		DataPointGroupBox.Name = k.cx(1492903843);
+		DataPointGroupBox.Size = new System.Drawing.Size(377, 50);
+		DataPointGroupBox.TabIndex = 4;
+		DataPointGroupBox.TabStop = false;
+		DataPointLabel.AutoSize = true;
+		DataPointLabel.ForeColor = System.Drawing.SystemColors.MenuText;
+		DataPointLabel.Location = new System.Drawing.Point(16, 21);
+		DataPointLabel.Name = k.cx(1492903827);
+		DataPointLabel.Size = new System.Drawing.Size(57, 13);
+		DataPointLabel.TabIndex = 6;
+		DataPointLabel.Text = k.cx(1492903838);
+		DataPointComboBox.DropDownStyle = ComboBoxStyle.DropDownList;
+		DataPointComboBox.FormattingEnabled = true;
+		DataPointComboBox.Location = new System.Drawing.Point(88, 18);
+		DataPointComboBox.Name = k.cx(1492903921);
+		DataPointComboBox.Size = new System.Drawing.Size(277, 21);
+		DataPointComboBox.TabIndex = 0;
 		AnnunciatorEditorGroupBox.BackColor = System.Drawing.SystemColors.Control;
 		AnnunciatorEditorGroupBox.Controls.Add(SecondLineTextBox);
 		AnnunciatorEditorGroupBox.Controls.Add(SecondLineLabel);
@@ -408,13 +408,13 @@ public sealed class SettingsForm : Form
 		AnnunciatorLabelTextBox.Name = k.cx(1492902944);
 		AnnunciatorLabelTextBox.Size = new System.Drawing.Size(118, 20);
 		AnnunciatorLabelTextBox.TabIndex = 7;
-		Label3.AutoSize = true;
-		Label3.ForeColor = System.Drawing.SystemColors.MenuText;
-		Label3.Location = new System.Drawing.Point(15, 58);
-		Label3.Name = k.cx(1492902958);
-		Label3.Size = new System.Drawing.Size(60, 13);
-		Label3.TabIndex = 6;
-		Label3.Text = k.cx(1492903739);
+		ColorHintLabel.AutoSize = true;
+		ColorHintLabel.ForeColor = System.Drawing.SystemColors.MenuText;
+		ColorHintLabel.Location = new System.Drawing.Point(15, 58);
+		ColorHintLabel.Name = k.cx(1492902958);
+		ColorHintLabel.Size = new System.Drawing.Size(60, 13);
+		ColorHintLabel.TabIndex = 6;
+		ColorHintLabel.Text = k.cx(1492903739);
 		AnnunciatorLabelEditorLabel.AutoSize = true;
 		AnnunciatorLabelEditorLabel.ForeColor = System.Drawing.SystemColors.MenuText;
 		AnnunciatorLabelEditorLabel.Location = new System.Drawing.Point(15, 27);
@@ -422,7 +422,7 @@ public sealed class SettingsForm : Form
 		AnnunciatorLabelEditorLabel.Size = new System.Drawing.Size(36, 13);
 		AnnunciatorLabelEditorLabel.TabIndex = 5;
 		AnnunciatorLabelEditorLabel.Text = k.cx(1492902922);
-		ColorDialog1.AnyColor = true;
+		AnnunciatorColorDialog.AnyColor = true;
 		ShowTooltipCheckBox.CheckAlign = System.Drawing.ContentAlignment.MiddleRight;
 		ShowTooltipCheckBox.Location = new System.Drawing.Point(17, 66);
 		ShowTooltipCheckBox.Name = k.cx(1492903033);
@@ -516,13 +516,13 @@ public sealed class SettingsForm : Form
 		SpacingYLabel.TabIndex = 9;
 		SpacingYLabel.Text = k.cx(1492903356);
 		SpacingYLabel.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
-		Label20.AutoSize = true;
-		Label20.ForeColor = System.Drawing.SystemColors.MenuText;
-		Label20.Location = new System.Drawing.Point(18, 30);
-		Label20.Name = k.cx(1492903334);
-		Label20.Size = new System.Drawing.Size(96, 13);
-		Label20.TabIndex = 22;
-		Label20.Text = k.cx(1492903316);
+		FontFaceHintLabel.AutoSize = true;
+		FontFaceHintLabel.ForeColor = System.Drawing.SystemColors.MenuText;
+		FontFaceHintLabel.Location = new System.Drawing.Point(18, 30);
+		FontFaceHintLabel.Name = k.cx(1492903334);
+		FontFaceHintLabel.Size = new System.Drawing.Size(96, 13);
+		FontFaceHintLabel.TabIndex = 22;
+		FontFaceHintLabel.Text = k.cx(1492903316);
 		CustomFontSizeCheckBox.CheckAlign = System.Drawing.ContentAlignment.MiddleRight;
 		CustomFontSizeCheckBox.Checked = true;
 		CustomFontSizeCheckBox.CheckState = CheckState.Checked;
@@ -533,42 +533,42 @@ public sealed class SettingsForm : Form
 		CustomFontSizeCheckBox.Text = k.cx(1492903393);
 		CustomFontSizeCheckBox.UseVisualStyleBackColor = true;
 		BackcolorGroupBox.Controls.Add(ClickTextLabel);
-		BackcolorGroupBox.Controls.Add(Label5);
+		BackcolorGroupBox.Controls.Add(ColorTargetLabel);
 		BackcolorGroupBox.Controls.Add(AnnunciatorColorLinkLabel);
-		BackcolorGroupBox.Controls.Add(RadioButton1);
-		BackcolorGroupBox.Controls.Add(RadioButton2);
-		BackcolorGroupBox.Controls.Add(Label3);
+		BackcolorGroupBox.Controls.Add(FontColorRadioButton);
+		BackcolorGroupBox.Controls.Add(BackColorRadioButton);
+		BackcolorGroupBox.Controls.Add(ColorHintLabel);
 		BackcolorGroupBox.Location = new System.Drawing.Point(12, 200);
 		BackcolorGroupBox.Name = k.cx(1492903376);
 		BackcolorGroupBox.Size = new System.Drawing.Size(374, 87);
 		BackcolorGroupBox.TabIndex = 17;
 		BackcolorGroupBox.TabStop = false;
 		BackcolorGroupBox.Text = k.cx(1492903360);
-		Label5.AutoSize = true;
-		Label5.ForeColor = System.Drawing.SystemColors.MenuText;
-		Label5.Location = new System.Drawing.Point(16, 28);
-		Label5.Name = k.cx(1492902455);
-		Label5.Size = new System.Drawing.Size(55, 13);
-		Label5.TabIndex = 25;
-		Label5.Text = k.cx(1492902434);
-		RadioButton1.AutoSize = true;
-		RadioButton1.Checked = true;
-		RadioButton1.Location = new System.Drawing.Point(123, 26);
-		RadioButton1.Name = k.cx(1492902416);
-		RadioButton1.Size = new System.Drawing.Size(83, 17);
-		RadioButton1.TabIndex = 23;
-		RadioButton1.TabStop = true;
-		RadioButton1.Text = k.cx(1492902987);
-		RadioButton1.UseVisualStyleBackColor = true;
-		RadioButton1.CheckedChanged += OnColorTargetChanged;
-		RadioButton2.AutoSize = true;
-		RadioButton2.Location = new System.Drawing.Point(212, 26);
-		RadioButton2.Name = k.cx(1492902405);
-		RadioButton2.Size = new System.Drawing.Size(51, 17);
-		RadioButton2.TabIndex = 24;
-		RadioButton2.Text = k.cx(1492903671);
-		RadioButton2.UseVisualStyleBackColor = true;
-		RadioButton2.CheckedChanged += OnColorTargetChanged;
+		ColorTargetLabel.AutoSize = true;
+		ColorTargetLabel.ForeColor = System.Drawing.SystemColors.MenuText;
+		ColorTargetLabel.Location = new System.Drawing.Point(16, 28);
+		ColorTargetLabel.Name = k.cx(1492902455);
+		ColorTargetLabel.Size = new System.Drawing.Size(55, 13);
+		ColorTargetLabel.TabIndex = 25;
+		ColorTargetLabel.Text = k.cx(1492902434);
+		FontColorRadioButton.AutoSize = true;
+		FontColorRadioButton.Checked = true;
+		FontColorRadioButton.Location = new System.Drawing.Point(123, 26);
+		FontColorRadioButton.Name = k.cx(1492902416);
+		FontColorRadioButton.Size = new System.Drawing.Size(83, 17);
+		FontColorRadioButton.TabIndex = 23;
+		FontColorRadioButton.TabStop = true;
+		FontColorRadioButton.Text = k.cx(1492902987);
+		FontColorRadioButton.UseVisualStyleBackColor = true;
+		FontColorRadioButton.CheckedChanged += OnColorTargetChanged;
+		BackColorRadioButton.AutoSize = true;
+		BackColorRadioButton.Location = new System.Drawing.Point(212, 26);
+		BackColorRadioButton.Name = k.cx(1492902405);
+		BackColorRadioButton.Size = new System.Drawing.Size(51, 17);
+		BackColorRadioButton.TabIndex = 24;
+		BackColorRadioButton.Text = k.cx(1492903671);
+		BackColorRadioButton.UseVisualStyleBackColor = true;
+		BackColorRadioButton.CheckedChanged += OnColorTargetChanged;
 		ClickTextLabel.AutoSize = true;
 		ClickTextLabel.ForeColor = System.Drawing.SystemColors.MenuText;
 		ClickTextLabel.Location = new System.Drawing.Point(275, 28);
@@ -576,7 +576,7 @@ public sealed class SettingsForm : Form
 		ClickTextLabel.Size = new System.Drawing.Size(46, 13);
 		ClickTextLabel.TabIndex = 26;
 		ClickTextLabel.Text = k.cx(1492902526);
-		FontFaceGroupBox.Controls.Add(Label20);
+		FontFaceGroupBox.Controls.Add(FontFaceHintLabel);
 		FontFaceGroupBox.Controls.Add(courierNewRadioButton);
 		FontFaceGroupBox.Controls.Add(arialRadioButton);
 		FontFaceGroupBox.Controls.Add(comicSansMSRadioButton);
@@ -588,10 +588,10 @@ public sealed class SettingsForm : Form
 		FontFaceGroupBox.TabIndex = 18;
 		FontFaceGroupBox.TabStop = false;
 		FontFaceGroupBox.Text = k.cx(1492902494);
-		base.AcceptButton = button1;
+		base.AcceptButton = okButton;
 		base.AutoScaleDimensions = new System.Drawing.SizeF(6f, 13f);
 		base.AutoScaleMode = AutoScaleMode.Font;
-		base.CancelButton = cancel;
+		base.CancelButton = cancelButton;
 		base.ClientSize = new System.Drawing.Size(403, 522);
 		base.ControlBox = false;
 		base.Controls.Add(FontFaceGroupBox);
@@ -599,9 +599,9 @@ public sealed class SettingsForm : Form
 		base.Controls.Add(SpacingGroupbox);
 		base.Controls.Add(FontGroupBox);
 		base.Controls.Add(AnnunciatorEditorGroupBox);
-		base.Controls.Add(BinEditorFileGroupBox);
-		base.Controls.Add(cancel);
-		base.Controls.Add(button1);
+		base.Controls.Add(DataPointGroupBox);
+		base.Controls.Add(cancelButton);
+		base.Controls.Add(okButton);
 		base.FormBorderStyle = FormBorderStyle.FixedToolWindow;
 		base.MaximizeBox = false;
 		base.MinimizeBox = false;
@@ -612,9 +612,9 @@ public sealed class SettingsForm : Form
 		base.StartPosition = FormStartPosition.CenterParent;
 		base.Text = k.cx(1492902567);
 		base.TopMost = true;
-		base.Load += OnLoad;
-		BinEditorFileGroupBox.ResumeLayout(false);
-		BinEditorFileGroupBox.PerformLayout();
+		base.Load += OnFormLoad;
+		DataPointGroupBox.ResumeLayout(false);
+		DataPointGroupBox.PerformLayout();
 		AnnunciatorEditorGroupBox.ResumeLayout(false);
 		AnnunciatorEditorGroupBox.PerformLayout();
 		FontGroupBox.ResumeLayout(false);
