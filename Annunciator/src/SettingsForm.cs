@@ -17,17 +17,17 @@ public sealed class SettingsForm : Form
     private Button okButton;
     private Button closeButton;
     private GroupBox addressGroupBox;
-    private GroupBox noteGroupBox;
-    private TextBox noteTextBox;
+    private GroupBox captionGroupBox;
+    private TextBox captionTextBox;
     private Label colorLabel;
-    private Label noteLabel;
+    private Label captionLabel;
     private LinkLabel colorLinkLabel;
     private ColorDialog colorDialog;
     private ComboBox addressComboBox;
 
     private Label addressLabel;
 
-    private CheckBox dualPushCheckBox;
+    private CheckBox flashCheckBox;
     private GroupBox sizeGroupBox;
     private RadioButton sizeRadioButton2;
 
@@ -39,11 +39,11 @@ public sealed class SettingsForm : Form
     private GroupBox modeGroupBox;
     private Label rangeLabel;
 
-    private TextBox timeToTextBox;
+    private TextBox upperLimitTextBox;
 
-    private TextBox timeFromTextBox;
+    private TextBox lowerLimitTextBox;
 
-    private Label timeCaptionLabel;
+    private Label rangeCaptionLabel;
 
     private Label modeLabel;
 
@@ -75,19 +75,19 @@ public sealed class SettingsForm : Form
     private void SaveSettings()
     {
         IniFiles.WriteInstrumentIni(StringTable.ak(566846282), StringTable.ak(566846303), this.addressComboBox.SelectedIndex.ToString());
-        IniFiles.WriteInstrumentIni(StringTable.ak(566846282), StringTable.ak(566846314), this.noteTextBox.Text);
+        IniFiles.WriteInstrumentIni(StringTable.ak(566846282), StringTable.ak(566846314), this.captionTextBox.Text);
         // ToArgb packs alpha into the high byte, so opaque colours are stored as negative numbers.
         // For example, opaque white is stored as -1. ApplyLinkColor reads this back with
         // int.Parse.
         IniFiles.WriteInstrumentIni(StringTable.ak(566846282), StringTable.ak(566846334), this.colorLinkLabel.LinkColor.ToArgb().ToString());
-        IniFiles.WriteInstrumentIni(StringTable.ak(566846282), StringTable.ak(566846217), this.noteTextBox.Font.Name);
-        IniFiles.WriteInstrumentIni(StringTable.ak(566846282), StringTable.ak(566846245), this.noteTextBox.Font.Size.ToString());
-        IniFiles.WriteInstrumentIni(StringTable.ak(566846282), StringTable.ak(566846257), this.noteTextBox.Font.Bold.ToString());
-        IniFiles.WriteInstrumentIni(StringTable.ak(566846282), StringTable.ak(566846413), this.noteTextBox.Font.Italic.ToString());
-        // The time range is stored exactly as typed. Nothing here checks that it is numeric or
+        IniFiles.WriteInstrumentIni(StringTable.ak(566846282), StringTable.ak(566846217), this.captionTextBox.Font.Name);
+        IniFiles.WriteInstrumentIni(StringTable.ak(566846282), StringTable.ak(566846245), this.captionTextBox.Font.Size.ToString());
+        IniFiles.WriteInstrumentIni(StringTable.ak(566846282), StringTable.ak(566846257), this.captionTextBox.Font.Bold.ToString());
+        IniFiles.WriteInstrumentIni(StringTable.ak(566846282), StringTable.ak(566846413), this.captionTextBox.Font.Italic.ToString());
+        // The range is stored exactly as typed. Nothing here checks that it is numeric or
         // that the lower bound is below the upper one.
-        IniFiles.WriteInstrumentIni(StringTable.ak(566846282), StringTable.ak(566846427), this.timeFromTextBox.Text);
-        IniFiles.WriteInstrumentIni(StringTable.ak(566846282), StringTable.ak(566846443), this.timeToTextBox.Text);
+        IniFiles.WriteInstrumentIni(StringTable.ak(566846282), StringTable.ak(566846427), this.lowerLimitTextBox.Text);
+        IniFiles.WriteInstrumentIni(StringTable.ak(566846282), StringTable.ak(566846443), this.upperLimitTextBox.Text);
         // At most one size entry is written. The designer checks sizeRadioButton1, so the group
         // starts with a selection.
         if (this.sizeRadioButton3.Checked)
@@ -106,7 +106,7 @@ public sealed class SettingsForm : Form
         {
             IniFiles.WriteInstrumentIni(StringTable.ak(566846282), StringTable.ak(566846457), StringTable.ak(566846383));
         }
-        IniFiles.WriteInstrumentIni(StringTable.ak(566846282), StringTable.ak(566846387), this.dualPushCheckBox.Checked.ToString());
+        IniFiles.WriteInstrumentIni(StringTable.ak(566846282), StringTable.ak(566846387), this.flashCheckBox.Checked.ToString());
         // If neither mode button is checked, no mode entry is written and the value already in the
         // file stays as it is.
         if (this.modeRadioButton1.Checked)
@@ -146,23 +146,23 @@ public sealed class SettingsForm : Form
             this.modeRadioButton1.Checked = true;
             this.modeRadioButton2.Checked = false;
         }
-        // When a time entry is missing, the text box keeps the default set in the designer.
+        // When a range entry is missing, the text box keeps the default set in the designer.
         if (IniFiles.ReadInstrumentIni(StringTable.ak(566846282), StringTable.ak(566846427)) != null)
         {
-            this.timeFromTextBox.Text = IniFiles.ReadInstrumentIni(StringTable.ak(566846282), StringTable.ak(566846427));
+            this.lowerLimitTextBox.Text = IniFiles.ReadInstrumentIni(StringTable.ak(566846282), StringTable.ak(566846427));
         }
         if (IniFiles.ReadInstrumentIni(StringTable.ak(566846282), StringTable.ak(566846443)) != null)
         {
-            this.timeToTextBox.Text = IniFiles.ReadInstrumentIni(StringTable.ak(566846282), StringTable.ak(566846443));
+            this.upperLimitTextBox.Text = IniFiles.ReadInstrumentIni(StringTable.ak(566846282), StringTable.ak(566846443));
         }
         if (IniFiles.ReadInstrumentIni(StringTable.ak(566846282), StringTable.ak(566846314)) != null)
         {
-            this.noteTextBox.Text = IniFiles.ReadInstrumentIni(StringTable.ak(566846282), StringTable.ak(566846314));
+            this.captionTextBox.Text = IniFiles.ReadInstrumentIni(StringTable.ak(566846282), StringTable.ak(566846314));
         }
         else
         {
             // A missing caption falls back to the same table entry that is used as its key name.
-            this.noteTextBox.Text = StringTable.ak(566846314);
+            this.captionTextBox.Text = StringTable.ak(566846314);
         }
         // When no colour is stored, the link keeps the white set in the designer.
         if (IniFiles.ReadInstrumentIni(StringTable.ak(566846282), StringTable.ak(566846334)) != null)
@@ -189,13 +189,13 @@ public sealed class SettingsForm : Form
             {
                 font = new Font(fontName, fontSize, FontStyle.Italic);
             }
-            this.noteTextBox.Font = font;
+            this.captionTextBox.Font = font;
         }
         else
         {
             // With no stored font, the caption box matches the label font instead of keeping its
             // own default.
-            this.noteTextBox.Font = this.noteLabel.Font;
+            this.captionTextBox.Font = this.captionLabel.Font;
         }
         // A stored size that matches none of the known values leaves the designer's choice,
         // sizeRadioButton1, in place.
@@ -221,11 +221,11 @@ public sealed class SettingsForm : Form
         }
         if (IniFiles.ReadInstrumentIni(StringTable.ak(566846282), StringTable.ak(566846387)) != null)
         {
-            this.dualPushCheckBox.Checked = Convert.ToBoolean(IniFiles.ReadInstrumentIni(StringTable.ak(566846282), StringTable.ak(566846387)));
+            this.flashCheckBox.Checked = Convert.ToBoolean(IniFiles.ReadInstrumentIni(StringTable.ak(566846282), StringTable.ak(566846387)));
         }
         else
         {
-            this.dualPushCheckBox.Checked = false;
+            this.flashCheckBox.Checked = false;
         }
     }
 
@@ -372,10 +372,10 @@ public sealed class SettingsForm : Form
     /// </summary>
     private void FontButton_Click(object sender, EventArgs e)
     {
-        this.fontDialog.Font = this.noteTextBox.Font;
+        this.fontDialog.Font = this.captionTextBox.Font;
         if (this.fontDialog.ShowDialog() == DialogResult.OK)
         {
-            this.noteTextBox.Font = this.fontDialog.Font;
+            this.captionTextBox.Font = this.fontDialog.Font;
         }
     }
 
@@ -398,14 +398,14 @@ public sealed class SettingsForm : Form
         this.addressGroupBox = new GroupBox();
         this.addressLabel = new Label();
         this.addressComboBox = new ComboBox();
-        this.noteGroupBox = new GroupBox();
+        this.captionGroupBox = new GroupBox();
         this.fontButton = new Button();
         this.colorLinkLabel = new LinkLabel();
-        this.noteTextBox = new TextBox();
+        this.captionTextBox = new TextBox();
         this.colorLabel = new Label();
-        this.noteLabel = new Label();
+        this.captionLabel = new Label();
         this.colorDialog = new ColorDialog();
-        this.dualPushCheckBox = new CheckBox();
+        this.flashCheckBox = new CheckBox();
         this.sizeGroupBox = new GroupBox();
         this.sizeRadioButton2 = new RadioButton();
         this.sizeRadioButton4 = new RadioButton();
@@ -414,16 +414,16 @@ public sealed class SettingsForm : Form
         this.modeGroupBox = new GroupBox();
         this.rightUnitLabel = new Label();
         this.leftUnitLabel = new Label();
-        this.timeCaptionLabel = new Label();
+        this.rangeCaptionLabel = new Label();
         this.modeLabel = new Label();
         this.modeRadioButton2 = new RadioButton();
         this.modeRadioButton1 = new RadioButton();
         this.rangeLabel = new Label();
-        this.timeToTextBox = new TextBox();
-        this.timeFromTextBox = new TextBox();
+        this.upperLimitTextBox = new TextBox();
+        this.lowerLimitTextBox = new TextBox();
         this.fontDialog = new FontDialog();
         this.addressGroupBox.SuspendLayout();
-        this.noteGroupBox.SuspendLayout();
+        this.captionGroupBox.SuspendLayout();
         this.sizeGroupBox.SuspendLayout();
         this.modeGroupBox.SuspendLayout();
         this.SuspendLayout();
@@ -465,19 +465,19 @@ public sealed class SettingsForm : Form
         this.addressComboBox.Name = StringTable.ak(566847111);
         this.addressComboBox.Size = new Size(270, 21);
         this.addressComboBox.TabIndex = 0;
-        this.noteGroupBox.BackColor = SystemColors.Control;
-        this.noteGroupBox.Controls.Add(this.fontButton);
-        this.noteGroupBox.Controls.Add(this.colorLinkLabel);
-        this.noteGroupBox.Controls.Add(this.noteTextBox);
-        this.noteGroupBox.Controls.Add(this.colorLabel);
-        this.noteGroupBox.Controls.Add(this.noteLabel);
-        this.noteGroupBox.ForeColor = SystemColors.MenuText;
-        this.noteGroupBox.Location = new Point(12, 80);
-        this.noteGroupBox.Name = StringTable.ak(566847121);
-        this.noteGroupBox.Size = new Size(230, 104);
-        this.noteGroupBox.TabIndex = 6;
-        this.noteGroupBox.TabStop = false;
-        this.noteGroupBox.Text = StringTable.ak(566846314);
+        this.captionGroupBox.BackColor = SystemColors.Control;
+        this.captionGroupBox.Controls.Add(this.fontButton);
+        this.captionGroupBox.Controls.Add(this.colorLinkLabel);
+        this.captionGroupBox.Controls.Add(this.captionTextBox);
+        this.captionGroupBox.Controls.Add(this.colorLabel);
+        this.captionGroupBox.Controls.Add(this.captionLabel);
+        this.captionGroupBox.ForeColor = SystemColors.MenuText;
+        this.captionGroupBox.Location = new Point(12, 80);
+        this.captionGroupBox.Name = StringTable.ak(566847121);
+        this.captionGroupBox.Size = new Size(230, 104);
+        this.captionGroupBox.TabIndex = 6;
+        this.captionGroupBox.TabStop = false;
+        this.captionGroupBox.Text = StringTable.ak(566846314);
         this.fontButton.Location = new Point(88, 75);
         this.fontButton.Name = StringTable.ak(566847137);
         this.fontButton.Size = new Size(75, 23);
@@ -497,10 +497,10 @@ public sealed class SettingsForm : Form
         this.colorLinkLabel.Text = StringTable.ak(566846805);
         this.colorLinkLabel.VisitedLinkColor = Color.White;
         this.colorLinkLabel.LinkClicked += this.ColorLinkLabel_LinkClicked;
-        this.noteTextBox.Location = new Point(88, 25);
-        this.noteTextBox.Name = StringTable.ak(566846809);
-        this.noteTextBox.Size = new Size(118, 20);
-        this.noteTextBox.TabIndex = 7;
+        this.captionTextBox.Location = new Point(88, 25);
+        this.captionTextBox.Name = StringTable.ak(566846809);
+        this.captionTextBox.Size = new Size(118, 20);
+        this.captionTextBox.TabIndex = 7;
         this.colorLabel.AutoSize = true;
         this.colorLabel.ForeColor = SystemColors.MenuText;
         this.colorLabel.Location = new Point(15, 53);
@@ -508,22 +508,22 @@ public sealed class SettingsForm : Form
         this.colorLabel.Size = new Size(31, 13);
         this.colorLabel.TabIndex = 6;
         this.colorLabel.Text = StringTable.ak(566846457);
-        this.noteLabel.AutoSize = true;
-        this.noteLabel.ForeColor = SystemColors.MenuText;
-        this.noteLabel.Location = new Point(15, 27);
-        this.noteLabel.Name = StringTable.ak(566846835);
-        this.noteLabel.Size = new Size(28, 13);
-        this.noteLabel.TabIndex = 5;
-        this.noteLabel.Text = StringTable.ak(566846726);
+        this.captionLabel.AutoSize = true;
+        this.captionLabel.ForeColor = SystemColors.MenuText;
+        this.captionLabel.Location = new Point(15, 27);
+        this.captionLabel.Name = StringTable.ak(566846835);
+        this.captionLabel.Size = new Size(28, 13);
+        this.captionLabel.TabIndex = 5;
+        this.captionLabel.Text = StringTable.ak(566846726);
         this.colorDialog.AnyColor = true;
-        this.dualPushCheckBox.AutoSize = true;
-        this.dualPushCheckBox.Location = new Point(15, 22);
-        this.dualPushCheckBox.Name = StringTable.ak(566846731);
-        this.dualPushCheckBox.Size = new Size(49, 17);
-        this.dualPushCheckBox.TabIndex = 21;
-        this.dualPushCheckBox.Text = StringTable.ak(566846387);
-        this.dualPushCheckBox.UseVisualStyleBackColor = true;
-        this.sizeGroupBox.Controls.Add(this.dualPushCheckBox);
+        this.flashCheckBox.AutoSize = true;
+        this.flashCheckBox.Location = new Point(15, 22);
+        this.flashCheckBox.Name = StringTable.ak(566846731);
+        this.flashCheckBox.Size = new Size(49, 17);
+        this.flashCheckBox.TabIndex = 21;
+        this.flashCheckBox.Text = StringTable.ak(566846387);
+        this.flashCheckBox.UseVisualStyleBackColor = true;
+        this.sizeGroupBox.Controls.Add(this.flashCheckBox);
         this.sizeGroupBox.Controls.Add(this.sizeRadioButton2);
         this.sizeGroupBox.Controls.Add(this.sizeRadioButton4);
         this.sizeGroupBox.Controls.Add(this.sizeRadioButton3);
@@ -566,13 +566,13 @@ public sealed class SettingsForm : Form
         this.sizeRadioButton1.UseVisualStyleBackColor = true;
         this.modeGroupBox.Controls.Add(this.rightUnitLabel);
         this.modeGroupBox.Controls.Add(this.leftUnitLabel);
-        this.modeGroupBox.Controls.Add(this.timeCaptionLabel);
+        this.modeGroupBox.Controls.Add(this.rangeCaptionLabel);
         this.modeGroupBox.Controls.Add(this.modeLabel);
         this.modeGroupBox.Controls.Add(this.modeRadioButton2);
         this.modeGroupBox.Controls.Add(this.modeRadioButton1);
         this.modeGroupBox.Controls.Add(this.rangeLabel);
-        this.modeGroupBox.Controls.Add(this.timeToTextBox);
-        this.modeGroupBox.Controls.Add(this.timeFromTextBox);
+        this.modeGroupBox.Controls.Add(this.upperLimitTextBox);
+        this.modeGroupBox.Controls.Add(this.lowerLimitTextBox);
         this.modeGroupBox.Location = new Point(247, 81);
         this.modeGroupBox.Name = StringTable.ak(566846869);
         this.modeGroupBox.Size = new Size(142, 103);
@@ -593,13 +593,13 @@ public sealed class SettingsForm : Form
         this.leftUnitLabel.Size = new Size(21, 13);
         this.leftUnitLabel.TabIndex = 15;
         this.leftUnitLabel.Text = StringTable.ak(566846548);
-        this.timeCaptionLabel.AutoSize = true;
-        this.timeCaptionLabel.ForeColor = SystemColors.MenuText;
-        this.timeCaptionLabel.Location = new Point(43, 43);
-        this.timeCaptionLabel.Name = StringTable.ak(566846558);
-        this.timeCaptionLabel.Size = new Size(48, 13);
-        this.timeCaptionLabel.TabIndex = 14;
-        this.timeCaptionLabel.Text = StringTable.ak(566846573);
+        this.rangeCaptionLabel.AutoSize = true;
+        this.rangeCaptionLabel.ForeColor = SystemColors.MenuText;
+        this.rangeCaptionLabel.Location = new Point(43, 43);
+        this.rangeCaptionLabel.Name = StringTable.ak(566846558);
+        this.rangeCaptionLabel.Size = new Size(48, 13);
+        this.rangeCaptionLabel.TabIndex = 14;
+        this.rangeCaptionLabel.Text = StringTable.ak(566846573);
         this.modeLabel.AutoSize = true;
         this.modeLabel.ForeColor = SystemColors.MenuText;
         this.modeLabel.Location = new Point(5, 24);
@@ -630,18 +630,18 @@ public sealed class SettingsForm : Form
         this.rangeLabel.Size = new Size(13, 13);
         this.rangeLabel.TabIndex = 10;
         this.rangeLabel.Text = StringTable.ak(566846520);
-        this.timeToTextBox.Location = new Point(82, 72);
-        this.timeToTextBox.Name = StringTable.ak(566846659);
-        this.timeToTextBox.Size = new Size(41, 20);
-        this.timeToTextBox.TabIndex = 9;
-        this.timeToTextBox.Text = StringTable.ak(566846675);
-        this.timeToTextBox.TextAlign = HorizontalAlignment.Right;
-        this.timeFromTextBox.Location = new Point(11, 72);
-        this.timeFromTextBox.Name = StringTable.ak(566846683);
-        this.timeFromTextBox.Size = new Size(41, 20);
-        this.timeFromTextBox.TabIndex = 8;
-        this.timeFromTextBox.Text = StringTable.ak(566846709);
-        this.timeFromTextBox.TextAlign = HorizontalAlignment.Right;
+        this.upperLimitTextBox.Location = new Point(82, 72);
+        this.upperLimitTextBox.Name = StringTable.ak(566846659);
+        this.upperLimitTextBox.Size = new Size(41, 20);
+        this.upperLimitTextBox.TabIndex = 9;
+        this.upperLimitTextBox.Text = StringTable.ak(566846675);
+        this.upperLimitTextBox.TextAlign = HorizontalAlignment.Right;
+        this.lowerLimitTextBox.Location = new Point(11, 72);
+        this.lowerLimitTextBox.Name = StringTable.ak(566846683);
+        this.lowerLimitTextBox.Size = new Size(41, 20);
+        this.lowerLimitTextBox.TabIndex = 8;
+        this.lowerLimitTextBox.Text = StringTable.ak(566846709);
+        this.lowerLimitTextBox.TextAlign = HorizontalAlignment.Right;
         this.AcceptButton = this.okButton;
         this.AutoScaleDimensions = new SizeF(6f, 13f);
         this.AutoScaleMode = AutoScaleMode.Font;
@@ -650,7 +650,7 @@ public sealed class SettingsForm : Form
         this.ControlBox = false;
         this.Controls.Add(this.modeGroupBox);
         this.Controls.Add(this.sizeGroupBox);
-        this.Controls.Add(this.noteGroupBox);
+        this.Controls.Add(this.captionGroupBox);
         this.Controls.Add(this.addressGroupBox);
         this.Controls.Add(this.closeButton);
         this.Controls.Add(this.okButton);
@@ -667,8 +667,8 @@ public sealed class SettingsForm : Form
         this.Load += this.SettingsForm_Load;
         this.addressGroupBox.ResumeLayout(false);
         this.addressGroupBox.PerformLayout();
-        this.noteGroupBox.ResumeLayout(false);
-        this.noteGroupBox.PerformLayout();
+        this.captionGroupBox.ResumeLayout(false);
+        this.captionGroupBox.PerformLayout();
         this.sizeGroupBox.ResumeLayout(false);
         this.sizeGroupBox.PerformLayout();
         this.modeGroupBox.ResumeLayout(false);

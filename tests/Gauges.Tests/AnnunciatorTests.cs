@@ -79,34 +79,34 @@ public class AnnunciatorTests
             Assert.Contains("Flaps", (string)address.Items[0]);
             Assert.Contains("Gear", (string)address.Items[59]);
             address.SelectedIndex = 59;
-            Gauge.Get<TextBox>(dialog, "noteTextBox").Text = "GEAR UNSAFE";
-            Gauge.Get<TextBox>(dialog, "noteTextBox").Font = new Font(FontFamily.GenericSerif, 12f, FontStyle.Bold);
+            Gauge.Get<TextBox>(dialog, "captionTextBox").Text = "GEAR UNSAFE";
+            Gauge.Get<TextBox>(dialog, "captionTextBox").Font = new Font(FontFamily.GenericSerif, 12f, FontStyle.Bold);
             Gauge.Get<LinkLabel>(dialog, "colorLinkLabel").LinkColor = Color.Red;
-            Gauge.Get<TextBox>(dialog, "timeFromTextBox").Text = "3";
-            Gauge.Get<TextBox>(dialog, "timeToTextBox").Text = "4";
+            Gauge.Get<TextBox>(dialog, "lowerLimitTextBox").Text = "3";
+            Gauge.Get<TextBox>(dialog, "upperLimitTextBox").Text = "4";
             Gauge.Get<RadioButton>(dialog, "sizeRadioButton4").Checked = true;
-            Gauge.Get<CheckBox>(dialog, "dualPushCheckBox").Checked = true;
+            Gauge.Get<CheckBox>(dialog, "flashCheckBox").Checked = true;
             Gauge.Get<RadioButton>(dialog, "modeRadioButton2").Checked = true;
             Gauge.Click(dialog, "OkButton_Click");
         }
         using (SettingsForm dialog = Gauge.Shown(new SettingsForm()))
         {
             Assert.Equal(59, Gauge.Get<ComboBox>(dialog, "addressComboBox").SelectedIndex);
-            Assert.Equal("GEAR UNSAFE", Gauge.Get<TextBox>(dialog, "noteTextBox").Text);
-            Assert.True(Gauge.Get<TextBox>(dialog, "noteTextBox").Font.Bold);
-            Assert.Equal(12f, Gauge.Get<TextBox>(dialog, "noteTextBox").Font.Size);
+            Assert.Equal("GEAR UNSAFE", Gauge.Get<TextBox>(dialog, "captionTextBox").Text);
+            Assert.True(Gauge.Get<TextBox>(dialog, "captionTextBox").Font.Bold);
+            Assert.Equal(12f, Gauge.Get<TextBox>(dialog, "captionTextBox").Font.Size);
             Assert.Equal(Color.Red.ToArgb(), Gauge.Get<LinkLabel>(dialog, "colorLinkLabel").LinkColor.ToArgb());
-            Assert.Equal("3", Gauge.Get<TextBox>(dialog, "timeFromTextBox").Text);
-            Assert.Equal("4", Gauge.Get<TextBox>(dialog, "timeToTextBox").Text);
+            Assert.Equal("3", Gauge.Get<TextBox>(dialog, "lowerLimitTextBox").Text);
+            Assert.Equal("4", Gauge.Get<TextBox>(dialog, "upperLimitTextBox").Text);
             Assert.True(Gauge.Get<RadioButton>(dialog, "sizeRadioButton4").Checked);
-            Assert.True(Gauge.Get<CheckBox>(dialog, "dualPushCheckBox").Checked);
+            Assert.True(Gauge.Get<CheckBox>(dialog, "flashCheckBox").Checked);
             Assert.True(Gauge.Get<RadioButton>(dialog, "modeRadioButton2").Checked);
-            Gauge.Get<TextBox>(dialog, "noteTextBox").Text = "CHANGED";
+            Gauge.Get<TextBox>(dialog, "captionTextBox").Text = "CHANGED";
             Gauge.Click(dialog, "CloseButton_Click");
         }
         using (SettingsForm dialog = Gauge.Shown(new SettingsForm()))
         {
-            Assert.Equal("GEAR UNSAFE", Gauge.Get<TextBox>(dialog, "noteTextBox").Text);
+            Assert.Equal("GEAR UNSAFE", Gauge.Get<TextBox>(dialog, "captionTextBox").Text);
         }
     }
 
