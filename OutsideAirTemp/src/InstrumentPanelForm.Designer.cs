@@ -7,7 +7,7 @@ sealed partial class InstrumentPanelForm
     private PerpetuumSoft.Instrumentation.Windows.Forms.IndicatorWidget IndicatorOutsideTemp;
     private System.Windows.Forms.ContextMenuStrip contextMenuStrip;
     private System.Windows.Forms.ToolStripMenuItem lockMenuItem;
-    private System.Windows.Forms.ToolStripMenuItem showDeferMenuItem;
+    private System.Windows.Forms.ToolStripMenuItem bezelMenuItem;
     private System.Windows.Forms.ToolStripSeparator menuSeparator;
     private System.Windows.Forms.ToolStripMenuItem StandardSizeMenuItem;
     private System.Windows.Forms.ToolStripSeparator configMenuSeparator;
@@ -40,7 +40,7 @@ sealed partial class InstrumentPanelForm
         this.IndicatorOutsideTemp = new PerpetuumSoft.Instrumentation.Windows.Forms.IndicatorWidget();
         this.contextMenuStrip = new System.Windows.Forms.ContextMenuStrip(this.components);
         this.lockMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-        this.showDeferMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+        this.bezelMenuItem = new System.Windows.Forms.ToolStripMenuItem();
         this.menuSeparator = new System.Windows.Forms.ToolStripSeparator();
         this.StandardSizeMenuItem = new System.Windows.Forms.ToolStripMenuItem();
         this.configMenuSeparator = new System.Windows.Forms.ToolStripSeparator();
@@ -65,14 +65,14 @@ sealed partial class InstrumentPanelForm
         this.IndicatorOutsideTemp.TabIndex = 1;
         this.IndicatorOutsideTemp.KeyDown += new System.Windows.Forms.KeyEventHandler(this.OutsideTempKeyDown);
         this.IndicatorOutsideTemp.MouseDown += new System.Windows.Forms.MouseEventHandler(this.doMouseDown);
-        this.IndicatorOutsideTemp.MouseUp += new System.Windows.Forms.MouseEventHandler(this.SlideOutWidget_MouseUp);
+        this.IndicatorOutsideTemp.MouseUp += new System.Windows.Forms.MouseEventHandler(this.IndicatorOutsideTemp_MouseUp);
         // 
         // contextMenuStrip
         // 
         this.contextMenuStrip.Font = new System.Drawing.Font("Microsoft Sans Serif", 9F);
         this.contextMenuStrip.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
         this.lockMenuItem,
-        this.showDeferMenuItem,
+        this.bezelMenuItem,
         this.menuSeparator,
         this.StandardSizeMenuItem,
         this.configMenuSeparator,
@@ -89,17 +89,17 @@ sealed partial class InstrumentPanelForm
         this.lockMenuItem.Size = new System.Drawing.Size(185, 22);
         this.lockMenuItem.Text = "Lock Indicator";
         this.lockMenuItem.ToolTipText = "Locks the instrument in place";
-        this.lockMenuItem.CheckedChanged += new System.EventHandler(this.OutsideTempMenuItem_ChekedChanged);
-        this.lockMenuItem.Click += new System.EventHandler(this.IndicatorOutsideTemp_Locked_Click);
+        this.lockMenuItem.CheckedChanged += new System.EventHandler(this.lockMenuItem_CheckedChanged);
+        this.lockMenuItem.Click += new System.EventHandler(this.lockMenuItem_Click);
         // 
-        // showDeferMenuItem
+        // bezelMenuItem
         // 
-        this.showDeferMenuItem.CheckOnClick = true;
-        this.showDeferMenuItem.Image = ((System.Drawing.Image)(resources.GetObject("showDeferMenuItem.Image")));
-        this.showDeferMenuItem.Name = "showDeferMenuItem";
-        this.showDeferMenuItem.Size = new System.Drawing.Size(185, 22);
-        this.showDeferMenuItem.Text = "Show Bezel";
-        this.showDeferMenuItem.Click += new System.EventHandler(this.showDeferMenuItem_Click);
+        this.bezelMenuItem.CheckOnClick = true;
+        this.bezelMenuItem.Image = ((System.Drawing.Image)(resources.GetObject("bezelMenuItem.Image")));
+        this.bezelMenuItem.Name = "bezelMenuItem";
+        this.bezelMenuItem.Size = new System.Drawing.Size(185, 22);
+        this.bezelMenuItem.Text = "Show Bezel";
+        this.bezelMenuItem.Click += new System.EventHandler(this.bezelMenuItem_Click);
         // 
         // menuSeparator
         // 
@@ -156,7 +156,7 @@ sealed partial class InstrumentPanelForm
         this.Load += new System.EventHandler(this.OutsideTempStart);
         this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.OutsideTempKeyDown);
         this.MouseDown += new System.Windows.Forms.MouseEventHandler(this.doMouseDown);
-        this.MouseUp += new System.Windows.Forms.MouseEventHandler(this.SlideOutWidget_MouseUp);
+        this.MouseUp += new System.Windows.Forms.MouseEventHandler(this.IndicatorOutsideTemp_MouseUp);
         this.contextMenuStrip.ResumeLayout(false);
         this.ResumeLayout(false);
 

@@ -27,7 +27,7 @@ public sealed partial class InstrumentPanelForm : Form
     public static extern bool ReleaseCapture();
 
     public string[] commandLineArgs = Environment.GetCommandLineArgs();
-    private double zoomsizecommon = 1d;
+    private double zoomScale = 1d;
 
     // Handles the creation, initalization, and population of
     // all application components.
@@ -111,9 +111,9 @@ public sealed partial class InstrumentPanelForm : Form
         {
             // One wheel notch has a Delta of 120, giving 120 / 1000 / 16 = 0.0075, the same step
             // the keypad +/- keys use; scrolling down gives -0.0075.
-            double zoomscaleflag = (e.Delta / 1000d) / 16;
-            zoomsizecommon += zoomscaleflag;
-            this.UpdateSize(zoomsizecommon);
+            double zoomStep = (e.Delta / 1000d) / 16;
+            zoomScale += zoomStep;
+            this.UpdateSize(zoomScale);
             // Every wheel step is written to the settings file at once.
             SetConfiguration();
         }
@@ -133,17 +133,17 @@ public sealed partial class InstrumentPanelForm : Form
         }
         // Any other key leaves the step at 0, but the size is still reapplied and the settings are
         // still written.
-        double zoomscaleflag = 0;
+        double zoomStep = 0;
         if (e.KeyCode == Keys.Add)
         {
-            zoomscaleflag = 0.0075;
+            zoomStep = 0.0075;
         }
         else if (e.KeyCode == Keys.Subtract)
         {
-            zoomscaleflag = -0.0075;
+            zoomStep = -0.0075;
         }
-        zoomsizecommon += zoomscaleflag;
-        this.UpdateSize(zoomsizecommon);
+        zoomScale += zoomStep;
+        this.UpdateSize(zoomScale);
         SetConfiguration();
     }
 
@@ -154,23 +154,21 @@ public sealed partial class InstrumentPanelForm : Form
     //      the lock flag and the zoom scale in the instrument ini file.
     private void SetConfiguration()
     {
-        System.Drawing.Point p = new System.Drawing.Point();
-        p = this.Location;
-        Screen scr = Screen.FromControl(this);
+        Screen screen = Screen.FromControl(this);
         // The position is stored relative to its screen so it can be restored on that screen even
         // if its desktop origin changes; a window at X=2000 on a screen starting at X=1920 is
         // saved as 80.
-        int monitor = Array.IndexOf(Screen.AllScreens, scr);
-        int slideresolutionshiftx = scr.Bounds.X;
-        int slideresolutionshifty = scr.Bounds.Y;
-        int slideXposition = p.X - slideresolutionshiftx;
-        int slideYposition = p.Y - slideresolutionshifty;
+        int monitor = Array.IndexOf(Screen.AllScreens, screen);
+        int screenX = screen.Bounds.X;
+        int screenY = screen.Bounds.Y;
+        int offsetX = this.Location.X - screenX;
+        int offsetY = this.Location.Y - screenY;
         Utility.IniFiles.WriteInstrumentIni("SCREEN", "Monitor", monitor.ToString());
-        Utility.IniFiles.WriteInstrumentIni("SCREEN", "X", slideXposition.ToString());
-        Utility.IniFiles.WriteInstrumentIni("SCREEN", "Y", slideYposition.ToString());
+        Utility.IniFiles.WriteInstrumentIni("SCREEN", "X", offsetX.ToString());
+        Utility.IniFiles.WriteInstrumentIni("SCREEN", "Y", offsetY.ToString());
         // The menu check state is saved here, not the locked field.
         Utility.IniFiles.WriteInstrumentIni("SCREEN", "Locked", this.lockMenuItem.Checked.ToString());
-        Utility.IniFiles.WriteInstrumentIni("ZOOM", "ZoomScale", this.zoomsizecommon.ToString());
+        Utility.IniFiles.WriteInstrumentIni("ZOOM", "ZoomScale", this.zoomScale.ToString());
     }
 
 
@@ -186,30 +184,30 @@ public sealed partial class InstrumentPanelForm : Form
         {
 
             // Screen 
-            int monitorint = 0;
+            int monitorIndex = 0;
             if (Utility.IniFiles.ReadInstrumentIni("SCREEN", "Monitor") != null)
             {
-                monitorint = int.Parse(Utility.IniFiles.ReadInstrumentIni("SCREEN", "Monitor"));
+                monitorIndex = int.Parse(Utility.IniFiles.ReadInstrumentIni("SCREEN", "Monitor"));
             }
 
             // If fewer screens are attached than when the position was saved, the saved offset is
             // applied to the first screen instead.
-            if (monitorint > Screen.AllScreens.Count() - 1)
+            if (monitorIndex > Screen.AllScreens.Count() - 1)
             {
-                monitorint = 0;
+                monitorIndex = 0;
             }
 
 
-            Screen monitor = Screen.AllScreens[monitorint];
-            int slideresolutionshiftx = monitor.Bounds.X;
-            int slideresolutionshifty = monitor.Bounds.Y;
+            Screen monitor = Screen.AllScreens[monitorIndex];
+            int screenX = monitor.Bounds.X;
+            int screenY = monitor.Bounds.Y;
 
             // Reverses SetConfiguration by adding the chosen screen's origin back; 80 on a screen
             // starting at X=1920 gives 2000.
-            int slideXpostiion = int.Parse(Utility.IniFiles.ReadInstrumentIni("SCREEN", "X")) + slideresolutionshiftx;
-            int slideYpostiion = int.Parse(Utility.IniFiles.ReadInstrumentIni("SCREEN", "Y")) + slideresolutionshifty;
+            int left = int.Parse(Utility.IniFiles.ReadInstrumentIni("SCREEN", "X")) + screenX;
+            int top = int.Parse(Utility.IniFiles.ReadInstrumentIni("SCREEN", "Y")) + screenY;
 
-            this.Location = new System.Drawing.Point(slideXpostiion, slideYpostiion);
+            this.Location = new System.Drawing.Point(left, top);
 
             // Slide Locking Flag
             if (Utility.IniFiles.ReadInstrumentIni("SCREEN", "Locked") != null)
@@ -228,12 +226,12 @@ public sealed partial class InstrumentPanelForm : Form
             // On Screen Zooming Logic
             if (Utility.IniFiles.ReadInstrumentIni("ZOOM", "ZoomScale") != null)
             {
-                zoomsizecommon = double.Parse(Utility.IniFiles.ReadInstrumentIni("ZOOM", "ZoomScale"));
+                zoomScale = double.Parse(Utility.IniFiles.ReadInstrumentIni("ZOOM", "ZoomScale"));
             }
         }
         // Applied even without saved settings, so the form and the widget always share the size
         // for the current zoom.
-        this.UpdateSize(zoomsizecommon);
+        this.UpdateSize(zoomScale);
     }
 
 
@@ -299,13 +297,13 @@ public sealed partial class InstrumentPanelForm : Form
 
             if (grp_BackboardLighting.Visible == false)
             {
-                showDeferMenuItem.Text = "Show Bezel";
+                bezelMenuItem.Text = "Show Bezel";
             }
             else
             {
-                showDeferMenuItem.Text = "Hide Bezel";
+                bezelMenuItem.Text = "Hide Bezel";
             }
-            showDeferMenuItem.Checked = true;
+            bezelMenuItem.Checked = true;
         }
         else
         {
@@ -313,13 +311,13 @@ public sealed partial class InstrumentPanelForm : Form
 
             if (grp_BackboardLighting.Visible == true)
             {
-                showDeferMenuItem.Text = "Show Bezel";
+                bezelMenuItem.Text = "Show Bezel";
             }
             else
             {
-                showDeferMenuItem.Text = "Hide Bezel";
+                bezelMenuItem.Text = "Hide Bezel";
             }
-            showDeferMenuItem.Checked = false;
+            bezelMenuItem.Checked = false;
         }
 
         this.IndicatorOutsideTemp.Instrument.Recalculate();
@@ -382,7 +380,7 @@ public sealed partial class InstrumentPanelForm : Form
     // Method that forces the on screen instrument's cursor to convert to a 'default type'
     // cursor on and after an instrument locking operation, either by context menu option
     // or the ini file for the instrument configuration.
-    private void SlideOutWidget_MouseUp(object sender, MouseEventArgs e)
+    private void IndicatorOutsideTemp_MouseUp(object sender, MouseEventArgs e)
     {
         this.Cursor = Cursors.Default;
     }
@@ -392,7 +390,7 @@ public sealed partial class InstrumentPanelForm : Form
 
     // Method that responds to a "clicking" event on the indicator locking feature and
     // writes the locked flag's current status into the application's instrument ini file. 
-    private void IndicatorOutsideTemp_Locked_Click(object sender, EventArgs e)
+    private void lockMenuItem_Click(object sender, EventArgs e)
     {
         // CheckOnClick has already flipped Checked when Click fires, so this saves the new state.
         Utility.IniFiles.WriteInstrumentIni("SCREEN", "Locked", lockMenuItem.Checked.ToString());
@@ -400,13 +398,13 @@ public sealed partial class InstrumentPanelForm : Form
         this.locked = this.lockMenuItem.Checked;
     }
 
-    private void showDeferMenuItem_Click(object sender, EventArgs e)
+    private void bezelMenuItem_Click(object sender, EventArgs e)
     {
-        if ((this.showDeferMenuItem.Checked == true) && (this.showDeferMenuItem.Text == "Show Bezel"))
+        if ((this.bezelMenuItem.Checked == true) && (this.bezelMenuItem.Text == "Show Bezel"))
         {
             Utility.IniFiles.WriteInstrumentIni("BEZEL_LIGHT", "BezelVisible", false.ToString());
         }
-        else if ((this.showDeferMenuItem.Checked == true) && (this.showDeferMenuItem.Text == "Hide Bezel"))
+        else if ((this.bezelMenuItem.Checked == true) && (this.bezelMenuItem.Text == "Hide Bezel"))
         {
             Utility.IniFiles.WriteInstrumentIni("BEZEL_LIGHT", "BezelVisible", true.ToString());
         }
@@ -421,8 +419,8 @@ public sealed partial class InstrumentPanelForm : Form
     private void StandardSizeMenuItem_Click(object sender, EventArgs e)
     {
         // 1.0 restores the 220 x 62 designer size.
-        zoomsizecommon = 1.0f;
-        this.UpdateSize(zoomsizecommon);
+        zoomScale = 1.0f;
+        this.UpdateSize(zoomScale);
     }
 
     private void ExitMenuItem_Click(object sender, EventArgs e)
@@ -439,24 +437,24 @@ public sealed partial class InstrumentPanelForm : Form
     {
         // Pads by length: "5" becomes "#  5", "72" becomes "#72", "-12" becomes "# -12" and "-5.0"
         // becomes "## -5.0".
-        string bc = argstring;
+        string padded = argstring;
         if ((argstring.Length == 1))
         {
-            bc = "#  " + argstring;
+            padded = "#  " + argstring;
         }
         else if ((argstring.Length == 2))
         {
-            bc = "#" + argstring;
+            padded = "#" + argstring;
         }
         else if ((argstring.Length == 3))
         {
-            bc = "# " + argstring;
+            padded = "# " + argstring;
         }
         else if ((argstring.Length == 4))
         {
-            bc = "## " + argstring;
+            padded = "## " + argstring;
         }
-        return bc;
+        return padded;
     }
 
 
@@ -509,7 +507,7 @@ public sealed partial class InstrumentPanelForm : Form
 
 
 
-    private void OutsideTempMenuItem_ChekedChanged(object sender, EventArgs e)
+    private void lockMenuItem_CheckedChanged(object sender, EventArgs e)
     {
         // While locked, Standard Size is disabled so the zoom cannot be reset from the menu.
         this.StandardSizeMenuItem.Enabled = !(this.lockMenuItem.Checked);

@@ -61,12 +61,12 @@ public class OutsideAirTests
             Assert.Equal("1.0075", IniFiles.ReadInstrumentIni("ZOOM", "ZoomScale"));
             Assert.Equal(new Size(222, 62), form.Size);
 
-            Gauge.BezelOverride(form, "showDeferMenuItem", "showDeferMenuItem_Click", Gauge.Part<Group>(form, Widget, "grp_BackboardLighting"), "BEZEL_LIGHT", "BezelVisible");
+            Gauge.BezelOverride(form, "bezelMenuItem", "bezelMenuItem_Click", Gauge.Part<Group>(form, Widget, "grp_BackboardLighting"), "BEZEL_LIGHT", "BezelVisible");
 
             Gauge.NightLighting(form, "GeneralUpdateTimer_Tick", Gauge.Part<Group>(form, Widget, "grp_MidiumStandardLighting"), Gauge.Part<Group>(form, Widget, "grp_PeagLightsLighting"));
 
             Gauge.Get<ToolStripMenuItem>(form, "lockMenuItem").Checked = true;
-            Gauge.Click(form, "IndicatorOutsideTemp_Locked_Click");
+            Gauge.Click(form, "lockMenuItem_Click");
             Gauge.Wheel(form, "OutsideTempMouseWheel", 120);
             Gauge.Key(form, "OutsideTempKeyDown", Keys.Add);
             Assert.Equal("1.0075", IniFiles.ReadInstrumentIni("ZOOM", "ZoomScale"));
