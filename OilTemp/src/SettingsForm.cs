@@ -16,7 +16,7 @@ public sealed class SettingsForm : Form
 
  private GroupBox typeOTGroup;
 
- private Label avmLabel;
+ private Label oilTempTypeLabel;
 
  private ComboBox oilTempTypeCombo;
 
@@ -232,7 +232,7 @@ public sealed class SettingsForm : Form
   btnCancel = new Button();
   typeOTGroup = new GroupBox();
   oilTempTypeCombo = new ComboBox();
-  avmLabel = new Label();
+  oilTempTypeLabel = new Label();
   plcGroup = new GroupBox();
   oilLevelLabel = new Label();
   oilLevelRegAdrText = new TextBox();
@@ -276,7 +276,7 @@ public sealed class SettingsForm : Form
   btnCancel.UseVisualStyleBackColor = true;
   btnCancel.Click += btnCancel_Click;
   typeOTGroup.Controls.Add(oilTempTypeCombo);
-  typeOTGroup.Controls.Add(avmLabel);
+  typeOTGroup.Controls.Add(oilTempTypeLabel);
   typeOTGroup.Location = new Point(13, 126);
   typeOTGroup.Name = "TypeOT";
   typeOTGroup.Size = new Size(241, 48);
@@ -291,12 +291,12 @@ public sealed class SettingsForm : Form
   oilTempTypeCombo.Name = "ComboAVM";
   oilTempTypeCombo.Size = new Size(67, 21);
   oilTempTypeCombo.TabIndex = 5;
-  avmLabel.AutoSize = true;
-  avmLabel.Location = new Point(9, 22);
-  avmLabel.Name = "LabelAVM";
-  avmLabel.Size = new Size(127, 13);
-  avmLabel.TabIndex = 1;
-  avmLabel.Text = "PV veya Manualde Çalışsın";
+  oilTempTypeLabel.AutoSize = true;
+  oilTempTypeLabel.Location = new Point(9, 22);
+  oilTempTypeLabel.Name = "LabelAVM";
+  oilTempTypeLabel.Size = new Size(127, 13);
+  oilTempTypeLabel.TabIndex = 1;
+  oilTempTypeLabel.Text = "PV veya Manualde Çalışsın";
   plcGroup.Controls.Add(oilLevelLabel);
   plcGroup.Controls.Add(oilLevelRegAdrText);
   plcGroup.Controls.Add(oilLevelTypeCombo);
