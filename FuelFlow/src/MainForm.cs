@@ -22,17 +22,17 @@ public sealed class MainForm : Form
     public static extern int SendMessage(IntPtr hWnd, int Msg, int wParam, int lParam);
     [DllImport("user32.dll")]
     public static extern bool ReleaseCapture();
-    Slider slider;
-    Slider slider2;
-    Group dyn2;
+    Slider needle;
+    Slider needle2;
+    Group bezel;
     Group bezelNight;
     Group bezelLED;
 
 
-    double destValue = 0;
-    int destCounter = 0;
-    double destValue2 = 0;
-    int destCounter2 = 0;
+    double needleStep = 0;
+    int stepsLeft = 0;
+    double needleStep2 = 0;
+    int stepsLeft2 = 0;
 
     private IContainer components;
     private IndicatorWidget indicatorWidget;
@@ -40,11 +40,11 @@ public sealed class MainForm : Form
     private ToolStripMenuItem propertiesToolStripMenuItem;
     private ToolStripMenuItem lockToolStripMenuItem;
     private ToolStripMenuItem toggleBezelToolStripMenuItem;
-    private ToolStripSeparator toolStripSeparator2;
+    private ToolStripSeparator menuSeparator;
     private ToolStripMenuItem resetZoomToolStripMenuItem;
-    private ToolStripSeparator toolStripSeparator4;
+    private ToolStripSeparator closeSeparator;
     private ToolStripMenuItem closeToolStripMenuItem;
-    private global::System.Windows.Forms.Timer readSPDdata;
+    private global::System.Windows.Forms.Timer readTimer;
     private global::System.Windows.Forms.Timer MoveSlidersTimer;
 
     public MainForm()
@@ -61,7 +61,7 @@ public sealed class MainForm : Form
 
             // A panel-launched gauge hides its own Close item so it lives as long as the panel.
             closeToolStripMenuItem.Visible = false;
-            toolStripSeparator4.Visible = false;
+            closeSeparator.Visible = false;
 
             if (InstrumentSettings.lockInstrument) { indicatorWidget.ContextMenu = null; } //Disables instrument right clicking
         }
@@ -276,11 +276,11 @@ public sealed class MainForm : Form
         this.indicatorWidget.Instrument.Recalculate();
     }
 
-    void Load1(object sender, System.EventArgs e)
+    void MainForm_Load(object sender, System.EventArgs e)
     {
-        slider = this.indicatorWidget.Instrument.GetObject("Needle") as Slider;
-        slider2 = this.indicatorWidget.Instrument.GetObject("Needle2") as Slider;
-        dyn2 = this.indicatorWidget.Instrument.GetObject("Dyn_2") as Group;
+        needle = this.indicatorWidget.Instrument.GetObject("Needle") as Slider;
+        needle2 = this.indicatorWidget.Instrument.GetObject("Needle2") as Slider;
+        bezel = this.indicatorWidget.Instrument.GetObject("Dyn_2") as Group;
         bezelNight = this.indicatorWidget.Instrument.GetObject("Bezel_night") as Group;
         bezelLED = this.indicatorWidget.Instrument.GetObject("Bezel_LED") as Group;
 
@@ -289,9 +289,9 @@ public sealed class MainForm : Form
         bezelNight.Visible = false;
         bezelLED.Visible = false;
 
-        // Order matters. getBezelState needs dyn2 from the lookups above, and loadSettings applies
-        // the zoom after the scale is set up. The memory maps must be open before readSPDdata
-        // starts, because its callback reads them.
+        // Order matters. getBezelState needs the bezel group from the lookups above, and
+        // loadSettings applies the zoom after the scale is set up. The memory maps must be open
+        // before readTimer starts, because its callback reads them.
         getBezelState();
         setupParameters();
         loadSettings();
@@ -303,8 +303,8 @@ public sealed class MainForm : Form
 
         MoveSlidersTimer.Enabled = true;
 
-        readSPDdata.Interval = InstrumentSettings.valueReadInterval;
-        readSPDdata.Enabled = true;
+        readTimer.Interval = InstrumentSettings.valueReadInterval;
+        readTimer.Enabled = true;
     }
 
     void getBezelState()
@@ -313,16 +313,16 @@ public sealed class MainForm : Form
         {
             // In this branch the text is set from the stored state, not from the default, and the
             // item is marked checked as a user override.
-            dyn2.Visible = Convert.ToBoolean(IniFiles.ReadInstrumentIni("BezelState", "State"));
-            if (!dyn2.Visible) { toggleBezelToolStripMenuItem.Text = "Hide Bezel"; }
+            bezel.Visible = Convert.ToBoolean(IniFiles.ReadInstrumentIni("BezelState", "State"));
+            if (!bezel.Visible) { toggleBezelToolStripMenuItem.Text = "Hide Bezel"; }
             else { toggleBezelToolStripMenuItem.Text = "Show Bezel"; }
             toggleBezelToolStripMenuItem.Checked = true;
         }
         else
         //Use default value in settings file if bezel not been toggled.
         {
-            dyn2.Visible = InstrumentSettings.showBezel;
-            if (dyn2.Visible)
+            bezel.Visible = InstrumentSettings.showBezel;
+            if (bezel.Visible)
             {
                 toggleBezelToolStripMenuItem.Text = "Hide Bezel";
             }
@@ -343,7 +343,7 @@ public sealed class MainForm : Form
         PowerUtils.initialize();
     }
 
-    void lockIndicator(object sender, MouseEventArgs e)
+    void indicatorWidget_MouseDown(object sender, MouseEventArgs e)
     {
         if (e.Button == MouseButtons.Left)
         {
@@ -363,7 +363,7 @@ public sealed class MainForm : Form
         }
     }
 
-    void exitInstrument(object sender, System.EventArgs e)
+    void MainForm_Deactivate(object sender, System.EventArgs e)
     {
         // Deactivate fires when focus leaves the gauge, which is the point where the dragged
         // position is final.
@@ -375,7 +375,7 @@ public sealed class MainForm : Form
         return val.ToString();
     }
 
-    void pnlIndicatorMouseUp(object sender, System.Windows.Forms.MouseEventArgs e)
+    void indicatorWidget_MouseUp(object sender, System.Windows.Forms.MouseEventArgs e)
     {
         Cursor = Cursors.Default;
     }
@@ -439,9 +439,9 @@ public sealed class MainForm : Form
             EnviroData.read();
             FuelData.read();
             MiscData.read();
-            double destVal = 0; double destVal2 = 0; ;
-            double curVal = slider.Value;
-            double curVal2 = slider2.Value;
+            double destVal = 0; double destVal2 = 0;
+            double curVal = needle.Value;
+            double curVal2 = needle2.Value;
 
             // If no branch matches, destVal stays 0 and the needle eases down to zero. That
             // happens for an unknown unit or calculation name, or when IsSwitchedOn is false.
@@ -558,24 +558,24 @@ public sealed class MainForm : Form
             // 500 ms. This assumes stepCount is at least 1.
             if (destVal != curVal)
             {
-                destCounter = stepCount;
-                destValue = (destVal - curVal) / destCounter;
+                stepsLeft = stepCount;
+                needleStep = (destVal - curVal) / stepsLeft;
             }
             else
             {
-                destCounter = 0;
-                destValue = 0;
+                stepsLeft = 0;
+                needleStep = 0;
             }
 
             if (destVal2 != curVal2)
             {
-                destCounter2 = stepCount;
-                destValue2 = (destVal2 - curVal2) / destCounter2;
+                stepsLeft2 = stepCount;
+                needleStep2 = (destVal2 - curVal2) / stepsLeft2;
             }
             else
             {
-                destCounter2 = 0;
-                destValue2 = 0;
+                stepsLeft2 = 0;
+                needleStep2 = 0;
             }
 
             //Lighting
@@ -596,15 +596,15 @@ public sealed class MainForm : Form
     void movesliders(object sender, EventArgs e)
     {
         // Each needle counts down its own steps, so the two needles can finish at different times.
-        if (destCounter > 0)
+        if (stepsLeft > 0)
         {
-            slider.Value = slider.Value + destValue;
-            destCounter--;
+            needle.Value = needle.Value + needleStep;
+            stepsLeft--;
         }
-         if (destCounter2 > 0)
+         if (stepsLeft2 > 0)
         {
-            slider2.Value = slider2.Value + destValue2;
-            destCounter2--;
+            needle2.Value = needle2.Value + needleStep2;
+            stepsLeft2--;
         }
     }
 
@@ -632,11 +632,11 @@ public sealed class MainForm : Form
         this.propertiesToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
         this.lockToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
         this.toggleBezelToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-        this.toolStripSeparator2 = new System.Windows.Forms.ToolStripSeparator();
+        this.menuSeparator = new System.Windows.Forms.ToolStripSeparator();
         this.resetZoomToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-        this.toolStripSeparator4 = new System.Windows.Forms.ToolStripSeparator();
+        this.closeSeparator = new System.Windows.Forms.ToolStripSeparator();
         this.closeToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-        this.readSPDdata = new System.Windows.Forms.Timer(this.components);
+        this.readTimer = new System.Windows.Forms.Timer(this.components);
         this.MoveSlidersTimer = new System.Windows.Forms.Timer(this.components);
         this.contextMenuStrip.SuspendLayout();
         this.SuspendLayout();
@@ -657,8 +657,8 @@ public sealed class MainForm : Form
         this.indicatorWidget.SliderName = "Needle";
         this.indicatorWidget.TabIndex = 1;
         this.indicatorWidget.KeyDown += new System.Windows.Forms.KeyEventHandler(this.KeyIsDown);
-        this.indicatorWidget.MouseDown += new System.Windows.Forms.MouseEventHandler(this.lockIndicator);
-        this.indicatorWidget.MouseUp += new System.Windows.Forms.MouseEventHandler(this.pnlIndicatorMouseUp);
+        this.indicatorWidget.MouseDown += new System.Windows.Forms.MouseEventHandler(this.indicatorWidget_MouseDown);
+        this.indicatorWidget.MouseUp += new System.Windows.Forms.MouseEventHandler(this.indicatorWidget_MouseUp);
         // 
         // contextMenuStrip - Right click menu
         // 
@@ -667,9 +667,9 @@ public sealed class MainForm : Form
             this.propertiesToolStripMenuItem,
             this.lockToolStripMenuItem,
             this.toggleBezelToolStripMenuItem,
-            this.toolStripSeparator2,
+            this.menuSeparator,
             this.resetZoomToolStripMenuItem,
-            this.toolStripSeparator4,
+            this.closeSeparator,
             this.closeToolStripMenuItem});
         this.contextMenuStrip.Name = "contextMenuStrip";
         this.contextMenuStrip.Size = new System.Drawing.Size(186, 126);
@@ -704,10 +704,10 @@ public sealed class MainForm : Form
         this.toggleBezelToolStripMenuItem.Text = "Hide Bezel";
         this.toggleBezelToolStripMenuItem.Click += new System.EventHandler(this.toggleBezelToolStripMenuItem_Click);
         // 
-        // toolStripSeparator2
+        // menuSeparator
         // 
-        this.toolStripSeparator2.Name = "toolStripSeparator2";
-        this.toolStripSeparator2.Size = new System.Drawing.Size(182, 6);
+        this.menuSeparator.Name = "menuSeparator";
+        this.menuSeparator.Size = new System.Drawing.Size(182, 6);
         // 
         // resetZoomToolStripMenuItem
         // 
@@ -717,10 +717,10 @@ public sealed class MainForm : Form
         this.resetZoomToolStripMenuItem.Text = "Reset Zoom";
         this.resetZoomToolStripMenuItem.Click += new System.EventHandler(this.resetZoomToolStripMenuItem_Click);
         // 
-        // toolStripSeparator4
+        // closeSeparator
         // 
-        this.toolStripSeparator4.Name = "toolStripSeparator4";
-        this.toolStripSeparator4.Size = new System.Drawing.Size(182, 6);
+        this.closeSeparator.Name = "closeSeparator";
+        this.closeSeparator.Size = new System.Drawing.Size(182, 6);
         // 
         // closeToolStripMenuItem
         // 
@@ -731,7 +731,7 @@ public sealed class MainForm : Form
         this.closeToolStripMenuItem.ToolTipText = "Close the instrument without closing the panel.";
         this.closeToolStripMenuItem.Click += new System.EventHandler(this.closeToolStripMenuItem_Click);
 
-        this.readSPDdata.Tick += new System.EventHandler(this.readTimerCallback);
+        this.readTimer.Tick += new System.EventHandler(this.readTimerCallback);
         this.MoveSlidersTimer.Interval = 50;
         this.MoveSlidersTimer.Tick += new System.EventHandler(this.movesliders);
         // 
@@ -755,11 +755,11 @@ public sealed class MainForm : Form
         this.StartPosition = System.Windows.Forms.FormStartPosition.Manual;
         this.TopMost = true;
         this.TransparencyKey = System.Drawing.Color.DarkSlateGray;
-        this.Deactivate += new System.EventHandler(this.exitInstrument);
-        this.Load += new System.EventHandler(this.Load1);
+        this.Deactivate += new System.EventHandler(this.MainForm_Deactivate);
+        this.Load += new System.EventHandler(this.MainForm_Load);
         this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.KeyIsDown);
-        this.MouseDown += new System.Windows.Forms.MouseEventHandler(this.lockIndicator);
-        this.MouseUp += new System.Windows.Forms.MouseEventHandler(this.pnlIndicatorMouseUp);
+        this.MouseDown += new System.Windows.Forms.MouseEventHandler(this.indicatorWidget_MouseDown);
+        this.MouseUp += new System.Windows.Forms.MouseEventHandler(this.indicatorWidget_MouseUp);
         this.contextMenuStrip.ResumeLayout(false);
         this.ResumeLayout(false);
 
