@@ -10,22 +10,22 @@ public sealed class ControlLink
 {
 	private static UdpClient udpClient = new UdpClient();
 
-	public static IPAddress ipAddress = IPAddress.Loopback;
+	public static IPAddress Address = IPAddress.Loopback;
 
-	public static int portNumber = 50201;
+	public static int Port = 50201;
 
-	public static IPEndPoint ep = new IPEndPoint(ControlLink.ipAddress, ControlLink.portNumber);
+	public static IPEndPoint EndPoint = new IPEndPoint(ControlLink.Address, ControlLink.Port);
 
 	/// <summary>
 	/// Sends the text as ASCII and gives the number of bytes sent, zero when the send failed.
 	/// </summary>
-	public static int writeBytes(string message)
+	public static int SendMessage(string message)
 	{
 		int sent = 0;
 		byte[] data = Encoding.ASCII.GetBytes(message);
 		try
 		{
-			sent = ControlLink.udpClient.Send(data, data.Length, ControlLink.ep);
+			sent = ControlLink.udpClient.Send(data, data.Length, ControlLink.EndPoint);
 		}
 		catch
 		{

@@ -45,7 +45,7 @@ public sealed class InstrumentForm : Form
 	private double altitudeStep = 10.0;
 	private double verticalSpeedStep = 1.0;	// vertical speed select step
 	private double airspeedIncrement = 100.0;	// airspeed select increase over ground speed
-	private bool updateWithBearing = false;
+	private bool knobHeld = false;
 	/// <summary>
 	/// The knob slider runs from 0 to this value. Going from 0 straight to 16, or from 16 to 0, is
 	/// read as one step across the wrap point, not a full turn.
@@ -93,9 +93,9 @@ public sealed class InstrumentForm : Form
 	private System.Windows.Forms.ToolStripMenuItem m_menuItemSetup;
 	private System.Windows.Forms.ToolStripMenuItem m_itemLockControl;
 	private System.Windows.Forms.ToolStripMenuItem panelMenuItem;
-	private System.Windows.Forms.ToolStripSeparator menuItem2;
-	private System.Windows.Forms.ToolStripMenuItem m_menuItemMaximizeZoom;
-	private System.Windows.Forms.ToolStripSeparator menuItem4;
+	private System.Windows.Forms.ToolStripSeparator menuSeparator;
+	private System.Windows.Forms.ToolStripMenuItem m_menuItemClearZoom;
+	private System.Windows.Forms.ToolStripSeparator exitSeparator;
 	private System.Windows.Forms.ToolStripMenuItem m_menuItemExit;
 
 	protected override void Dispose(bool disposing)
@@ -123,12 +123,12 @@ public sealed class InstrumentForm : Form
 			// Hidden together with the separator above it, so the menu does not end in a dangling
 			// separator.
 			m_menuItemExit.Visible = false;
-			menuItem4.Visible = false;
+			exitSeparator.Visible = false;
 
 			// enable UDP communications
-			ControlLink.ipAddress = IPAddress.Parse(InstrumentSettings.interfaceIPAddress.Trim());
-			ControlLink.portNumber = InstrumentSettings.interfacePortNumber;
-			ControlLink.ep = new IPEndPoint(ControlLink.ipAddress, ControlLink.portNumber);
+			ControlLink.Address = IPAddress.Parse(InstrumentSettings.interfaceIPAddress.Trim());
+			ControlLink.Port = InstrumentSettings.interfacePortNumber;
+			ControlLink.EndPoint = new IPEndPoint(ControlLink.Address, ControlLink.Port);
 
 			DataLink.Address = IPAddress.Parse(InstrumentSettings.interfaceIPAddress.Trim());
 			// The data link uses the port just after the control port; for example, 49000 for
@@ -145,7 +145,7 @@ public sealed class InstrumentForm : Form
 			ApplicationSettings.iniPathInstrument = ApplicationSettings.dataFilePath + @"\GFC500.ini";
 			// Standalone mode keeps whatever address and port the link classes already hold and
 			// only builds the endpoints from them.
-			ControlLink.ep = new IPEndPoint(ControlLink.ipAddress, ControlLink.portNumber);
+			ControlLink.EndPoint = new IPEndPoint(ControlLink.Address, ControlLink.Port);
 			DataLink.EndPoint = new IPEndPoint(DataLink.Address, DataLink.Port);
 		}
 
@@ -190,11 +190,11 @@ public sealed class InstrumentForm : Form
 			// One wheel notch reports a delta of 120, so each notch changes zoom by 120 / 1000 /
 			// 16 = 0.0075, the same step as the keypad keys. Scrolling down gives a negative delta
 			// and shrinks the panel.
-			double k = ((double)e.Delta / 1000) / 16;
-			instrumentZoom = instrumentZoom + k;
+			double zoomStep = ((double)e.Delta / 1000) / 16;
+			instrumentZoom = instrumentZoom + zoomStep;
 			updateZoom(instrumentZoom);
 			// Zoom is saved on every change, so it survives without waiting for focus loss.
-			release();
+			saveIniSettings();
 		}
 	}
 
@@ -206,23 +206,23 @@ public sealed class InstrumentForm : Form
 		if (instrumentLocked == true)
 			return;
 
-		// Any key other than keypad + or - leaves k at 0. Zoom is unchanged, but position and zoom
-		// are still written to the ini file.
-		double k = 0.0;
+		// Any key other than keypad + or - leaves zoomStep at 0. Zoom is unchanged, but position and
+		// zoom are still written to the ini file.
+		double zoomStep = 0.0;
 		if (e.KeyCode == Keys.Add)
-			k = 0.0075;
+			zoomStep = 0.0075;
 		else
 			if (e.KeyCode == Keys.Subtract)
-				k = -0.0075;
+				zoomStep = -0.0075;
 
-		instrumentZoom = instrumentZoom + k;
+		instrumentZoom = instrumentZoom + zoomStep;
 		updateZoom(instrumentZoom);
-		release();
+		saveIniSettings();
 	}
 
 	/////////////////////////////////////////////////////////////
 	// write zoom, location to ini file
-	private void release()
+	private void saveIniSettings()
 	{
 		Screen activeScreen = Screen.FromControl(this);
 		// The position is stored as an offset from the monitor the form is on, plus that monitor's
@@ -265,7 +265,7 @@ public sealed class InstrumentForm : Form
 			int relativeTopScreenEdge = screen.Bounds.Y;
 
 			// "Top" is assumed to be present whenever "Left" is, since both are written together
-			// by release.
+			// by saveIniSettings.
 			int left = int.Parse(IniFiles.ReadInstrumentIni("PersonalAppSettings", "Left")) + relativeLeftScreenEdge;
 			int top = int.Parse(IniFiles.ReadInstrumentIni("PersonalAppSettings", "Top")) + relativeTopScreenEdge;
 			Location = new Point(left, top);
@@ -336,7 +336,7 @@ public sealed class InstrumentForm : Form
 
 		getStepInputs();
 		getIniSettings();
-		SetData();
+		openMemoryMaps();
 
 		// With the global lock, the context menu is taken away so settings and close cannot be
 		// reached from the panel, and the instrument is locked even when no lock was saved.
@@ -382,17 +382,16 @@ public sealed class InstrumentForm : Form
 			else
 				altitudeADIPilot = altitudeADIPilot - altitudeStep;
 
-			// The new value is sent on both links: DataLink through SendMessage and ControlLink through
-			// writeBytes.
+			// The new value is sent on both links, DataLink and ControlLink.
 			DataLink.SendMessage("altitudeADIPilot=" + altitudeADIPilot.ToString());
-			ControlLink.writeBytes("altitudeADIPilot=" + altitudeADIPilot.ToString());
+			ControlLink.SendMessage("altitudeADIPilot=" + altitudeADIPilot.ToString());
 		}
 		else if (direction_turned == "Left")
 		{
 			altitudeADIPilot = altitudeADIPilot + altitudeStep;
 			
 			DataLink.SendMessage("altitudeADIPilot=" + altitudeADIPilot.ToString());
-			ControlLink.writeBytes("altitudeADIPilot=" + altitudeADIPilot.ToString());
+			ControlLink.SendMessage("altitudeADIPilot=" + altitudeADIPilot.ToString());
 		}
 	}
 
@@ -428,7 +427,7 @@ public sealed class InstrumentForm : Form
 				headingADIPilot = headingADIPilot - bearingStep;
 
 			DataLink.SendMessage("headingADIPilot=" + headingADIPilot.ToString());
-			ControlLink.writeBytes("headingADIPilot=" + headingADIPilot.ToString());
+			ControlLink.SendMessage("headingADIPilot=" + headingADIPilot.ToString());
 		}
 		else if (direction_turned == "Left")
 		{
@@ -439,7 +438,7 @@ public sealed class InstrumentForm : Form
 				headingADIPilot = headingADIPilot + bearingStep;
 
 			DataLink.SendMessage("headingADIPilot=" + headingADIPilot.ToString());
-			ControlLink.writeBytes("headingADIPilot=" + headingADIPilot.ToString());
+			ControlLink.SendMessage("headingADIPilot=" + headingADIPilot.ToString());
 		}
 	}
 
@@ -473,7 +472,7 @@ public sealed class InstrumentForm : Form
 
 	/////////////////////////////////////////////////////////////
 	// open the memory mapped data
-	private void SetData()
+	private void openMemoryMaps()
 	{
 		// load classes
 		AcfSystemsData.openOrCreate();
@@ -552,7 +551,7 @@ public sealed class InstrumentForm : Form
 				joint_alt_dsp.Radius = joint_alt_dsp.Radius * 1.3;
 				// While set, the timer stops copying simulator values over the local selections,
 				// so a knob turn in progress is not overwritten.
-				updateWithBearing = true;
+				knobHeld = true;
 			}
 		}
 		else if(string.Compare(el.Name,"Sector$innerKnobSelect_2")==0)
@@ -560,12 +559,12 @@ public sealed class InstrumentForm : Form
 			if(joint_alt_rate_dsp.Radius == 93.75)
 			{
 				joint_alt_rate_dsp.Radius = joint_alt_rate_dsp.Radius * 1.3;
-				updateWithBearing = true;
+				knobHeld = true;
 			}
 		}
 		else if(string.Compare(el.Name,"Sector$knobNotRotating")==0)
 		{
-			updateWithBearing = true;
+			knobHeld = true;
 		}
 		else if (el.Name == "Sector$228_30zeros$Blank")
 		{
@@ -635,7 +634,7 @@ public sealed class InstrumentForm : Form
 		joint_alt_dsp.Radius = 93.75;
 		joint_alt_rate_dsp.Radius = 93.75;
 		Cursor = System.Windows.Forms.Cursors.Default;
-		updateWithBearing = false;
+		knobHeld = false;
 	}
 
 	/////////////////////////////////////////////////////////////
@@ -647,27 +646,27 @@ public sealed class InstrumentForm : Form
 	
 	/////////////////////////////////////////////////////////////
 	// hand cursor over buttons and knobs
-	private void p_InstrumentationWidget_MouseDownMove(object sender, MouseEventArgs e)
+	private void p_InstrumentationWidget_MouseMove(object sender, MouseEventArgs e)
 	{
-		Element widgetElementLeft = m_instrumentationWidget.GetElementAt(e.X, e.Y);
+		Element element = m_instrumentationWidget.GetElementAt(e.X, e.Y);
 
-		if (string.Compare(widgetElementLeft.Name, "Group$Bank$Roll_formated") == 0
-			|| string.Compare(widgetElementLeft.Name, "Sector$228_30zeros$Blank") == 0
-			|| string.Compare(widgetElementLeft.Name, "Sector$ADF_Swap_Event") == 0
-			|| string.Compare(widgetElementLeft.Name, "Sector$ADF_Swap_Event__1") == 0
-			|| string.Compare(widgetElementLeft.Name, "Sector$NAV_Swap_Event") == 0
-			|| string.Compare(widgetElementLeft.Name, "Sector$NAV_Swap_Event__1") == 0
-			|| string.Compare(widgetElementLeft.Name, "Sector$Shift_1") == 0
-			|| string.Compare(widgetElementLeft.Name, "Sector$Shift_2") == 0
-			|| string.Compare(widgetElementLeft.Name, "Sector$Shift_3") == 0
-			|| string.Compare(widgetElementLeft.Name, "Sector$Shift_4") == 0
-			|| string.Compare(widgetElementLeft.Name, "Sector$Shift_5") == 0
-			|| string.Compare(widgetElementLeft.Name, "Sector$Shift_6") == 0
-			|| string.Compare(widgetElementLeft.Name, "Sector$knobNotRotating") == 0
-			|| string.Compare(widgetElementLeft.Name, "Sector$Shift_7") == 0
-			|| string.Compare(widgetElementLeft.Name, "Sector$Shift_8") == 0
-			|| string.Compare(widgetElementLeft.Name, "Sector$innerKnobSelect_2") == 0
-			|| string.Compare(widgetElementLeft.Name, "Sector$outerKnobSelect") == 0
+		if (string.Compare(element.Name, "Group$Bank$Roll_formated") == 0
+			|| string.Compare(element.Name, "Sector$228_30zeros$Blank") == 0
+			|| string.Compare(element.Name, "Sector$ADF_Swap_Event") == 0
+			|| string.Compare(element.Name, "Sector$ADF_Swap_Event__1") == 0
+			|| string.Compare(element.Name, "Sector$NAV_Swap_Event") == 0
+			|| string.Compare(element.Name, "Sector$NAV_Swap_Event__1") == 0
+			|| string.Compare(element.Name, "Sector$Shift_1") == 0
+			|| string.Compare(element.Name, "Sector$Shift_2") == 0
+			|| string.Compare(element.Name, "Sector$Shift_3") == 0
+			|| string.Compare(element.Name, "Sector$Shift_4") == 0
+			|| string.Compare(element.Name, "Sector$Shift_5") == 0
+			|| string.Compare(element.Name, "Sector$Shift_6") == 0
+			|| string.Compare(element.Name, "Sector$knobNotRotating") == 0
+			|| string.Compare(element.Name, "Sector$Shift_7") == 0
+			|| string.Compare(element.Name, "Sector$Shift_8") == 0
+			|| string.Compare(element.Name, "Sector$innerKnobSelect_2") == 0
+			|| string.Compare(element.Name, "Sector$outerKnobSelect") == 0
 			)
 		{
 			Cursor = System.Windows.Forms.Cursors.Hand;
@@ -690,20 +689,20 @@ public sealed class InstrumentForm : Form
 		if (String.Compare(el, "Sector$Shift") == 0)
 		{
 			if (avionicsPowerOn)
-				ControlLink.writeBytes(ResourceStrings.ak(1580263986));
+				ControlLink.SendMessage(ResourceStrings.ak(1580263986));
 		}
 		else if (String.Compare(el, "Sector$DirectTo") == 0)
 		{
 			if (avionicsPowerOn)
 			{
-				ControlLink.writeBytes(ResourceStrings.ak(1580263998));
-				ControlLink.writeBytes(ResourceStrings.ak(1580263946));
+				ControlLink.SendMessage(ResourceStrings.ak(1580263998));
+				ControlLink.SendMessage(ResourceStrings.ak(1580263946));
 			}
 		}
 		else if (String.Compare(el, "Sector$FPL") == 0)
 		{
 			if (avionicsPowerOn)
-				ControlLink.writeBytes(ResourceStrings.ak(1580263953));
+				ControlLink.SendMessage(ResourceStrings.ak(1580263953));
 		}
 		else if (String.Compare(el, "Sector$SUN_Swap_Event") == 0) // heading source
 		{
@@ -722,11 +721,11 @@ public sealed class InstrumentForm : Form
 				// What clear and enter send depends on the flight director mode read by the timer.
 				// Modes other than 0, 1 and 2 send nothing.
 				if (pitchModeSelected == 0)
-					ControlLink.writeBytes(ResourceStrings.ak(1580264043));
+					ControlLink.SendMessage(ResourceStrings.ak(1580264043));
 				else if (pitchModeSelected == 1)
-					ControlLink.writeBytes(ResourceStrings.ak(1580264043));
+					ControlLink.SendMessage(ResourceStrings.ak(1580264043));
 				else if (pitchModeSelected == 2)
-					ControlLink.writeBytes(ResourceStrings.ak(1580264058));
+					ControlLink.SendMessage(ResourceStrings.ak(1580264058));
 			}
 		}
 		else if (String.Compare(el, "Sector$ENT") == 0)
@@ -734,48 +733,48 @@ public sealed class InstrumentForm : Form
 			if (avionicsPowerOn)
 			{
 				if (pitchModeSelected == 0)
-					ControlLink.writeBytes(ResourceStrings.ak(1580264005));
+					ControlLink.SendMessage(ResourceStrings.ak(1580264005));
 				else if (pitchModeSelected == 1)
-					ControlLink.writeBytes(ResourceStrings.ak(1580264058));
+					ControlLink.SendMessage(ResourceStrings.ak(1580264058));
 				else if (pitchModeSelected == 2)
-					ControlLink.writeBytes(ResourceStrings.ak(1580264005));
+					ControlLink.SendMessage(ResourceStrings.ak(1580264005));
 			}
 		}
 		else if (String.Compare(el, "Sector$NRSText") == 0)
 		{
 			if (avionicsPowerOn)
-				ControlLink.writeBytes(ResourceStrings.ak(1580264020));
+				ControlLink.SendMessage(ResourceStrings.ak(1580264020));
 		}
 		else if (String.Compare(el, "Sector$MSGText") == 0)
 		{
 			if (avionicsPowerOn)
-				ControlLink.writeBytes(ResourceStrings.ak(1580264352));
+				ControlLink.SendMessage(ResourceStrings.ak(1580264352));
 		}
 		else if (String.Compare(el, "Sector$ADF_Swap_Event") == 0)
 		{
 			if (avionicsPowerOn)
 			{
 				XPLane = ResourceStrings.ak(1580264364);
-				ControlLink.writeBytes(ResourceStrings.ak(1580264378));
+				ControlLink.SendMessage(ResourceStrings.ak(1580264378));
 			}
 		}
 		else if (String.Compare(el, "Sector$ALTText") == 0)
 		{
 			if (avionicsPowerOn)
-				ControlLink.writeBytes(ResourceStrings.ak(1580264326));
+				ControlLink.SendMessage(ResourceStrings.ak(1580264326));
 		}
 		else if (String.Compare(el, "Sector$GPS_Swap_Event") == 0)
 		{
 			if (avionicsPowerOn)
 			{
 				XPLane = "GPS 1";
-				ControlLink.writeBytes(ResourceStrings.ak(1580264339));
+				ControlLink.SendMessage(ResourceStrings.ak(1580264339));
 			}
 		}
 		else if (String.Compare(el, "Sector$AIRPLANE_Swap_Event") == 0)
 		{
 			if (avionicsPowerOn)
-				ControlLink.writeBytes(ResourceStrings.ak(1580264350));
+				ControlLink.SendMessage(ResourceStrings.ak(1580264350));
 		}
 		else if (String.Compare(el, "Sector$TIME_Swap_Event") == 0) // heading sync
 		{
@@ -795,7 +794,7 @@ public sealed class InstrumentForm : Form
 				}
 
 				DataLink.SendMessage("headingADIPilot=" + headingADIPilot.ToString());
-				ControlLink.writeBytes("headingADIPilot=" + headingADIPilot.ToString());
+				ControlLink.SendMessage("headingADIPilot=" + headingADIPilot.ToString());
 			}
 		}
 		else if (String.Compare(el, "Sector$OFF_Swap_Event") == 0) // altitude sync
@@ -806,7 +805,7 @@ public sealed class InstrumentForm : Form
 				altitudeADIPilot = FlightData.data.AltitudePilot;
 
 				DataLink.SendMessage("altitudeADIPilot=" + altitudeADIPilot.ToString());
-				ControlLink.writeBytes("altitudeADIPilot=" + altitudeADIPilot.ToString());
+				ControlLink.SendMessage("altitudeADIPilot=" + altitudeADIPilot.ToString());
 			}
 		}
 	}
@@ -815,7 +814,7 @@ public sealed class InstrumentForm : Form
 	// save position when the form loses focus
 	private void InstrumentForm_Deactivate(object sender, EventArgs e)
 	{
-		release();
+		saveIniSettings();
 	}
 
 	/////////////////////////////////////////////////////////////
@@ -838,7 +837,7 @@ public sealed class InstrumentForm : Form
 	// no zoom reset while locked
 	private void m_lockControl_CheckedChanged(object sender, EventArgs e)
 	{
-		m_menuItemMaximizeZoom.Enabled = !m_itemLockControl.Checked;
+		m_menuItemClearZoom.Enabled = !m_itemLockControl.Checked;
 	}
 
 	/////////////////////////////////////////////////////////////
@@ -854,7 +853,7 @@ public sealed class InstrumentForm : Form
 			AutoPilotData.read();
 
 			// vertical input
-			if (avionicsPowerOn && !updateWithBearing)
+			if (avionicsPowerOn && !knobHeld)
 			{
 				if (verticalSpeedSelected != AutoPilotData.data.VerticalSpeedSelected)
 				{
@@ -863,7 +862,7 @@ public sealed class InstrumentForm : Form
 			}
 
 			// heading input
-			if (avionicsPowerOn && !updateWithBearing)
+			if (avionicsPowerOn && !knobHeld)
 			{
 				if (headingADIPilot != AutoPilotData.data.HeadingSelectedPilot)
 				{
@@ -872,7 +871,7 @@ public sealed class InstrumentForm : Form
 			}
 
 			// altitude input
-			if (avionicsPowerOn && !updateWithBearing)
+			if (avionicsPowerOn && !knobHeld)
 			{
 				if (altitudeADIPilot != AutoPilotData.data.AltitudeSelected)
 				{
@@ -881,7 +880,7 @@ public sealed class InstrumentForm : Form
 			}
 
 			// airspeed input
-			if (avionicsPowerOn && !updateWithBearing)
+			if (avionicsPowerOn && !knobHeld)
 			{
 				if (airspeedSelected != AutoPilotData.data.AirspeedSelected)
 				{
@@ -890,7 +889,7 @@ public sealed class InstrumentForm : Form
 			}
 
 			// pitch mode
-			if (avionicsPowerOn && !updateWithBearing)
+			if (avionicsPowerOn && !knobHeld)
 			{
 				if (pitchModeSelected != AutoPilotData.data.FlightDirectorMode)
 				{
@@ -954,9 +953,9 @@ public sealed class InstrumentForm : Form
 	// main menu - Settings
 	void handleSetup_Click(object sender, System.EventArgs e)
 	{
-		SettingsDialog f3 = new SettingsDialog();
-		f3.ShowDialog();
-		f3.Dispose();
+		SettingsDialog dialog = new SettingsDialog();
+		dialog.ShowDialog();
+		dialog.Dispose();
 		// Step sizes are read again so changes made in the dialog apply without a restart.
 		getStepInputs();
 	}
@@ -976,9 +975,9 @@ public sealed class InstrumentForm : Form
 		m_menuItemSetup = new System.Windows.Forms.ToolStripMenuItem();
 		m_itemLockControl = new System.Windows.Forms.ToolStripMenuItem();
 		panelMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-		menuItem2 = new System.Windows.Forms.ToolStripSeparator();
-		m_menuItemMaximizeZoom = new System.Windows.Forms.ToolStripMenuItem();
-		menuItem4 = new System.Windows.Forms.ToolStripSeparator();
+		menuSeparator = new System.Windows.Forms.ToolStripSeparator();
+		m_menuItemClearZoom = new System.Windows.Forms.ToolStripMenuItem();
+		exitSeparator = new System.Windows.Forms.ToolStripSeparator();
 		m_menuItemExit = new System.Windows.Forms.ToolStripMenuItem();
 		m_dataTimer = new System.Windows.Forms.Timer(components);
 		cMenu.SuspendLayout();
@@ -999,13 +998,13 @@ public sealed class InstrumentForm : Form
 		m_instrumentationWidget.TabIndex = 2;
 		m_instrumentationWidget.KeyDown += new System.Windows.Forms.KeyEventHandler(Instrument_KeyDown);
 		m_instrumentationWidget.MouseDown += new System.Windows.Forms.MouseEventHandler(p_InstrumentationWidget_MouseDown);
-		m_instrumentationWidget.MouseMove += new System.Windows.Forms.MouseEventHandler(p_InstrumentationWidget_MouseDownMove);
+		m_instrumentationWidget.MouseMove += new System.Windows.Forms.MouseEventHandler(p_InstrumentationWidget_MouseMove);
 		m_instrumentationWidget.MouseUp += new System.Windows.Forms.MouseEventHandler(p_InstrumentationWidget_MouseUp);
 		// 
 		// cMenu
 		// 
 		cMenu.Font = new System.Drawing.Font("Segoe UI", 9F);
-		cMenu.Items.AddRange(new System.Windows.Forms.ToolStripItem[] { m_menuItemSetup, m_itemLockControl, panelMenuItem, menuItem2, m_menuItemMaximizeZoom, menuItem4, m_menuItemExit });
+		cMenu.Items.AddRange(new System.Windows.Forms.ToolStripItem[] { m_menuItemSetup, m_itemLockControl, panelMenuItem, menuSeparator, m_menuItemClearZoom, exitSeparator, m_menuItemExit });
 		cMenu.Name = "cMenu";
 		cMenu.Size = new System.Drawing.Size(186, 126);
 		// 
@@ -1039,23 +1038,23 @@ public sealed class InstrumentForm : Form
 		panelMenuItem.Text = "Show Panel";
 		panelMenuItem.Click += new System.EventHandler(handlePanelMenu_Click);
 		// 
-		// menuItem2
+		// menuSeparator
 		// 
-		menuItem2.Name = "menuItem2";
-		menuItem2.Size = new System.Drawing.Size(182, 6);
+		menuSeparator.Name = "menuSeparator";
+		menuSeparator.Size = new System.Drawing.Size(182, 6);
 		// 
-		// m_menuItemMaximizeZoom
+		// m_menuItemClearZoom
 		// 
-		m_menuItemMaximizeZoom.Image = (System.Drawing.Image)resources.GetObject("m_menuItemMaximizeZoom.Image");
-		m_menuItemMaximizeZoom.Name = "m_menuItemMaximizeZoom";
-		m_menuItemMaximizeZoom.Size = new System.Drawing.Size(185, 22);
-		m_menuItemMaximizeZoom.Text = "Zoom reset";
-		m_menuItemMaximizeZoom.Click += new System.EventHandler(m_menuItemClearZoom_Click);
+		m_menuItemClearZoom.Image = (System.Drawing.Image)resources.GetObject("m_menuItemClearZoom.Image");
+		m_menuItemClearZoom.Name = "m_menuItemClearZoom";
+		m_menuItemClearZoom.Size = new System.Drawing.Size(185, 22);
+		m_menuItemClearZoom.Text = "Zoom reset";
+		m_menuItemClearZoom.Click += new System.EventHandler(m_menuItemClearZoom_Click);
 		// 
-		// menuItem4
+		// exitSeparator
 		// 
-		menuItem4.Name = "menuItem4";
-		menuItem4.Size = new System.Drawing.Size(182, 6);
+		exitSeparator.Name = "exitSeparator";
+		exitSeparator.Size = new System.Drawing.Size(182, 6);
 		// 
 		// m_menuItemExit
 		// 

@@ -36,8 +36,8 @@ public sealed class AutopilotTests : IDisposable
     public AutopilotTests()
     {
         Gauge.Fresh();
-        ControlLink.ipAddress = IPAddress.Loopback;
-        ControlLink.portNumber = control.Port;
+        ControlLink.Address = IPAddress.Loopback;
+        ControlLink.Port = control.Port;
         DataLink.Address = IPAddress.Loopback;
         DataLink.Port = data.Port;
         Gauge.Feed<AcfSystemsData.Fields>(d => d.AvionicsPowerOn = 0);
@@ -204,7 +204,7 @@ public sealed class AutopilotTests : IDisposable
         Gauge.Wheel(form, "Instrument_MouseWheel", 120);
         Gauge.Key(form, "Instrument_KeyDown", Keys.Add);
         Assert.Equal(1.0, Gauge.Get<double>(form, "instrumentZoom"));
-        Assert.False(Gauge.Get<ToolStripMenuItem>(form, "m_menuItemMaximizeZoom").Enabled);
+        Assert.False(Gauge.Get<ToolStripMenuItem>(form, "m_menuItemClearZoom").Enabled);
 
         Gauge.Click(form, "m_licenceTimer_Tick");
         Assert.False(Panel.Visible);
