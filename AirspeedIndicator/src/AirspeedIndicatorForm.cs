@@ -13,9 +13,9 @@ using Utility;
 using MemoryMap;
 
 /// <summary>
-/// Borderless, always-on-top gauge. Timer1 reads shared memory and sets a needle target. Timer2
-/// eases the needle toward it. Size and screen-relative position are kept in the instrument ini
-/// file.
+/// Borderless, always-on-top gauge. readTimer reads shared memory and sets a needle target.
+/// needleTimer eases the needle toward it. Size and screen-relative position are kept in the
+/// instrument ini file.
 /// </summary>
 public sealed class AirspeedIndicatorForm : Form
 {
@@ -27,10 +27,10 @@ public sealed class AirspeedIndicatorForm : Form
 
     public string[] commandLineArgs = System.Environment.GetCommandLineArgs();
 
-    private bool _MovingIndicator = false;
+    private bool _PositionLocked = false;
     private double _InstrumentInstanceScale = 1;
-    private double _val;
-    private int _count;
+    private double _needleStep;
+    private int _stepsLeft;
     private Slider _instrumentBugSlider;
     private Group _nightGroup;
     private Group _lightGroup;
@@ -40,21 +40,21 @@ public sealed class AirspeedIndicatorForm : Form
     private Slider _OutputSlider_3;
     private Group _optionalBezel;
 
-    string _Pltac = "PilotASI";
+    string _PointerMode = "PilotASI";
     double[] allTAS = new double[180];
-    private double _mousexy;
-    private double _mousexy_old;
+    private double _bugKnobMaximum;
+    private double _bugKnobPrevious;
     int _Stepping = InstrumentSettings.defaultStepping;
 
     private IContainer components;
     private ContextMenuStrip contextMenuStrip;
     private ToolStripMenuItem tsmDisplayConfiguration;
-    private ToolStripMenuItem tsmMovePosition;
-    private System.Windows.Forms.Timer timer2;
-    private System.Windows.Forms.Timer timer1;
+    private ToolStripMenuItem tsmLockPosition;
+    private System.Windows.Forms.Timer needleTimer;
+    private System.Windows.Forms.Timer readTimer;
     private ToolStripMenuItem tsmQuit;
-    private ToolStripSeparator toolStripSeparator1;
-    private ToolStripMenuItem tsmAlwaysShowingHelpButton;
+    private ToolStripSeparator tsmMenuSeparator;
+    private ToolStripMenuItem tsmResetSize;
     private ToolStripSeparator tsmConfigurationSeparator;
     private ToolStripMenuItem tsmShowBezel;
     private IndicatorWidget instrumentWidget1;
@@ -102,18 +102,18 @@ public sealed class AirspeedIndicatorForm : Form
         instrumentWidget1.Visible = false;
     }
 
-    private void WindowResize(double percent)
+    private void WindowResize(double scale)
     {
         // The base size is 260 px square, so a scale of 1.5 gives a 390 x 390 window.
-        this.Size = new Size((int)Math.Round(260.0 * percent), (int)Math.Round(260.0 * percent));
+        this.Size = new Size((int)Math.Round(260.0 * scale), (int)Math.Round(260.0 * scale));
         instrumentWidget1.Size = this.Size;
-        instrumentWidget1.ZoomScale = percent;
+        instrumentWidget1.ZoomScale = scale;
     }
 
     void instrumentWidget_MouseWheel(object sender, MouseEventArgs e)
     {
         // Resizing is allowed only while the position is unlocked; IAS_Load locks it under lockInstrument.
-        if (_MovingIndicator == false)
+        if (_PositionLocked == false)
         {
             // One wheel notch (Delta 120) gives 120 / 1000 / 16 = 0.0075, the same step as the
             // keypad +/- keys.
@@ -125,7 +125,7 @@ public sealed class AirspeedIndicatorForm : Form
 
     private void instrumentWidget_KeyDown(object sender, KeyEventArgs e)
     {
-        if (_MovingIndicator == false)
+        if (_PositionLocked == false)
         {
             double ScaleChange = 0;
 
@@ -142,51 +142,51 @@ public sealed class AirspeedIndicatorForm : Form
     void SaveFormPosition()
     {
         Screen screen = Screen.FromControl(this);
-        int screenInt = Array.IndexOf(Screen.AllScreens, screen);
+        int screenIndex = Array.IndexOf(Screen.AllScreens, screen);
 
         int screenOffsetX = screen.Bounds.X;
         int screenOffsetY = screen.Bounds.Y;
 
         // Position is stored relative to its screen's bounds, with the screen index. This lets
-        // UpdateInstrument restore it on the same monitor even when monitor origins are negative.
+        // LoadFormPosition restore it on the same monitor even when monitor origins are negative.
         int relativePositionX = this.Location.X - screenOffsetX;
         int relativePositionY = this.Location.Y - screenOffsetY;
 
-        IniFiles.WriteInstrumentIni("Window", "screen", screenInt.ToString());
+        IniFiles.WriteInstrumentIni("Window", "screen", screenIndex.ToString());
         IniFiles.WriteInstrumentIni("Window", "x", relativePositionX.ToString());
         IniFiles.WriteInstrumentIni("Window", "y", relativePositionY.ToString());
-        IniFiles.WriteInstrumentIni("Window", "move_lock", tsmMovePosition.Checked.ToString());
+        IniFiles.WriteInstrumentIni("Window", "move_lock", tsmLockPosition.Checked.ToString());
 
         IniFiles.WriteInstrumentIni("Display", "zoomScale", _InstrumentInstanceScale.ToString());
     }
 
-    private void UpdateInstrument()
+    private void LoadFormPosition()
     {
         if (IniFiles.ReadInstrumentIni("Window", "x") is null == false)
         {
-            int screenInt = 0;
+            int screenIndex = 0;
             if (IniFiles.ReadInstrumentIni("Window", "screen") is null == false)
             {
-                screenInt = Int32.Parse(IniFiles.ReadInstrumentIni("Window", "screen"));
+                screenIndex = Int32.Parse(IniFiles.ReadInstrumentIni("Window", "screen"));
             }
             // A saved screen that no longer exists falls back to screen 0, keeping the relative
             // x/y.
-            if (screenInt > Screen.AllScreens.Count() - 1) { screenInt = 0; }
-            var screen = Screen.AllScreens[screenInt];
+            if (screenIndex > Screen.AllScreens.Count() - 1) { screenIndex = 0; }
+            var screen = Screen.AllScreens[screenIndex];
             int screenOffsetX = screen.Bounds.X;
             int screenOffsetY = screen.Bounds.Y;
 
             // x and y are always written together by SaveFormPosition, so y is parsed whenever x
             // exists.
-            int ligX = Int32.Parse(IniFiles.ReadInstrumentIni("Window", "x")) + screenOffsetX;
-            int ligY = Int32.Parse(IniFiles.ReadInstrumentIni("Window", "y")) + screenOffsetY;
+            int left = Int32.Parse(IniFiles.ReadInstrumentIni("Window", "x")) + screenOffsetX;
+            int top = Int32.Parse(IniFiles.ReadInstrumentIni("Window", "y")) + screenOffsetY;
 
-            this.Location = new Point(ligX, ligY);
+            this.Location = new Point(left, top);
 
             // lockInstrument forces the position lock on, whatever the ini says.
-            if (IniFiles.ReadInstrumentIni("Window", "move_lock") is null == false) { _MovingIndicator = Boolean.Parse(IniFiles.ReadInstrumentIni("Window", "move_lock")) || InstrumentSettings.lockInstrument; }
-            else { _MovingIndicator = false; }
-            tsmMovePosition.Checked = _MovingIndicator;
+            if (IniFiles.ReadInstrumentIni("Window", "move_lock") is null == false) { _PositionLocked = Boolean.Parse(IniFiles.ReadInstrumentIni("Window", "move_lock")) || InstrumentSettings.lockInstrument; }
+            else { _PositionLocked = false; }
+            tsmLockPosition.Checked = _PositionLocked;
 
             if (IniFiles.ReadInstrumentIni("Display", "zoomScale") is null == false) { _InstrumentInstanceScale = Double.Parse(IniFiles.ReadInstrumentIni("Display", "zoomScale")); }
         }
@@ -212,20 +212,20 @@ public sealed class AirspeedIndicatorForm : Form
 
         //Settings and configuration
         LoadInstrumentDisplaySettings();
-        UpdateInstrument();
+        LoadFormPosition();
         UpdateScale();
-        // Shared memory is opened and initialised before timer1 starts reading it.
-        ResetSharedMemoryFiltersToDefault();
+        // Shared memory is opened and initialised before readTimer starts reading it.
+        OpenSharedMemory();
 
         //Hide the context menu and lock the position if the instrument is locked
-        if (InstrumentSettings.lockInstrument) { instrumentWidget1.ContextMenuStrip = null; _MovingIndicator = true; }
+        if (InstrumentSettings.lockInstrument) { instrumentWidget1.ContextMenuStrip = null; _PositionLocked = true; }
 
         // The table must be filled before any bug movement, since MakeNewPointerBug indexes it.
         BuildTASTable();
-        timer2.Enabled = true;
+        needleTimer.Enabled = true;
 
-        timer1.Interval = InstrumentSettings.valueReadInterval;
-        timer1.Enabled = true;
+        readTimer.Interval = InstrumentSettings.valueReadInterval;
+        readTimer.Enabled = true;
     }
     #endregion
 
@@ -233,42 +233,38 @@ public sealed class AirspeedIndicatorForm : Form
 
     private void MakeNewPointerBug()
     {
-        double TAS = 100;
         // The index is the slider value / 100, truncated (250 gives 2). It is valid only for
         // values 0 to 17999, matching the 180 table entries.
-        TAS = allTAS[(int)(_OutputSlider_2.Value / 100)];
-        _OutputSlider_3.Value = TAS;
+        _OutputSlider_3.Value = allTAS[(int)(_OutputSlider_2.Value / 100)];
     }
 
     private void BuildTASTable()
     {
         for (int i = 0; i < 180; i++)
         {
-            // Entry i is computed with a first argument of i * 100 (0 to 17900), 0 °C and 100.
+            // Entry i is computed for an altitude of i * 100 ft (0 to 17900), 0 °C and 100 kt.
             allTAS[i] = TAS_from_IAS(i * 100, 0, 100);
         }
     }
     private void MakeTASPointer()
     {
-        double TAS = 100;
-        TAS = TAS_from_IAS(_OutputSlider_2.Value, 0, 100);
-        _OutputSlider_3.Value = TAS;
+        _OutputSlider_3.Value = TAS_from_IAS(_OutputSlider_2.Value, 0, 100);
     }
 
-    private double TAS_from_IAS(double IAS, double Temp, double Alt)
+    private double TAS_from_IAS(double Alt, double Temp, double IAS)
     {
-        double FPS = Alt;
+        double FPS = IAS;
         double TAS;
         double Rho;
         double T;
-        // The third argument is converted from knots to ft/s (6080 ft per nm, 3600 s per hour).
+        // IAS is converted from knots to ft/s (6080 ft per nm, 3600 s per hour).
         TAS = FPS * 6080.0 / 60.0 / 60.0;
         // Celsius to Rankine: 0 °C gives 492.
         T = 9.0 * Temp / 5.0 + 32.0 + 460.0;
 
-        // The first argument enters a pressure-versus-altitude formula in feet. An argument of 0
-        // gives 2116.8 lb/ft².
-        Rho = (2116.8 * Math.Pow((1 - ((IAS) / 145378d)), (5.256)));
+        // Alt, in feet, enters a pressure-versus-altitude formula. An altitude of 0 gives
+        // 2116.8 lb/ft².
+        Rho = (2116.8 * Math.Pow((1 - ((Alt) / 145378d)), (5.256)));
 
         double A = Rho / (1716.0 * T);
         double qc = Math.Pow((2116.8 * ((Math.Pow((Math.Pow(TAS / 2496.7, 2.0) + 1), 3.5)) - 1) / Rho + 1), (0.2857)) - 1;
@@ -278,7 +274,7 @@ public sealed class AirspeedIndicatorForm : Form
         return (2.646 * Math.Pow((C * (qc)), 0.5) * 60 * 60) / 6080;
     }
 
-    private void ResetSharedMemoryFiltersToDefault()
+    private void OpenSharedMemory()
     {
         FlightData.openOrCreate();
         FlightData.initialize();
@@ -295,39 +291,39 @@ public sealed class AirspeedIndicatorForm : Form
         else { bugScale.Maximum = 12; }
         // The bug scale maximum is used as the wrap-around value when reading the widget's
         // ValueChanged.
-        _mousexy = bugScale.Maximum;
+        _bugKnobMaximum = bugScale.Maximum;
 
         double maximum = 0;
-        int mach_max = 0;
-        int start_up_export = 0;
-        int start_down_export = 0;
-        int stop_up_export = 0;
-        int stop_down_export = 0;
-        int value_ajustable_stepping = 0;
-        double startAngle = 0;
+        int vmo = 0;
+        int vno = 0;
+        int vs0 = 0;
+        int vne = 0;
+        int vfe = 0;
+        int va = 0;
+        double degreesPerUnit = 0;
         double majorMarkStep = 20;
-        int secteurMilieu = 0;
-        RingSector vnO, vs1, vs1n;
+        int vmc = 0;
+        RingSector vnoArc, vs1Arc, vs1nArc;
         Scale airspeedScale = null;
 
-        vnO = null;
-        vs1 = null;
-        vs1n = null;
+        vnoArc = null;
+        vs1Arc = null;
+        vs1nArc = null;
         ScaleLabels scaleLabels = null;
         Ticks scaleTicks = null;
         airspeedScale = instrumentWidget1.Instrument.GetObject("Airspeed_Scale") as Scale;
         RingSector maxSpeedArc = instrumentWidget1.Instrument.GetObject("MaximumSpeedArc") as RingSector;
-        vnO = instrumentWidget1.Instrument.GetObject("VnoArc") as RingSector;
-        vs1 = instrumentWidget1.Instrument.GetObject("Vs1Arc") as RingSector;
-        vs1n = instrumentWidget1.Instrument.GetObject("Vs1NArc") as RingSector;
+        vnoArc = instrumentWidget1.Instrument.GetObject("VnoArc") as RingSector;
+        vs1Arc = instrumentWidget1.Instrument.GetObject("Vs1Arc") as RingSector;
+        vs1nArc = instrumentWidget1.Instrument.GetObject("Vs1NArc") as RingSector;
         instrumentWidget1.Instrument.GetObject("Bezel");
         scaleLabels = instrumentWidget1.Instrument.GetObject("ScaleLabels") as ScaleLabels;
         scaleTicks = instrumentWidget1.Instrument.GetObject("Scale_Major_Ticks") as Ticks;
 
         // Only "PilotASI" reads pilot airspeed. Any other value reads copilot airspeed, and only
         // "CopilotASI" accepts copilot buttons.
-        if (IniFiles.ReadInstrumentIni("Pointer", "PilotASI") is null == false) { _Pltac = IniFiles.ReadInstrumentIni("Pointer", "PilotASI"); }
-        else { _Pltac = "PilotASI"; }
+        if (IniFiles.ReadInstrumentIni("Pointer", "PilotASI") is null == false) { _PointerMode = IniFiles.ReadInstrumentIni("Pointer", "PilotASI"); }
+        else { _PointerMode = "PilotASI"; }
 
         #region extract values from ini file if they exist
         // Arc values go through Int32.Parse, so they must be whole numbers. A malformed entry
@@ -335,26 +331,26 @@ public sealed class AirspeedIndicatorForm : Form
         if (IniFiles.ReadInstrumentIni("Arcband", "Maximum") is null == false) { maximum = Double.Parse(IniFiles.ReadInstrumentIni("Arcband", "Maximum")); }
         else { maximum = 200; }
 
-        if (IniFiles.ReadInstrumentIni("Arcband", "vmo") is null == false) { mach_max = Int32.Parse(IniFiles.ReadInstrumentIni("Arcband", "vmo")); }
-        else { mach_max = 41; }
+        if (IniFiles.ReadInstrumentIni("Arcband", "vmo") is null == false) { vmo = Int32.Parse(IniFiles.ReadInstrumentIni("Arcband", "vmo")); }
+        else { vmo = 41; }
 
-        if (IniFiles.ReadInstrumentIni("Arcband", "vne") is null == false) { stop_up_export = Int32.Parse(IniFiles.ReadInstrumentIni("Arcband", "vne")); }
-        else { stop_up_export = 85; }
+        if (IniFiles.ReadInstrumentIni("Arcband", "vne") is null == false) { vne = Int32.Parse(IniFiles.ReadInstrumentIni("Arcband", "vne")); }
+        else { vne = 85; }
 
-        if (IniFiles.ReadInstrumentIni("Arcband", "vno") is null == false) { start_up_export = Int32.Parse(IniFiles.ReadInstrumentIni("Arcband", "vno")); }
-        else { start_up_export = 47; }
+        if (IniFiles.ReadInstrumentIni("Arcband", "vno") is null == false) { vno = Int32.Parse(IniFiles.ReadInstrumentIni("Arcband", "vno")); }
+        else { vno = 47; }
 
-        if (IniFiles.ReadInstrumentIni("Arcband", "vfe") is null == false) { stop_down_export = Int32.Parse(IniFiles.ReadInstrumentIni("Arcband", "vfe")); }
-        else { stop_down_export = 128; }
+        if (IniFiles.ReadInstrumentIni("Arcband", "vfe") is null == false) { vfe = Int32.Parse(IniFiles.ReadInstrumentIni("Arcband", "vfe")); }
+        else { vfe = 128; }
 
-        if (IniFiles.ReadInstrumentIni("Arcband", "vs0") is null == false) { start_down_export = Int32.Parse(IniFiles.ReadInstrumentIni("Arcband", "vs0")); }
-        else { start_down_export = 128; }
+        if (IniFiles.ReadInstrumentIni("Arcband", "vs0") is null == false) { vs0 = Int32.Parse(IniFiles.ReadInstrumentIni("Arcband", "vs0")); }
+        else { vs0 = 128; }
 
-        if (IniFiles.ReadInstrumentIni("Arcband", "vmc") is null == false) { secteurMilieu = Int32.Parse(IniFiles.ReadInstrumentIni("Arcband", "vmc")); }
-        else { secteurMilieu = 160; }
+        if (IniFiles.ReadInstrumentIni("Arcband", "vmc") is null == false) { vmc = Int32.Parse(IniFiles.ReadInstrumentIni("Arcband", "vmc")); }
+        else { vmc = 160; }
 
-        if (IniFiles.ReadInstrumentIni("Arcband", "va") is null == false) { value_ajustable_stepping = Int32.Parse(IniFiles.ReadInstrumentIni("Arcband", "va")); }
-        else { value_ajustable_stepping = 160; }
+        if (IniFiles.ReadInstrumentIni("Arcband", "va") is null == false) { va = Int32.Parse(IniFiles.ReadInstrumentIni("Arcband", "va")); }
+        else { va = 160; }
 
         if (IniFiles.ReadInstrumentIni("Graduation", "stepValue") is null == false) { majorMarkStep = Convert.ToDouble(IniFiles.ReadInstrumentIni("Graduation", "stepValue")); }
         else { majorMarkStep = 20; }
@@ -363,21 +359,21 @@ public sealed class AirspeedIndicatorForm : Form
         // Degrees per scale unit: 320 / 200 = 1.6 with the defaults. Maximum must be non-zero.
         // Arcs start at 270 plus 1.6 per unit, so the default vmo of 41 starts at 335.6° and
         // sweeps 1.6 * (85 - 41) = 70.4°.
-        startAngle = 320d / maximum;
+        degreesPerUnit = 320d / maximum;
         airspeedScale.Maximum = maximum;
-        maxSpeedArc.StartAngle = startAngle * mach_max + 270;
+        maxSpeedArc.StartAngle = degreesPerUnit * vmo + 270;
         // Sweeps are positive only if vmo ≤ vne, vno ≤ vfe and vs0 ≤ vmc in the ini.
-        maxSpeedArc.SweepAngle = startAngle * (stop_up_export - mach_max);
+        maxSpeedArc.SweepAngle = degreesPerUnit * (vne - vmo);
 
-        vnO.StartAngle = startAngle * start_up_export + 270;
-        vnO.SweepAngle = startAngle * (stop_down_export - start_up_export);
+        vnoArc.StartAngle = degreesPerUnit * vno + 270;
+        vnoArc.SweepAngle = degreesPerUnit * (vfe - vno);
 
-        vs1.StartAngle = startAngle * start_down_export + 270;
-        vs1.SweepAngle = startAngle * (secteurMilieu - start_down_export);
+        vs1Arc.StartAngle = degreesPerUnit * vs0 + 270;
+        vs1Arc.SweepAngle = degreesPerUnit * (vmc - vs0);
 
-        vs1n.StartAngle = startAngle * value_ajustable_stepping + 270;
+        vs1nArc.StartAngle = degreesPerUnit * va + 270;
         // This arc is a fixed 2° mark, not a band.
-        vs1n.SweepAngle = 2;
+        vs1nArc.SweepAngle = 2;
 
         scaleTicks.Step = majorMarkStep;
         scaleLabels.Step = majorMarkStep;
@@ -392,26 +388,26 @@ public sealed class AirspeedIndicatorForm : Form
 
     private void DisplayConfigurationMenu_Click(object sender, EventArgs e)
     {
-        InstrumentSettingsForm displayMenu = new InstrumentSettingsForm();
-        displayMenu.ShowDialog();
-        displayMenu.Dispose();
+        InstrumentSettingsForm dialog = new InstrumentSettingsForm();
+        dialog.ShowDialog();
+        dialog.Dispose();
         UpdateScale();
     }
 
-    private void MovePosition_Click(object sender, EventArgs e)
+    private void LockPosition_Click(object sender, EventArgs e)
     {
         // CheckOnClick has already toggled Checked when Click fires, so this stores the new state.
         // Checked means the position is locked.
-        IniFiles.WriteInstrumentIni("Window", "move_lock", tsmMovePosition.Checked.ToString());
-        _MovingIndicator = tsmMovePosition.Checked;
+        IniFiles.WriteInstrumentIni("Window", "move_lock", tsmLockPosition.Checked.ToString());
+        _PositionLocked = tsmLockPosition.Checked;
     }
 
-    private void Timer2_Tick(object sender, EventArgs e)
+    private void NeedleTimer_Tick(object sender, EventArgs e)
     {
-        if (_count > 0)
+        if (_stepsLeft > 0)
         {
-            _instrumentBugSlider.Value = _instrumentBugSlider.Value + _val;
-            _count = _count - 1;
+            _instrumentBugSlider.Value = _instrumentBugSlider.Value + _needleStep;
+            _stepsLeft = _stepsLeft - 1;
         }
     }
 
@@ -439,7 +435,7 @@ public sealed class AirspeedIndicatorForm : Form
         }
     }
 
-    private void Timer1_Tick(object sender, EventArgs e)
+    private void ReadTimer_Tick(object sender, EventArgs e)
     {
         string[] buttonsPilot = { "Airspeed_Right_Large", "Airspeed_Left_Large" };
         string[] buttonsCopilot = { "Copilot_Right_Airspeed", "Copilot_Left_Airspeed" };
@@ -450,7 +446,7 @@ public sealed class AirspeedIndicatorForm : Form
             FlightData.read();
             EnviroData.read();
             double indicatedAirspeedSimData = 0.0;
-            if (_Pltac == "PilotASI")
+            if (_PointerMode == "PilotASI")
             {
                 indicatedAirspeedSimData = FlightData.data.IndicatedAirspeedPilot;
             }
@@ -462,27 +458,28 @@ public sealed class AirspeedIndicatorForm : Form
             double indicatedBugPointer = _instrumentBugSlider.Value;
             if (indicatedAirspeedSimData != indicatedBugPointer)
             {
-                _count = _Stepping;
-                // Timer1 sets a target and timer2 (50 ms) adds _val per tick for _Stepping ticks.
+                _stepsLeft = _Stepping;
+                // readTimer sets a target and needleTimer (50 ms) adds _needleStep per tick for
+                // _Stepping ticks.
                 // With stepping 10 and a 20 kt gap, the needle moves 2 kt per tick and arrives
                 // after 500 ms. A new read before then restarts from the current needle value.
-                _val = (indicatedAirspeedSimData - indicatedBugPointer) / _count;
+                _needleStep = (indicatedAirspeedSimData - indicatedBugPointer) / _stepsLeft;
             }
             else
             {
-                _count = 0;
-                _val = 0.0;
+                _stepsLeft = 0;
+                _needleStep = 0.0;
             }
 
             ButtonData.getButtonPress();
-            if (buttonsPilot.Contains(ButtonData.data.ButtonPressed) && _Pltac == "PilotASI")
+            if (buttonsPilot.Contains(ButtonData.data.ButtonPressed) && _PointerMode == "PilotASI")
             {
                 MovePointerIncrements(ButtonData.data.ButtonPressed);
                 // A press is removed only when this instance handles it, so presses for the other
                 // seat stay in shared memory.
                 ButtonData.removeButtonPress();
             }
-            else if (buttonsCopilot.Contains(ButtonData.data.ButtonPressed) && _Pltac == "CopilotASI")
+            else if (buttonsCopilot.Contains(ButtonData.data.ButtonPressed) && _PointerMode == "CopilotASI")
             {
                 MovePointerIncrements(ButtonData.data.ButtonPressed);
                 ButtonData.removeButtonPress();
@@ -504,17 +501,17 @@ public sealed class AirspeedIndicatorForm : Form
         }
     }
 
-    private void ShowHelp_Click(object sender, EventArgs e)
+    private void Quit_Click(object sender, EventArgs e)
     {
         Close();
     }
 
-    private void MovePosition_CheckedChanged(object sender, EventArgs e)
+    private void LockPosition_CheckedChanged(object sender, EventArgs e)
     {
-        tsmAlwaysShowingHelpButton.Enabled = !tsmMovePosition.Checked;
+        tsmResetSize.Enabled = !tsmLockPosition.Checked;
     }
 
-    private void ResetAirspeedBugToDefault_Click(object sender, EventArgs e)
+    private void ResetSize_Click(object sender, EventArgs e)
     {
         _InstrumentInstanceScale = 1;
         // The reset is written to the ini at the next SaveFormPosition, for example on Deactivate.
@@ -596,7 +593,7 @@ public sealed class AirspeedIndicatorForm : Form
             if (e.Button == MouseButtons.Left)
             {
                 // When the position is locked, dragging is refused and a No cursor is shown.
-                if (_MovingIndicator) { Cursor.Current = Cursors.No; }
+                if (_PositionLocked) { Cursor.Current = Cursors.No; }
                 else
                 {
                     Cursor.Current = Cursors.Hand;
@@ -635,35 +632,35 @@ public sealed class AirspeedIndicatorForm : Form
         Cursor.Current = Cursors.Default;
     }
 
-    private void MouseMoveInstrumentNewPointerBug(object sender, EventArgs e)
+    private void BugKnob_ValueChanged(object sender, EventArgs e)
     {
-        double mouse = 0;
+        double knob = 0;
         string action = "stationary";
-        mouse = this.instrumentWidget1.Value;
+        knob = this.instrumentWidget1.Value;
 
         // A jump between 0 and the maximum is taken as one step in that direction, not as a large
         // move the other way.
-        if ((mouse == this._mousexy) && (this._mousexy_old == 0))
+        if ((knob == this._bugKnobMaximum) && (this._bugKnobPrevious == 0))
         {
             action = "down";
         }
-        else if ((mouse == 0) && (this._mousexy_old == this._mousexy))
+        else if ((knob == 0) && (this._bugKnobPrevious == this._bugKnobMaximum))
         {
             action = "up";
         }
         else
         {
-            if (this._mousexy_old > mouse)
+            if (this._bugKnobPrevious > knob)
             {
                 action = "down";
             }
-            else if (this._mousexy_old < mouse)
+            else if (this._bugKnobPrevious < knob)
             {
                 action = "up";
             }
         }
 
-        this._mousexy_old = mouse;
+        this._bugKnobPrevious = knob;
         if (action == "down")
         {
             // Steps of 100 match the table spacing, so each move shifts the table index by one.
@@ -694,14 +691,14 @@ public sealed class AirspeedIndicatorForm : Form
         ComponentResourceManager resources = new ComponentResourceManager(typeof(AirspeedIndicatorForm));
         this.contextMenuStrip = new ContextMenuStrip(this.components);
         this.tsmDisplayConfiguration = new ToolStripMenuItem();
-        this.tsmMovePosition = new ToolStripMenuItem();
+        this.tsmLockPosition = new ToolStripMenuItem();
         this.tsmShowBezel = new ToolStripMenuItem();
-        this.toolStripSeparator1 = new ToolStripSeparator();
-        this.tsmAlwaysShowingHelpButton = new ToolStripMenuItem();
+        this.tsmMenuSeparator = new ToolStripSeparator();
+        this.tsmResetSize = new ToolStripMenuItem();
         this.tsmConfigurationSeparator = new ToolStripSeparator();
         this.tsmQuit = new ToolStripMenuItem();
-        this.timer2 = new System.Windows.Forms.Timer(this.components);
-        this.timer1 = new System.Windows.Forms.Timer(this.components);
+        this.needleTimer = new System.Windows.Forms.Timer(this.components);
+        this.readTimer = new System.Windows.Forms.Timer(this.components);
         this.instrumentWidget1 = new IndicatorWidget();
         this.contextMenuStrip.SuspendLayout();
         this.SuspendLayout();
@@ -710,10 +707,10 @@ public sealed class AirspeedIndicatorForm : Form
         // 
         this.contextMenuStrip.Items.AddRange(new ToolStripItem[] {
             this.tsmDisplayConfiguration,
-            this.tsmMovePosition,
+            this.tsmLockPosition,
             this.tsmShowBezel,
-            this.toolStripSeparator1,
-            this.tsmAlwaysShowingHelpButton,
+            this.tsmMenuSeparator,
+            this.tsmResetSize,
             this.tsmConfigurationSeparator,
             this.tsmQuit});
         this.contextMenuStrip.Name = "contextMenuStrip";
@@ -728,17 +725,17 @@ public sealed class AirspeedIndicatorForm : Form
         this.tsmDisplayConfiguration.ToolTipText = "Open the instrument configuration";
         this.tsmDisplayConfiguration.Click += new EventHandler(this.DisplayConfigurationMenu_Click);
         // 
-        // tsmMovePosition
+        // tsmLockPosition
         // 
-        this.tsmMovePosition.CheckOnClick = true;
-        this.tsmMovePosition.Image = (Image)resources.GetObject("tsmMovePosition.Image");
-        this.tsmMovePosition.ImageAlign = ContentAlignment.MiddleLeft;
-        this.tsmMovePosition.Name = "tsmMovePosition";
-        this.tsmMovePosition.Size = new Size(185, 22);
-        this.tsmMovePosition.Text = "Lock Position";
-        this.tsmMovePosition.ToolTipText = "Lock the instrument position";
-        this.tsmMovePosition.CheckedChanged += new EventHandler(this.MovePosition_CheckedChanged);
-        this.tsmMovePosition.Click += new EventHandler(this.MovePosition_Click);
+        this.tsmLockPosition.CheckOnClick = true;
+        this.tsmLockPosition.Image = (Image)resources.GetObject("tsmLockPosition.Image");
+        this.tsmLockPosition.ImageAlign = ContentAlignment.MiddleLeft;
+        this.tsmLockPosition.Name = "tsmLockPosition";
+        this.tsmLockPosition.Size = new Size(185, 22);
+        this.tsmLockPosition.Text = "Lock Position";
+        this.tsmLockPosition.ToolTipText = "Lock the instrument position";
+        this.tsmLockPosition.CheckedChanged += new EventHandler(this.LockPosition_CheckedChanged);
+        this.tsmLockPosition.Click += new EventHandler(this.LockPosition_Click);
         // 
         // tsmShowBezel
         // 
@@ -749,18 +746,18 @@ public sealed class AirspeedIndicatorForm : Form
         this.tsmShowBezel.Text = "Hide Bezel";
         this.tsmShowBezel.Click += new EventHandler(this.ShowBezel_Click);
         // 
-        // toolStripSeparator1
+        // tsmMenuSeparator
         // 
-        this.toolStripSeparator1.Name = "toolStripSeparator1";
-        this.toolStripSeparator1.Size = new Size(182, 6);
+        this.tsmMenuSeparator.Name = "tsmMenuSeparator";
+        this.tsmMenuSeparator.Size = new Size(182, 6);
         // 
-        // tsmAlwaysShowingHelpButton
+        // tsmResetSize
         // 
-        this.tsmAlwaysShowingHelpButton.Image = (Image)resources.GetObject("tsmAlwaysShowingHelpButton.Image");
-        this.tsmAlwaysShowingHelpButton.Name = "tsmAlwaysShowingHelpButton";
-        this.tsmAlwaysShowingHelpButton.Size = new Size(185, 22);
-        this.tsmAlwaysShowingHelpButton.Text = "Reset Size";
-        this.tsmAlwaysShowingHelpButton.Click += new EventHandler(this.ResetAirspeedBugToDefault_Click);
+        this.tsmResetSize.Image = (Image)resources.GetObject("tsmResetSize.Image");
+        this.tsmResetSize.Name = "tsmResetSize";
+        this.tsmResetSize.Size = new Size(185, 22);
+        this.tsmResetSize.Text = "Reset Size";
+        this.tsmResetSize.Click += new EventHandler(this.ResetSize_Click);
         // 
         // tsmConfigurationSeparator
         // 
@@ -774,16 +771,16 @@ public sealed class AirspeedIndicatorForm : Form
         this.tsmQuit.Size = new Size(185, 22);
         this.tsmQuit.Text = "Quit";
         this.tsmQuit.ToolTipText = "Close the instrument";
-        this.tsmQuit.Click += new EventHandler(this.ShowHelp_Click);
+        this.tsmQuit.Click += new EventHandler(this.Quit_Click);
         // 
-        // timer2
+        // needleTimer
         // 
-        this.timer2.Interval = 50;
-        this.timer2.Tick += new EventHandler(this.Timer2_Tick);
+        this.needleTimer.Interval = 50;
+        this.needleTimer.Tick += new EventHandler(this.NeedleTimer_Tick);
         // 
-        // timer1
+        // readTimer
         // 
-        this.timer1.Tick += new EventHandler(this.Timer1_Tick);
+        this.readTimer.Tick += new EventHandler(this.ReadTimer_Tick);
         // 
         // instrumentWidget1
         // 
@@ -800,7 +797,7 @@ public sealed class AirspeedIndicatorForm : Form
         this.instrumentWidget1.SliderName = "OutputSlider_1";
         this.instrumentWidget1.TabIndex = 1;
         this.instrumentWidget1.Value = 6D;
-        this.instrumentWidget1.ValueChanged += new EventHandler(this.MouseMoveInstrumentNewPointerBug);
+        this.instrumentWidget1.ValueChanged += new EventHandler(this.BugKnob_ValueChanged);
         this.instrumentWidget1.KeyDown += new KeyEventHandler(this.instrumentWidget_KeyDown);
         this.instrumentWidget1.MouseDown += new MouseEventHandler(this.MouseDownDisplayInstrumentBug);
         this.instrumentWidget1.MouseMove += new MouseEventHandler(this.MouseMoveDisplayInstrumentPointer);

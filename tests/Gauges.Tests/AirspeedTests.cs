@@ -15,10 +15,10 @@ public class AirspeedTests
 
     private static double Ease(AirspeedIndicatorForm form)
     {
-        Gauge.Click(form, "Timer1_Tick");
+        Gauge.Click(form, "ReadTimer_Tick");
         for (int tick = 0; tick < InstrumentSettings.defaultStepping; tick++)
         {
-            Gauge.Click(form, "Timer2_Tick");
+            Gauge.Click(form, "NeedleTimer_Tick");
         }
         return Gauge.Part<Slider>(form, Widget, "InstrumentBugSlider").Value;
     }
@@ -36,8 +36,8 @@ public class AirspeedTests
         Gauge.Feed<FlightData.Fields>(d => { d.IndicatedAirspeedPilot = 120; d.IndicatedAirspeedCopilot = 80; });
         using (AirspeedIndicatorForm form = Open())
         {
-            Gauge.Click(form, "Timer1_Tick");
-            Gauge.Click(form, "Timer2_Tick");
+            Gauge.Click(form, "ReadTimer_Tick");
+            Gauge.Click(form, "NeedleTimer_Tick");
             Assert.Equal(12, Gauge.Part<Slider>(form, Widget, "InstrumentBugSlider").Value, 9);
             Assert.Equal(120, Ease(form), 9);
 
@@ -70,14 +70,14 @@ public class AirspeedTests
             Assert.Equal(4900, altitude.Value);
 
             Gauge.Feed<ButtonData.Fields>(d => d.ButtonPressed = "Airspeed_Right_Large");
-            Gauge.Click(form, "Timer1_Tick");
+            Gauge.Click(form, "ReadTimer_Tick");
             Assert.Equal(5000, altitude.Value);
             Assert.Equal(table[50], trueAirspeed.Value);
             ButtonData.getButtonPress();
             Assert.Equal("", ButtonData.data.ButtonPressed);
 
             Gauge.Feed<ButtonData.Fields>(d => d.ButtonPressed = "Copilot_Left_Airspeed");
-            Gauge.Click(form, "Timer1_Tick");
+            Gauge.Click(form, "ReadTimer_Tick");
             Assert.Equal(5000, altitude.Value);
             ButtonData.getButtonPress();
             Assert.Equal("Copilot_Left_Airspeed", ButtonData.data.ButtonPressed);
@@ -162,13 +162,13 @@ public class AirspeedTests
 
             Gauge.BezelOverride(form, "tsmShowBezel", "ShowBezel_Click", Gauge.Part<Group>(form, Widget, "Bezel"), "Instrument", "ShowBezel");
 
-            Gauge.NightLighting(form, "Timer1_Tick", Gauge.Part<Group>(form, Widget, "Light_Mode"), Gauge.Part<Group>(form, Widget, "Night_Mode"));
+            Gauge.NightLighting(form, "ReadTimer_Tick", Gauge.Part<Group>(form, Widget, "Light_Mode"), Gauge.Part<Group>(form, Widget, "Night_Mode"));
 
-            Gauge.Get<ToolStripMenuItem>(form, "tsmMovePosition").Checked = true;
-            Gauge.Click(form, "MovePosition_Click");
+            Gauge.Get<ToolStripMenuItem>(form, "tsmLockPosition").Checked = true;
+            Gauge.Click(form, "LockPosition_Click");
             Gauge.Wheel(form, "instrumentWidget_MouseWheel", 120);
             Assert.Equal("1.0075", IniFiles.ReadInstrumentIni("Display", "zoomScale"));
-            Assert.False(Gauge.Get<ToolStripMenuItem>(form, "tsmAlwaysShowingHelpButton").Enabled);
+            Assert.False(Gauge.Get<ToolStripMenuItem>(form, "tsmResetSize").Enabled);
 
             Gauge.Click(form, "ClockTick");
             Assert.False(Gauge.Get<IndicatorWidget>(form, Widget).Visible);
@@ -177,8 +177,8 @@ public class AirspeedTests
         using (AirspeedIndicatorForm form = Open())
         {
             Gauge.AssertRestored(form, new Size(390, 390));
-            Assert.True(Gauge.Get<ToolStripMenuItem>(form, "tsmMovePosition").Checked);
-            Gauge.Click(form, "ResetAirspeedBugToDefault_Click");
+            Assert.True(Gauge.Get<ToolStripMenuItem>(form, "tsmLockPosition").Checked);
+            Gauge.Click(form, "ResetSize_Click");
             Assert.Equal(new Size(260, 260), form.Size);
         }
         InstrumentSettings.lockInstrument = true;
