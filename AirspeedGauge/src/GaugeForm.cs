@@ -24,16 +24,16 @@ public sealed class GaugeForm : Form
 	private bool isLocked = false;
 	private double zoomLevel = 1.0;
 
-	private double readValue;
-	private int numCount;
+	private double needleStep;
+	private int stepsLeft;
 
-	private PerpetuumSoft.Instrumentation.Model.Slider sld;
+	private PerpetuumSoft.Instrumentation.Model.Slider needle;
 	private PerpetuumSoft.Instrumentation.Model.Group inLightG;
 	private PerpetuumSoft.Instrumentation.Model.Group exLightG;
 	private PerpetuumSoft.Instrumentation.Model.Group bezel;
 	
-	private string readFrm = "PILOT";
-	private int indexerStep = InstrumentSettings.defaultStepping;
+	private string readFrom = "PILOT";
+	private int stepCount = InstrumentSettings.defaultStepping;
 	private string dispUnit = "kts";
 
 	private System.ComponentModel.IContainer components;
@@ -41,13 +41,13 @@ public sealed class GaugeForm : Form
 	private IndicatorWidget widInst;
 	private System.Windows.Forms.Timer tmrMMap;
 	private System.Windows.Forms.ContextMenuStrip insContextMenu;
-	private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem6;
-	private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem2;
-	private System.Windows.Forms.ToolStripMenuItem miscToolStripMenuItem;
-	private System.Windows.Forms.ToolStripSeparator toolStripSeparator1;
-	private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem1;
-	private System.Windows.Forms.ToolStripSeparator toolStripSeparator2;
-	private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem5;
+	private System.Windows.Forms.ToolStripMenuItem settingsMenuItem;
+	private System.Windows.Forms.ToolStripMenuItem lockMenuItem;
+	private System.Windows.Forms.ToolStripMenuItem bezelMenuItem;
+	private System.Windows.Forms.ToolStripSeparator menuSeparator;
+	private System.Windows.Forms.ToolStripMenuItem resetSizeMenuItem;
+	private System.Windows.Forms.ToolStripSeparator closeSeparator;
+	private System.Windows.Forms.ToolStripMenuItem closeMenuItem;
 
 	public GaugeForm()
 	{
@@ -59,11 +59,11 @@ public sealed class GaugeForm : Form
 		if (commandLineArgs.Length >= 12)
 		{
 			StartUp.parseCommandLine(commandLineArgs);
-			indexerStep = InstrumentSettings.defaultStepping;
+			stepCount = InstrumentSettings.defaultStepping;
 
             ApplicationSettings.iniPathInstrument = ApplicationSettings.dataFilePath + "\\" + InstrumentSettings.panelName + "_P" + InstrumentSettings.instrumentNumber + ".ini";
-			toolStripMenuItem5.Visible = false;
-			toolStripSeparator2.Visible = false;
+			closeMenuItem.Visible = false;
+			closeSeparator.Visible = false;
 
 			if (InstrumentSettings.lockInstrument)
 			{
@@ -106,8 +106,8 @@ public sealed class GaugeForm : Form
 		{
 			// One wheel notch (Delta 120) gives 120 / 1000 / 16 = 0.0075, the same step as the +
 			// and - keys.
-			double mouseDirection = e.Delta / 1000.0 / 16;
-			zoomLevel += mouseDirection;
+			double zoomStep = e.Delta / 1000.0 / 16;
+			zoomLevel += zoomStep;
 			DoScaling(zoomLevel);
 			WriteSizePos();
 		}
@@ -117,18 +117,18 @@ public sealed class GaugeForm : Form
 	{
 		if (!isLocked)
 		{
-			double mouseDirection = 0;
+			double zoomStep = 0;
 
 			if (e.KeyCode == Keys.Add)
 			{
-				mouseDirection = 0.0075;
+				zoomStep = 0.0075;
 			}
 			else if (e.KeyCode == Keys.Subtract)
 			{
-				mouseDirection = -0.0075;
+				zoomStep = -0.0075;
 			}
 
-			zoomLevel += mouseDirection;
+			zoomLevel += zoomStep;
 			DoScaling(zoomLevel);
 			WriteSizePos();
 		}
@@ -149,7 +149,7 @@ public sealed class GaugeForm : Form
 		IniFiles.WriteInstrumentIni("POSITION_SIZE", "Screen", currentScreenIndex.ToString());
 		IniFiles.WriteInstrumentIni("POSITION_SIZE", "X", locWRTScreenX.ToString());
 		IniFiles.WriteInstrumentIni("POSITION_SIZE", "Y", locWRTScreenY.ToString());
-		IniFiles.WriteInstrumentIni("POSITION_SIZE", "Lock", toolStripMenuItem2.Checked.ToString());
+		IniFiles.WriteInstrumentIni("POSITION_SIZE", "Lock", lockMenuItem.Checked.ToString());
 		IniFiles.WriteInstrumentIni("SCALE", "Value", zoomLevel.ToString());
 	}
 
@@ -187,7 +187,7 @@ public sealed class GaugeForm : Form
             {
 				isLocked = false;
             }
-			toolStripMenuItem2.Checked = isLocked;
+			lockMenuItem.Checked = isLocked;
 
 			if (IniFiles.ReadInstrumentIni("SCALE", "Value") != null)
 			{
@@ -201,7 +201,7 @@ public sealed class GaugeForm : Form
 	{
 		// These names must match objects in the instrumentation stream; a mismatch leaves the
 		// field null.
-		sld = widInst.Instrument.GetObject("SldRd") as PerpetuumSoft.Instrumentation.Model.Slider;
+		needle = widInst.Instrument.GetObject("SldRd") as PerpetuumSoft.Instrumentation.Model.Slider;
 		inLightG = widInst.Instrument.GetObject("LightIn") as PerpetuumSoft.Instrumentation.Model.Group;
 		exLightG = widInst.Instrument.GetObject("LightEx") as PerpetuumSoft.Instrumentation.Model.Group;
 		bezel = widInst.Instrument.GetObject("BezelGrp") as PerpetuumSoft.Instrumentation.Model.Group;
@@ -237,26 +237,26 @@ public sealed class GaugeForm : Form
 			bezel.Visible = Convert.ToBoolean(IniFiles.ReadInstrumentIni("CONTEXTMENU", "SHOWBEZEL"));
             if (!bezel.Visible)
             {
-				miscToolStripMenuItem.Text = "Show Bezel";
+				bezelMenuItem.Text = "Show Bezel";
 			}
             else
             {
-				miscToolStripMenuItem.Text = "Hide Bezel";
+				bezelMenuItem.Text = "Hide Bezel";
 			}
-			miscToolStripMenuItem.Checked = true;
+			bezelMenuItem.Checked = true;
 		}
         else
         {
 			bezel.Visible = InstrumentSettings.showBezel;
 			if (bezel.Visible)
 			{
-				miscToolStripMenuItem.Text = "Show Bezel";
+				bezelMenuItem.Text = "Show Bezel";
 			}
 			else
 			{
-				miscToolStripMenuItem.Text = "Hide Bezel";
+				bezelMenuItem.Text = "Hide Bezel";
 			}
-			miscToolStripMenuItem.Checked = false;
+			bezelMenuItem.Checked = false;
 		}
 		widInst.Instrument.Recalculate();
 	}
@@ -272,16 +272,16 @@ public sealed class GaugeForm : Form
 
 	private void ReadConfiguration()
 	{
-		double arcOffset;
+		double degreesPerUnit;
 
 		double fullScale = 0;
 
-		int vnea = 0;
+		int vne = 0;
 		int barberPole = 0;
 		int v2 = 0;
-		int v1 = 0;
+		int vno = 0;
 		int vnoRed = 0;
-		int va = 0;
+		int vneRed = 0;
 
 		double vStep = 40;
 		double vMinorStep = 20;
@@ -297,13 +297,13 @@ public sealed class GaugeForm : Form
 		btmSec = null;
 		midSec = null;
 
+		PerpetuumSoft.Instrumentation.Model.Slider sldVne;
 		PerpetuumSoft.Instrumentation.Model.Slider sldV2;
-		PerpetuumSoft.Instrumentation.Model.Slider sldV1;
-		PerpetuumSoft.Instrumentation.Model.Slider sldVA;
+		PerpetuumSoft.Instrumentation.Model.Slider sldVno;
 
+		sldVne = null;
 		sldV2 = null;
-		sldV1 = null;
-		sldVA = null;
+		sldVno = null;
 
 		PerpetuumSoft.Instrumentation.Model.Label lvCaption;
 		lvCaption = null;
@@ -317,9 +317,9 @@ public sealed class GaugeForm : Form
 		midSec = widInst.Instrument.GetObject("MsecD") as PerpetuumSoft.Instrumentation.Model.RingSector;
 		btmSec = widInst.Instrument.GetObject("BtmSec") as PerpetuumSoft.Instrumentation.Model.RingSector;
 
-		sldV2 = widInst.Instrument.GetObject("LnMarB") as PerpetuumSoft.Instrumentation.Model.Slider;
-		sldV1 = widInst.Instrument.GetObject("LnMark") as PerpetuumSoft.Instrumentation.Model.Slider;
-		sldVA = widInst.Instrument.GetObject("LnMarD") as PerpetuumSoft.Instrumentation.Model.Slider;
+		sldVne = widInst.Instrument.GetObject("LnMarB") as PerpetuumSoft.Instrumentation.Model.Slider;
+		sldV2 = widInst.Instrument.GetObject("LnMark") as PerpetuumSoft.Instrumentation.Model.Slider;
+		sldVno = widInst.Instrument.GetObject("LnMarD") as PerpetuumSoft.Instrumentation.Model.Slider;
 		
 		widInst.Instrument.GetObject("BezelGrp");
 
@@ -380,11 +380,11 @@ public sealed class GaugeForm : Form
 
 		if (IniFiles.ReadInstrumentIni("SCALE_DIVISIONS", "Vne") != null)
         {
-			vnea = int.Parse(IniFiles.ReadInstrumentIni("SCALE_DIVISIONS", "Vne"));
+			vne = int.Parse(IniFiles.ReadInstrumentIni("SCALE_DIVISIONS", "Vne"));
 		}
         else
         {
-			vnea = 72;
+			vne = 72;
 		}
 		
 		if (IniFiles.ReadInstrumentIni("SCALE_DIVISIONS", "BarberPole") != null)
@@ -407,11 +407,11 @@ public sealed class GaugeForm : Form
 
 		if (IniFiles.ReadInstrumentIni("SCALE_DIVISIONS", "Vno") != null)
 		{
-			v1 = int.Parse(IniFiles.ReadInstrumentIni("SCALE_DIVISIONS", "Vno"));
+			vno = int.Parse(IniFiles.ReadInstrumentIni("SCALE_DIVISIONS", "Vno"));
 		}
 		else
 		{
-			v1 = 182;
+			vno = 182;
 		}
 
 		if (IniFiles.ReadInstrumentIni("SCALE_DIVISIONS", "Vno_Red") != null)
@@ -425,55 +425,55 @@ public sealed class GaugeForm : Form
 
 		if (IniFiles.ReadInstrumentIni("SCALE_DIVISIONS", "Vne_Red") != null)
 		{
-			va = int.Parse(IniFiles.ReadInstrumentIni("SCALE_DIVISIONS", "Vne_Red"));
+			vneRed = int.Parse(IniFiles.ReadInstrumentIni("SCALE_DIVISIONS", "Vne_Red"));
 		}
 		else
 		{
-			va = 225;
+			vneRed = 225;
 		}
 
 		if (IniFiles.ReadInstrumentIni("SCALE_DIVISIONS", "VNE_Ptr") != null)
 		{
-			sldV2.Value = double.Parse(IniFiles.ReadInstrumentIni("SCALE_DIVISIONS", "VNE_Ptr"));
+			sldVne.Value = double.Parse(IniFiles.ReadInstrumentIni("SCALE_DIVISIONS", "VNE_Ptr"));
 		}
 		else
 		{
-			sldV2.Value = 225;
+			sldVne.Value = 225;
 		}
 
 		if (IniFiles.ReadInstrumentIni("SCALE_DIVISIONS", "V2_Ptr") != null)
 		{
-			sldV1.Value = double.Parse(IniFiles.ReadInstrumentIni("SCALE_DIVISIONS", "V2_Ptr"));
+			sldV2.Value = double.Parse(IniFiles.ReadInstrumentIni("SCALE_DIVISIONS", "V2_Ptr"));
 		}
 		else
 		{
-			sldV1.Value = 80;
+			sldV2.Value = 80;
 		}
 
 		if (IniFiles.ReadInstrumentIni("SCALE_DIVISIONS", "VNO_Ptr") != null)
 		{
-			sldVA.Value = double.Parse(IniFiles.ReadInstrumentIni("SCALE_DIVISIONS", "VNO_Ptr"));
+			sldVno.Value = double.Parse(IniFiles.ReadInstrumentIni("SCALE_DIVISIONS", "VNO_Ptr"));
 		}
 		else
 		{
-			sldVA.Value = 105;
+			sldVno.Value = 105;
 		}
 		
 		// Degrees of dial per speed unit; the scale spans 310 degrees and every arc starts from
-		// 300. With fullScale 260 and vnea 72, the top arc starts at about 385.8 degrees and
+		// 300. With fullScale 260 and vne 72, the top arc starts at about 385.8 degrees and
 		// sweeps (130 - 72) * 1.192, about 69.2 degrees.
-		arcOffset = 310.0 / fullScale;
+		degreesPerUnit = 310.0 / fullScale;
 
 		scl.Maximum = fullScale;
 		
-		topSec.StartAngle = arcOffset * vnea + 300;
-		topSec.SweepAngle = arcOffset * (barberPole - vnea);
+		topSec.StartAngle = degreesPerUnit * vne + 300;
+		topSec.SweepAngle = degreesPerUnit * (barberPole - vne);
 		
-		midSec.StartAngle = arcOffset * v2 + 300;
-		midSec.SweepAngle = arcOffset * (v1 - v2);
+		midSec.StartAngle = degreesPerUnit * v2 + 300;
+		midSec.SweepAngle = degreesPerUnit * (vno - v2);
 
-		btmSec.StartAngle = arcOffset * vnoRed + 300;
-		btmSec.SweepAngle = arcOffset * (va - vnoRed);
+		btmSec.StartAngle = degreesPerUnit * vnoRed + 300;
+		btmSec.SweepAngle = degreesPerUnit * (vneRed - vnoRed);
 		
 		minorTicks.Step = vMinorStep;
 		labels.Step = vStep;
@@ -482,16 +482,16 @@ public sealed class GaugeForm : Form
 
 		if (IniFiles.ReadInstrumentIni("LIGHTING", "PILOT") != null)
 		{
-			readFrm = IniFiles.ReadInstrumentIni("LIGHTING", "PILOT");
+			readFrom = IniFiles.ReadInstrumentIni("LIGHTING", "PILOT");
 		}
 		else
 		{
-			readFrm = "PILOT";
+			readFrom = "PILOT";
 		}
 	}
 
 	
-	private void widget_value_MouseDown(object sender, System.Windows.Forms.MouseEventArgs e)
+	private void widInst_MouseDown(object sender, System.Windows.Forms.MouseEventArgs e)
 	{
 		if (e.Button == System.Windows.Forms.MouseButtons.Left)
 		{
@@ -520,25 +520,25 @@ public sealed class GaugeForm : Form
 	/// Saves position and zoom each time the form loses focus, which also catches the end of a
 	/// drag.
 	/// </summary>
-	private void Form1_Deactivate(object sender, EventArgs e)
+	private void GaugeForm_Deactivate(object sender, EventArgs e)
 	{
 		WriteSizePos();
 	}
 
-	private void toolStripMenuItem2_Click(object sender, EventArgs e)
+	private void lockMenuItem_Click(object sender, EventArgs e)
 	{
 		// The lock is written at once, not only on the next Deactivate.
-		IniFiles.WriteInstrumentIni("POSITION_SIZE", "Lock", toolStripMenuItem2.Checked.ToString());
-		isLocked = toolStripMenuItem2.Checked;
+		IniFiles.WriteInstrumentIni("POSITION_SIZE", "Lock", lockMenuItem.Checked.ToString());
+		isLocked = lockMenuItem.Checked;
 	}
 
 	private void tmrUpdate_Tick(object sender, System.EventArgs e)
 	{
-		if (numCount > 0)
+		if (stepsLeft > 0)
 		{
 			// Adds one share of the gap per tick until the count runs out.
-			sld.Value = sld.Value + readValue;
-			numCount--;
+			needle.Value = needle.Value + needleStep;
+			stepsLeft--;
 		}
 	}
 
@@ -553,7 +553,7 @@ public sealed class GaugeForm : Form
 			double indicatedAirspeed = 0;
 
 			// Any LIGHTING value other than "PILOT" reads the copilot's airspeed.
-			if (readFrm == "PILOT")
+			if (readFrom == "PILOT")
 			{
 				if (dispUnit == "kts")
 				{
@@ -586,21 +586,21 @@ public sealed class GaugeForm : Form
 
 			// The target is compared with what the needle shows now, not with the previous
 			// reading.
-			double currentDispValue = sld.Value;
+			double currentDispValue = needle.Value;
 			
 			if (indicatedAirspeed != currentDispValue)
 			{
-				numCount = indexerStep;
-				// Splits the gap between the needle and the new reading into indexerStep equal
+				stepsLeft = stepCount;
+				// Splits the gap between the needle and the new reading into stepCount equal
 				// moves, one per 50 ms tmrUpdate tick. From 100 to 120 with 10 steps, each tick
 				// adds 2 and the needle arrives after 500 ms. A new reading restarts the split
 				// from wherever the needle stands.
-				readValue = (indicatedAirspeed - currentDispValue) / numCount;
+				needleStep = (indicatedAirspeed - currentDispValue) / stepsLeft;
 			}
             else
             {
-				numCount = 0;
-				readValue = 0;
+				stepsLeft = 0;
+				needleStep = 0;
 			}
 
 			if (InstrumentSettings.instrumentLighting == "EXTERNAL")
@@ -617,7 +617,7 @@ public sealed class GaugeForm : Form
 		}
 	}
 
-	private void toolStripMenuItem5_Click(object sender, EventArgs e)
+	private void closeMenuItem_Click(object sender, EventArgs e)
 	{
 		Close();
 	}
@@ -625,10 +625,10 @@ public sealed class GaugeForm : Form
 	private void insContextMenu_Opening(object sender, EventArgs e)
 	{
 		// Reset Size is disabled while the position is locked.
-		toolStripMenuItem1.Enabled = !toolStripMenuItem2.Checked;
+		resetSizeMenuItem.Enabled = !lockMenuItem.Checked;
 	}
 
-	private void toolStripMenuItem1_Click(object sender, EventArgs e)
+	private void resetSizeMenuItem_Click(object sender, EventArgs e)
 	{
 		// The new size is not written here; the next Deactivate saves it.
 		zoomLevel = 1;
@@ -639,13 +639,13 @@ public sealed class GaugeForm : Form
 	/// CheckOnClick has already flipped Checked when this runs. An unchecked item takes the last
 	/// branch, which passes a null key and value for the CONTEXTMENU section.
 	/// </summary>
-	private void miscToolStripMenuItem_Click(object sender, EventArgs e)
+	private void bezelMenuItem_Click(object sender, EventArgs e)
     {
-		if (miscToolStripMenuItem.Checked && miscToolStripMenuItem.Text == "Show Bezel")
+		if (bezelMenuItem.Checked && bezelMenuItem.Text == "Show Bezel")
         {
 			IniFiles.WriteInstrumentIni("CONTEXTMENU", "SHOWBEZEL", false.ToString());
 		}
-		else if (miscToolStripMenuItem.Checked && miscToolStripMenuItem.Text == "Hide Bezel")
+		else if (bezelMenuItem.Checked && bezelMenuItem.Text == "Hide Bezel")
         {
 			IniFiles.WriteInstrumentIni("CONTEXTMENU", "SHOWBEZEL", true.ToString());
 		}
@@ -657,11 +657,11 @@ public sealed class GaugeForm : Form
 		ShowHideBezel();
 	}
 
-	private void toolStripMenuItem6_Click(object sender, EventArgs e)
+	private void settingsMenuItem_Click(object sender, EventArgs e)
 	{
-		InstrumentSettingsForm setForm = new InstrumentSettingsForm();
-		setForm.ShowDialog();
-		setForm.Dispose();
+		InstrumentSettingsForm dialog = new InstrumentSettingsForm();
+		dialog.ShowDialog();
+		dialog.Dispose();
 
 		// Reading the settings again applies new arcs, markers and units without a restart.
 		ReadConfiguration();
@@ -683,13 +683,13 @@ public sealed class GaugeForm : Form
 		this.tmrUpdate = new System.Windows.Forms.Timer(this.components);
 		this.widInst = new IndicatorWidget();
 		this.insContextMenu = new System.Windows.Forms.ContextMenuStrip(this.components);
-		this.toolStripMenuItem6 = new System.Windows.Forms.ToolStripMenuItem();
-		this.toolStripMenuItem2 = new System.Windows.Forms.ToolStripMenuItem();
-		this.miscToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-		this.toolStripSeparator1 = new System.Windows.Forms.ToolStripSeparator();
-		this.toolStripMenuItem1 = new System.Windows.Forms.ToolStripMenuItem();
-		this.toolStripSeparator2 = new System.Windows.Forms.ToolStripSeparator();
-		this.toolStripMenuItem5 = new System.Windows.Forms.ToolStripMenuItem();
+		this.settingsMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+		this.lockMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+		this.bezelMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+		this.menuSeparator = new System.Windows.Forms.ToolStripSeparator();
+		this.resetSizeMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+		this.closeSeparator = new System.Windows.Forms.ToolStripSeparator();
+		this.closeMenuItem = new System.Windows.Forms.ToolStripMenuItem();
 		this.tmrMMap = new System.Windows.Forms.Timer(this.components);
 		this.insContextMenu.SuspendLayout();
 		this.SuspendLayout();
@@ -707,63 +707,63 @@ public sealed class GaugeForm : Form
 		this.widInst.Size = new System.Drawing.Size(260, 260);
 		this.widInst.TabIndex = 1;
 		this.widInst.KeyDown += new System.Windows.Forms.KeyEventHandler(this.FormScale);
-		this.widInst.MouseDown += new System.Windows.Forms.MouseEventHandler(this.widget_value_MouseDown);
+		this.widInst.MouseDown += new System.Windows.Forms.MouseEventHandler(this.widInst_MouseDown);
 		this.widInst.MouseUp += new System.Windows.Forms.MouseEventHandler(this.widInst_MouseUp);
 
 		this.insContextMenu.Font = new System.Drawing.Font("Segoe UI", 9F);
 		this.insContextMenu.Opening += new System.ComponentModel.CancelEventHandler(this.insContextMenu_Opening);
 		this.insContextMenu.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
-			this.toolStripMenuItem6,
-			this.toolStripMenuItem2,
-			this.miscToolStripMenuItem,
-			this.toolStripSeparator1,
-			this.toolStripMenuItem1,
-			this.toolStripSeparator2,
-			this.toolStripMenuItem5});
+			this.settingsMenuItem,
+			this.lockMenuItem,
+			this.bezelMenuItem,
+			this.menuSeparator,
+			this.resetSizeMenuItem,
+			this.closeSeparator,
+			this.closeMenuItem});
 		this.insContextMenu.Name = "insContextMenu";
 		this.insContextMenu.Size = new System.Drawing.Size(186, 126);
 
-		this.toolStripMenuItem6.Image = ((System.Drawing.Image)(resources.GetObject("toolStripMenuItem6.Image")));
-		this.toolStripMenuItem6.Name = "toolStripMenuItem6";
-		this.toolStripMenuItem6.Size = new System.Drawing.Size(185, 22);
-		this.toolStripMenuItem6.Text = "Settings...";
-		this.toolStripMenuItem6.ToolTipText = "Instrument settings";
-		this.toolStripMenuItem6.Click += new System.EventHandler(this.toolStripMenuItem6_Click);
+		this.settingsMenuItem.Image = ((System.Drawing.Image)(resources.GetObject("settingsMenuItem.Image")));
+		this.settingsMenuItem.Name = "settingsMenuItem";
+		this.settingsMenuItem.Size = new System.Drawing.Size(185, 22);
+		this.settingsMenuItem.Text = "Settings...";
+		this.settingsMenuItem.ToolTipText = "Instrument settings";
+		this.settingsMenuItem.Click += new System.EventHandler(this.settingsMenuItem_Click);
 
-		this.toolStripMenuItem2.CheckOnClick = true;
-		this.toolStripMenuItem2.Image = ((System.Drawing.Image)(resources.GetObject("toolStripMenuItem2.Image")));
-		this.toolStripMenuItem2.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
-		this.toolStripMenuItem2.Name = "toolStripMenuItem2";
-		this.toolStripMenuItem2.Size = new System.Drawing.Size(185, 22);
-		this.toolStripMenuItem2.Text = "Lock Position";
-		this.toolStripMenuItem2.ToolTipText = "Lock the instrument position";
-		this.toolStripMenuItem2.Click += new System.EventHandler(this.toolStripMenuItem2_Click);
+		this.lockMenuItem.CheckOnClick = true;
+		this.lockMenuItem.Image = ((System.Drawing.Image)(resources.GetObject("lockMenuItem.Image")));
+		this.lockMenuItem.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
+		this.lockMenuItem.Name = "lockMenuItem";
+		this.lockMenuItem.Size = new System.Drawing.Size(185, 22);
+		this.lockMenuItem.Text = "Lock Position";
+		this.lockMenuItem.ToolTipText = "Lock the instrument position";
+		this.lockMenuItem.Click += new System.EventHandler(this.lockMenuItem_Click);
 
-		this.miscToolStripMenuItem.CheckOnClick = true;
-		this.miscToolStripMenuItem.Image = ((System.Drawing.Image)(resources.GetObject("miscToolStripMenuItem.Image")));
-		this.miscToolStripMenuItem.Name = "miscToolStripMenuItem";
-		this.miscToolStripMenuItem.Size = new System.Drawing.Size(185, 22);
-		this.miscToolStripMenuItem.Text = "Show Bezel";
-		this.miscToolStripMenuItem.Click += new System.EventHandler(this.miscToolStripMenuItem_Click);
+		this.bezelMenuItem.CheckOnClick = true;
+		this.bezelMenuItem.Image = ((System.Drawing.Image)(resources.GetObject("bezelMenuItem.Image")));
+		this.bezelMenuItem.Name = "bezelMenuItem";
+		this.bezelMenuItem.Size = new System.Drawing.Size(185, 22);
+		this.bezelMenuItem.Text = "Show Bezel";
+		this.bezelMenuItem.Click += new System.EventHandler(this.bezelMenuItem_Click);
 
-		this.toolStripSeparator1.Name = "toolStripSeparator1";
-		this.toolStripSeparator1.Size = new System.Drawing.Size(182, 6);
+		this.menuSeparator.Name = "menuSeparator";
+		this.menuSeparator.Size = new System.Drawing.Size(182, 6);
 
-		this.toolStripMenuItem1.Image = ((System.Drawing.Image)(resources.GetObject("toolStripMenuItem1.Image")));
-		this.toolStripMenuItem1.Name = "toolStripMenuItem1";
-		this.toolStripMenuItem1.Size = new System.Drawing.Size(185, 22);
-		this.toolStripMenuItem1.Text = "Reset Size";
-		this.toolStripMenuItem1.Click += new System.EventHandler(this.toolStripMenuItem1_Click);
+		this.resetSizeMenuItem.Image = ((System.Drawing.Image)(resources.GetObject("resetSizeMenuItem.Image")));
+		this.resetSizeMenuItem.Name = "resetSizeMenuItem";
+		this.resetSizeMenuItem.Size = new System.Drawing.Size(185, 22);
+		this.resetSizeMenuItem.Text = "Reset Size";
+		this.resetSizeMenuItem.Click += new System.EventHandler(this.resetSizeMenuItem_Click);
 
-		this.toolStripSeparator2.Name = "toolStripSeparator2";
-		this.toolStripSeparator2.Size = new System.Drawing.Size(182, 6);
+		this.closeSeparator.Name = "closeSeparator";
+		this.closeSeparator.Size = new System.Drawing.Size(182, 6);
 
-		this.toolStripMenuItem5.Image = ((System.Drawing.Image)(resources.GetObject("toolStripMenuItem5.Image")));
-		this.toolStripMenuItem5.Name = "toolStripMenuItem5";
-		this.toolStripMenuItem5.Size = new System.Drawing.Size(185, 22);
-		this.toolStripMenuItem5.Text = "Close";
-		this.toolStripMenuItem5.ToolTipText = "Close the instrument";
-		this.toolStripMenuItem5.Click += new System.EventHandler(this.toolStripMenuItem5_Click);
+		this.closeMenuItem.Image = ((System.Drawing.Image)(resources.GetObject("closeMenuItem.Image")));
+		this.closeMenuItem.Name = "closeMenuItem";
+		this.closeMenuItem.Size = new System.Drawing.Size(185, 22);
+		this.closeMenuItem.Text = "Close";
+		this.closeMenuItem.ToolTipText = "Close the instrument";
+		this.closeMenuItem.Click += new System.EventHandler(this.closeMenuItem_Click);
 
 		this.tmrMMap.Tick += new System.EventHandler(this.tmrMMap_Tick);
 
@@ -785,10 +785,10 @@ public sealed class GaugeForm : Form
 		this.StartPosition = System.Windows.Forms.FormStartPosition.Manual;
 		this.TopMost = true;
 		this.TransparencyKey = System.Drawing.Color.DarkSlateGray;
-		this.Deactivate += new System.EventHandler(this.Form1_Deactivate);
+		this.Deactivate += new System.EventHandler(this.GaugeForm_Deactivate);
 		this.Load += new System.EventHandler(this.GaugeForm_Load);
 		this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.FormScale);
-		this.MouseDown += new System.Windows.Forms.MouseEventHandler(this.widget_value_MouseDown);
+		this.MouseDown += new System.Windows.Forms.MouseEventHandler(this.widInst_MouseDown);
 		this.insContextMenu.ResumeLayout(false);
 		this.ResumeLayout(false);
 	}

@@ -77,7 +77,7 @@ public class GaugeTests
             IniFiles.WriteInstrumentIni("STEP", "MajorStep", "20");
             IniFiles.WriteInstrumentIni("STEP", "MinorStep", "5");
             // The Settings menu opens the configuration dialog and reads the ini again after it.
-            Gauge.Answer<InstrumentSettingsForm>(() => Gauge.Click(form, "toolStripMenuItem6_Click"), dialog => dialog.Close());
+            Gauge.Answer<InstrumentSettingsForm>(() => Gauge.Click(form, "settingsMenuItem_Click"), dialog => dialog.Close());
             Assert.Equal(310, Gauge.Part<Scale>(form, Widget, "ScalMk").Maximum);
             Assert.Equal(360, Gauge.Part<RingSector>(form, Widget, "TopSec").StartAngle, 9);
             Assert.Equal(60, Gauge.Part<RingSector>(form, Widget, "TopSec").SweepAngle, 9);
@@ -105,16 +105,16 @@ public class GaugeTests
             Assert.Equal("1.0075", IniFiles.ReadInstrumentIni("SCALE", "Value"));
             Assert.Equal(new Size(262, 262), form.Size);
 
-            Gauge.BezelOverride(form, "miscToolStripMenuItem", "miscToolStripMenuItem_Click", Gauge.Part<Group>(form, Widget, "BezelGrp"), "CONTEXTMENU", "SHOWBEZEL");
+            Gauge.BezelOverride(form, "bezelMenuItem", "bezelMenuItem_Click", Gauge.Part<Group>(form, Widget, "BezelGrp"), "CONTEXTMENU", "SHOWBEZEL");
 
             Gauge.NightLighting(form, "tmrMMap_Tick", Gauge.Part<Group>(form, Widget, "LightEx"), Gauge.Part<Group>(form, Widget, "LightIn"));
 
-            Gauge.Get<ToolStripMenuItem>(form, "toolStripMenuItem2").Checked = true;
-            Gauge.Click(form, "toolStripMenuItem2_Click");
+            Gauge.Get<ToolStripMenuItem>(form, "lockMenuItem").Checked = true;
+            Gauge.Click(form, "lockMenuItem_Click");
             Gauge.Wheel(form, "FormScale", 120);
             Assert.Equal("1.0075", IniFiles.ReadInstrumentIni("SCALE", "Value"));
             Gauge.Get<ContextMenuStrip>(form, "insContextMenu").Show(form, Point.Empty);
-            Assert.False(Gauge.Get<ToolStripMenuItem>(form, "toolStripMenuItem1").Enabled);
+            Assert.False(Gauge.Get<ToolStripMenuItem>(form, "resetSizeMenuItem").Enabled);
             Gauge.Get<ContextMenuStrip>(form, "insContextMenu").Close();
 
             Gauge.Click(form, "timLicense_Tick");
@@ -125,7 +125,7 @@ public class GaugeTests
         {
             Gauge.AssertRestored(form, new Size(390, 390));
             Assert.True(Gauge.Get<bool>(form, "isLocked"));
-            Gauge.Click(form, "toolStripMenuItem1_Click");
+            Gauge.Click(form, "resetSizeMenuItem_Click");
             Assert.Equal(new Size(260, 260), form.Size);
         }
     }
