@@ -240,7 +240,7 @@ public sealed class AirspeedIndicatorForm : Form
 
     private void BuildTASTable()
     {
-        for (int i = 0; i < 180; i++)
+        for (int i = 0; i < allTAS.Length; i++)
         {
             // Entry i is computed for an altitude of i * 100 ft (0 to 17900), 0 °C and 100 kt.
             allTAS[i] = TAS_from_IAS(i * 100, 0, 100);
