@@ -57,7 +57,7 @@ public sealed class AirspeedIndicatorForm : Form
     private ToolStripMenuItem tsmResetSize;
     private ToolStripSeparator tsmConfigurationSeparator;
     private ToolStripMenuItem tsmShowBezel;
-    private IndicatorWidget instrumentWidget1;
+    private IndicatorWidget instrumentWidget;
     #endregion
 
     #region Constructor and Form Settings
@@ -77,7 +77,7 @@ public sealed class AirspeedIndicatorForm : Form
                                                    InstrumentSettings.instrumentNumber + @"\settings.ini";
             tsmQuit.Visible = false;
             tsmConfigurationSeparator.Visible = false;
-            if (InstrumentSettings.lockInstrument) { instrumentWidget1.ContextMenu = null; }
+            if (InstrumentSettings.lockInstrument) { instrumentWidget.ContextMenu = null; }
         }
         else
         {
@@ -94,20 +94,20 @@ public sealed class AirspeedIndicatorForm : Form
             clock.Enabled = true;
         }
 
-        instrumentWidget1.MouseWheel += new MouseEventHandler(instrumentWidget_MouseWheel);
+        instrumentWidget.MouseWheel += new MouseEventHandler(instrumentWidget_MouseWheel);
     }
 
     private void ClockTick(object sender, EventArgs e)
     {
-        instrumentWidget1.Visible = false;
+        instrumentWidget.Visible = false;
     }
 
     private void WindowResize(double scale)
     {
         // The base size is 260 px square, so a scale of 1.5 gives a 390 x 390 window.
         this.Size = new Size((int)Math.Round(260.0 * scale), (int)Math.Round(260.0 * scale));
-        instrumentWidget1.Size = this.Size;
-        instrumentWidget1.ZoomScale = scale;
+        instrumentWidget.Size = this.Size;
+        instrumentWidget.ZoomScale = scale;
     }
 
     void instrumentWidget_MouseWheel(object sender, MouseEventArgs e)
@@ -197,14 +197,14 @@ public sealed class AirspeedIndicatorForm : Form
     void IAS_Load(object sender, EventArgs e)
     {
         //assign isntrument variables to symbol objects 
-        _instrumentBugSlider = instrumentWidget1.Instrument.GetObject("InstrumentBugSlider") as Slider;
-        _MainPointer = instrumentWidget1.Instrument.GetObject("OutputJoint") as Joint;
-        _OutputSlider_1 = instrumentWidget1.Instrument.GetObject("OutputSlider_1") as Slider;
-        _OutputSlider_2 = instrumentWidget1.Instrument.GetObject("OutputSlider_2") as Slider;
-        _OutputSlider_3 = instrumentWidget1.Instrument.GetObject("OutputSlider_3") as Slider;
-        _nightGroup = instrumentWidget1.Instrument.GetObject("Night_Mode") as Group;
-        _lightGroup = instrumentWidget1.Instrument.GetObject("Light_Mode") as Group;
-        _optionalBezel = instrumentWidget1.Instrument.GetObject("Bezel") as Group;
+        _instrumentBugSlider = instrumentWidget.Instrument.GetObject("InstrumentBugSlider") as Slider;
+        _MainPointer = instrumentWidget.Instrument.GetObject("OutputJoint") as Joint;
+        _OutputSlider_1 = instrumentWidget.Instrument.GetObject("OutputSlider_1") as Slider;
+        _OutputSlider_2 = instrumentWidget.Instrument.GetObject("OutputSlider_2") as Slider;
+        _OutputSlider_3 = instrumentWidget.Instrument.GetObject("OutputSlider_3") as Slider;
+        _nightGroup = instrumentWidget.Instrument.GetObject("Night_Mode") as Group;
+        _lightGroup = instrumentWidget.Instrument.GetObject("Light_Mode") as Group;
+        _optionalBezel = instrumentWidget.Instrument.GetObject("Bezel") as Group;
 
         //Hide the Night and Day light modes by default
         _nightGroup.Visible = false;
@@ -218,7 +218,7 @@ public sealed class AirspeedIndicatorForm : Form
         OpenSharedMemory();
 
         //Hide the context menu and lock the position if the instrument is locked
-        if (InstrumentSettings.lockInstrument) { instrumentWidget1.ContextMenuStrip = null; _PositionLocked = true; }
+        if (InstrumentSettings.lockInstrument) { instrumentWidget.ContextMenuStrip = null; _PositionLocked = true; }
 
         // The table must be filled before any bug movement, since MakeNewPointerBug indexes it.
         BuildTASTable();
@@ -286,7 +286,7 @@ public sealed class AirspeedIndicatorForm : Form
 
     private void UpdateScale()
     {
-        Scale bugScale = instrumentWidget1.Instrument.GetObject("Bug_Scale") as Scale;
+        Scale bugScale = instrumentWidget.Instrument.GetObject("Bug_Scale") as Scale;
         if (IniFiles.ReadInstrumentIni("Configuration", "bugMaximum") is null == false) { bugScale.Maximum = Double.Parse(IniFiles.ReadInstrumentIni("Configuration", "bugMaximum")); }
         else { bugScale.Maximum = 12; }
         // The bug scale maximum is used as the wrap-around value when reading the widget's
@@ -311,14 +311,14 @@ public sealed class AirspeedIndicatorForm : Form
         vs1nArc = null;
         ScaleLabels scaleLabels = null;
         Ticks scaleTicks = null;
-        airspeedScale = instrumentWidget1.Instrument.GetObject("Airspeed_Scale") as Scale;
-        RingSector maxSpeedArc = instrumentWidget1.Instrument.GetObject("MaximumSpeedArc") as RingSector;
-        vnoArc = instrumentWidget1.Instrument.GetObject("VnoArc") as RingSector;
-        vs1Arc = instrumentWidget1.Instrument.GetObject("Vs1Arc") as RingSector;
-        vs1nArc = instrumentWidget1.Instrument.GetObject("Vs1NArc") as RingSector;
-        instrumentWidget1.Instrument.GetObject("Bezel");
-        scaleLabels = instrumentWidget1.Instrument.GetObject("ScaleLabels") as ScaleLabels;
-        scaleTicks = instrumentWidget1.Instrument.GetObject("Scale_Major_Ticks") as Ticks;
+        airspeedScale = instrumentWidget.Instrument.GetObject("Airspeed_Scale") as Scale;
+        RingSector maxSpeedArc = instrumentWidget.Instrument.GetObject("MaximumSpeedArc") as RingSector;
+        vnoArc = instrumentWidget.Instrument.GetObject("VnoArc") as RingSector;
+        vs1Arc = instrumentWidget.Instrument.GetObject("Vs1Arc") as RingSector;
+        vs1nArc = instrumentWidget.Instrument.GetObject("Vs1NArc") as RingSector;
+        instrumentWidget.Instrument.GetObject("Bezel");
+        scaleLabels = instrumentWidget.Instrument.GetObject("ScaleLabels") as ScaleLabels;
+        scaleTicks = instrumentWidget.Instrument.GetObject("Scale_Major_Ticks") as Ticks;
 
         // Only "PilotASI" reads pilot airspeed. Any other value reads copilot airspeed, and only
         // "CopilotASI" accepts copilot buttons.
@@ -378,7 +378,7 @@ public sealed class AirspeedIndicatorForm : Form
         scaleTicks.Step = majorMarkStep;
         scaleLabels.Step = majorMarkStep;
 
-        instrumentWidget1.Instrument.Recalculate();
+        instrumentWidget.Instrument.Recalculate();
     }
 
     private void Form_Deactivate(object sender, EventArgs e)
@@ -571,12 +571,12 @@ public sealed class AirspeedIndicatorForm : Form
             tsmShowBezel.Checked = false;
         }
 
-        instrumentWidget1.Instrument.Recalculate();
+        instrumentWidget.Instrument.Recalculate();
     }
 
     private void MouseDownDisplayInstrumentBug(object sender, MouseEventArgs e)
     {
-        ElementBase elementReference = instrumentWidget1.GetElementAt(e.X, e.Y);
+        ElementBase elementReference = instrumentWidget.GetElementAt(e.X, e.Y);
         if (String.Compare(elementReference.Name, "InstrumentBugJoint") == 0)
         {
             // The exact-value check keeps repeated mouse-downs from enlarging the pointer more
@@ -588,7 +588,7 @@ public sealed class AirspeedIndicatorForm : Form
         }
         else
         {
-            instrumentWidget1.ContextMenuStrip = InstrumentSettings.lockInstrument ? null : contextMenuStrip;
+            instrumentWidget.ContextMenuStrip = InstrumentSettings.lockInstrument ? null : contextMenuStrip;
 
             if (e.Button == MouseButtons.Left)
             {
@@ -609,17 +609,17 @@ public sealed class AirspeedIndicatorForm : Form
 
     private void MouseMoveDisplayInstrumentPointer(object sender, MouseEventArgs e)
     {
-        ElementBase elementReference = instrumentWidget1.GetElementAt(e.X, e.Y);
+        ElementBase elementReference = instrumentWidget.GetElementAt(e.X, e.Y);
         if (String.Compare(elementReference.Name, "InstrumentBugJoint") == 0)
         {
             Cursor = Cursors.Hand;
             // The menu is removed over the bug so a right-click there does not open it.
-            instrumentWidget1.ContextMenuStrip = null;
+            instrumentWidget.ContextMenuStrip = null;
         }
         else
         {
             Cursor = Cursors.Default;
-            instrumentWidget1.ContextMenuStrip = InstrumentSettings.lockInstrument ? null : contextMenuStrip;
+            instrumentWidget.ContextMenuStrip = InstrumentSettings.lockInstrument ? null : contextMenuStrip;
         }
     }
 
@@ -636,7 +636,7 @@ public sealed class AirspeedIndicatorForm : Form
     {
         double knob = 0;
         string action = "stationary";
-        knob = this.instrumentWidget1.Value;
+        knob = this.instrumentWidget.Value;
 
         // A jump between 0 and the maximum is taken as one step in that direction, not as a large
         // move the other way.
@@ -699,7 +699,7 @@ public sealed class AirspeedIndicatorForm : Form
         this.tsmQuit = new ToolStripMenuItem();
         this.needleTimer = new System.Windows.Forms.Timer(this.components);
         this.readTimer = new System.Windows.Forms.Timer(this.components);
-        this.instrumentWidget1 = new IndicatorWidget();
+        this.instrumentWidget = new IndicatorWidget();
         this.contextMenuStrip.SuspendLayout();
         this.SuspendLayout();
         // 
@@ -782,26 +782,26 @@ public sealed class AirspeedIndicatorForm : Form
         // 
         this.readTimer.Tick += new EventHandler(this.ReadTimer_Tick);
         // 
-        // instrumentWidget1
+        // instrumentWidget
         // 
-        this.instrumentWidget1.AutoValidate = AutoValidate.EnablePreventFocusChange;
-        this.instrumentWidget1.ContextMenuStrip = this.contextMenuStrip;
-        this.instrumentWidget1.Cursor = Cursors.Default;
-        this.instrumentWidget1.HideFocusRectangle = true;
-        this.instrumentWidget1.InstrumentationStream = resources.GetString("instrumentWidget1.InstrumentationStream");
-        this.instrumentWidget1.Location = new Point(0, 0);
-        this.instrumentWidget1.Maximum = 6D;
-        this.instrumentWidget1.Minimum = 0D;
-        this.instrumentWidget1.Name = "instrumentWidget1";
-        this.instrumentWidget1.Size = new Size(260, 260);
-        this.instrumentWidget1.SliderName = "OutputSlider_1";
-        this.instrumentWidget1.TabIndex = 1;
-        this.instrumentWidget1.Value = 6D;
-        this.instrumentWidget1.ValueChanged += new EventHandler(this.BugKnob_ValueChanged);
-        this.instrumentWidget1.KeyDown += new KeyEventHandler(this.instrumentWidget_KeyDown);
-        this.instrumentWidget1.MouseDown += new MouseEventHandler(this.MouseDownDisplayInstrumentBug);
-        this.instrumentWidget1.MouseMove += new MouseEventHandler(this.MouseMoveDisplayInstrumentPointer);
-        this.instrumentWidget1.MouseUp += new MouseEventHandler(this.MouseUpDisplayInstrumentPointer);
+        this.instrumentWidget.AutoValidate = AutoValidate.EnablePreventFocusChange;
+        this.instrumentWidget.ContextMenuStrip = this.contextMenuStrip;
+        this.instrumentWidget.Cursor = Cursors.Default;
+        this.instrumentWidget.HideFocusRectangle = true;
+        this.instrumentWidget.InstrumentationStream = resources.GetString("instrumentWidget.InstrumentationStream");
+        this.instrumentWidget.Location = new Point(0, 0);
+        this.instrumentWidget.Maximum = 6D;
+        this.instrumentWidget.Minimum = 0D;
+        this.instrumentWidget.Name = "instrumentWidget";
+        this.instrumentWidget.Size = new Size(260, 260);
+        this.instrumentWidget.SliderName = "OutputSlider_1";
+        this.instrumentWidget.TabIndex = 1;
+        this.instrumentWidget.Value = 6D;
+        this.instrumentWidget.ValueChanged += new EventHandler(this.BugKnob_ValueChanged);
+        this.instrumentWidget.KeyDown += new KeyEventHandler(this.instrumentWidget_KeyDown);
+        this.instrumentWidget.MouseDown += new MouseEventHandler(this.MouseDownDisplayInstrumentBug);
+        this.instrumentWidget.MouseMove += new MouseEventHandler(this.MouseMoveDisplayInstrumentPointer);
+        this.instrumentWidget.MouseUp += new MouseEventHandler(this.MouseUpDisplayInstrumentPointer);
         // 
         // AirspeedIndicatorForm
         // 
@@ -810,7 +810,7 @@ public sealed class AirspeedIndicatorForm : Form
         this.BackColor = Color.DarkSlateGray;
         this.ClientSize = new Size(260, 260);
         this.ControlBox = false;
-        this.Controls.Add(this.instrumentWidget1);
+        this.Controls.Add(this.instrumentWidget);
         this.DoubleBuffered = true;
         this.Font = new Font("Microsoft Sans Serif", 8.25F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
         this.ForeColor = SystemColors.ControlText;

@@ -11,7 +11,7 @@ using InstrumentSettingsForm = airspeed::InstrumentSettingsForm;
 
 public class AirspeedTests
 {
-    private const string Widget = "instrumentWidget1";
+    private const string Widget = "instrumentWidget";
 
     private static double Ease(AirspeedIndicatorForm form)
     {
